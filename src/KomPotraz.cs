@@ -1,0 +1,88 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using System.Data;
+
+namespace Altetro
+{
+    /// <summary>
+    /// Variant that reads DEVIZE through its own adapter and table, with Vrsta set to "ISPLATE" for
+    /// captions and name columns.
+    /// </summary>
+    public class KomPotraz : ObvezePotraz
+    {
+        private TKfa K;
+        //---------------------------------------------------------------------------
+        public KomPotraz()
+        {
+            // Set first so the headers and names are fixed before the view is rebound.
+            Vrsta = "ISPLATE";
+            K = new TKfa();
+            string[] cl = { "DOKUMENT", "PARTNEROVNAZIV", "PARTNEROVNASEL" };
+            Data.AddTableColumns(K.Table, cl);
+            // Replaces the view that the base constructor built over the base table, so ReduceRow,
+            // CalcKasni and the grid work on K.Table.
+            dvTable = new DataView(K.Table);
+            Grid.DataSource = dvTable;
+
+        }
+        //---------------------------------------------------------------------------
+        [STAThread]
+        public static DialogResult Run()
+        {
+            KomPotraz kp = new KomPotraz();
+            DialogResult DR = kp.ShowDialog();
+            return DR;
+        }
+        //---------------------------------------------------------------------------
+        protected override void CalcObveze()
+        {
+            StringBuilder sbSql = new StringBuilder();
+            sbSql.Append("SELECT PARTNERID, ");
+            sbSql.Append("       PARTNEROVNAZIV, ");
+            sbSql.Append("       (@GODINA || '.' || @DATUM - DATUMDOSPJECA) AS DANA ");
+            sbSql.Append("  FROM DEVIZE WHERE BEZSTORNA = 0 ");
+            sbSql.Append(" ORDER BY 1, 3 DESC ");
+            K.Da.SelectCommand.CommandText = sbSql.ToString();
+            K.Da.SelectCommand.Parameters.Clear();
+            PostaviParametar(K.Da.SelectCommand, "@GODINA", Datum.Text.Substring(6));
+            PostaviParametar(K.Da.SelectCommand, "@DATUM", Datum.Text);
+            K.Table.Clear();
+            K.Da.Fill(K.Table);
+
+            int op = (dvTable.Count > Max.Value) ? Max.Value + 1 : dvTable.Count;
+            MaxDob = new string[op];
+            for (int i = 0; i < op; i++)
+            {
+                MaxDob[i] = dvTable[i]["PARTNEROVNAZIV"].ToString();
+            }
+            // The last slot becomes the shared "0" group, as in the base method.
+            if (op > 0) MaxDob[op - 1] = "0";
+
+            sbSql = new StringBuilder();
+            sbSql.Append("SELECT PARTNERID, ");
+            sbSql.Append("       PARTNERNAZIV, ");
+            sbSql.Append("       SADRZAJ, ");
+            sbSql.Append("       (@DATUM - DATUM) AS DANA ");
+            sbSql.Append("  FROM RKONTO WHERE DATUM <= @DATUM ");
+            sbSql.Append(" ORDER BY 1, 3 DESC ");
+            K.Da.SelectCommand.CommandText = sbSql.ToString();
+            K.Da.SelectCommand.Parameters.Clear();
+            PostaviParametar(K.Da.SelectCommand, "@DATUM", Datum.Text);
+            K.Table.Clear();
+            K.Da.Fill(K.Table);
+
+            ReduceRow();
+            CalcKasni();
+            TablaZaIzvjestaj();
+        }
+        //---------------------------------------------------------------------------
+        private static void PostaviParametar(IDbCommand cmd, string naziv, object vrijednost)
+        {
+            IDbDataParameter p = cmd.CreateParameter();
+            p.ParameterName = naziv;
+            p.Value = vrijednost;
+            cmd.Parameters.Add(p);
+        }
+    }
+}
