@@ -6,7 +6,7 @@ using System.Reflection;
 namespace Altetro
 {
     [Obfuscation(Exclude = true)]
-    public class TRadnik : BaseDAL
+    public partial class TRadnik : BaseDAL
     {
         public TRadnik()
         {
