@@ -45,7 +45,8 @@ namespace Altetro
         /// <summary>
         /// Reads the settings and takes the active row into User. Returns 0, or -1 where there is
         /// no settings file or no active row, which ends the program. A row whose key does not
-        /// fit it, or whose limit date has passed, leaves the program unlicensed (User.Valid false).
+        /// fit it, or whose limit date has passed, leaves the program unlicensed: read-only
+        /// (User.ReadOnly), as the menus take it.
         /// </summary>
         public static int GetCfgData()
         {
@@ -75,8 +76,8 @@ namespace Altetro
             SetUser(view[0]);
             if (view[0]["KSEF"].ToString() != GetKey(view[0]) || Istekao(User.LimitDate))
             {
-                User.Valid = false;
-                Javi.Poruka(Poruka.Upozorenje, "Program nije licenciran: upis i ispis nisu dopušteni.");
+                User.ReadOnly = true;
+                Javi.Poruka(Poruka.Upozorenje, "Program nije licenciran: radi samo za pregled.");
             }
             return 0;
         }

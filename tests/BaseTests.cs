@@ -94,7 +94,7 @@ namespace Opcina.Tests
                 User.CfgFile = TestDb.WriteCfg("/tmp/x.fdb", "0000");
                 TestDb.Poruke.Clear();
                 Assert.Equal(0, ConfigData.GetCfgData());
-                Assert.False(User.Valid);
+                Assert.True(User.ReadOnly);
                 Assert.Equal("/tmp/x.fdb", User.DataBase);
                 Assert.Single(TestDb.Poruke);
 
@@ -103,7 +103,7 @@ namespace Opcina.Tests
                 if (!File.Exists(exe))
                     Assert.Equal(-1, ConfigData.GetCfgData());
             }
-            finally { User.CfgFile = cfg; User.DataBase = db; User.Valid = true; }
+            finally { User.CfgFile = cfg; User.DataBase = db; User.ReadOnly = false; }
         }
     }
 }

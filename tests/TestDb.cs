@@ -31,7 +31,7 @@ namespace Opcina.Tests
             if (ready) return;
             User.CfgFile = WriteCfg(Path);
             Assert.Equal(0, ConfigData.GetCfgData());
-            User.Valid = true;   // tests begin behind the licence check and the sign-in
+            User.ReadOnly = false;   // tests begin behind the licence check and the sign-in
             ready = true;
         }
 
