@@ -9,7 +9,7 @@ using System.Xml.Schema;
 using System.Drawing; 
 namespace Altetro
 {
-    public class Udf
+    public partial class Udf
     {
         public static string MaxLength(string String, int len)
         {

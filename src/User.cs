@@ -4,7 +4,7 @@ using a;
 using System;
 using System.Text;
 
-public class User {
+public partial class User {
   public static string
     Oznaka = q.킯킜(),
     Server = q.탉킻(),
