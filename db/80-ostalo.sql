@@ -1,0 +1,28 @@
+/* Settings, sign-in and other (lead). */
+
+/* Operators and their PINs (TPin, read by StartProg). No operator ships. */
+CREATE TABLE PIN (
+  SIFRA VARCHAR(20) NOT NULL PRIMARY KEY,
+  OBRADA VARCHAR(20),
+  NIVO SMALLINT,
+  OP VARCHAR(10),
+  IME VARCHAR(30),
+  PREZIME VARCHAR(30),
+  TEL VARCHAR(20),
+  MOB VARCHAR(20),
+  MAIL VARCHAR(60),
+  OIB VARCHAR(11)
+);
+
+/* Reminders (TAlarm). */
+CREATE TABLE ALARM (
+  ID INTEGER NOT NULL PRIMARY KEY,
+  OPIS VARCHAR(100),
+  DATUM DATE,
+  DATUM2 DATE,
+  PONAVLJA SMALLINT,
+  "INTERVAL" SMALLINT,
+  VRSTA SMALLINT
+);
+
+COMMIT;
