@@ -1,0 +1,71 @@
+using System;
+using System.Data;
+using System.Reflection;
+using FirebirdSql.Data.FirebirdClient;
+
+namespace Altetro
+{
+ /// <summary>
+ /// The ledger postings (table GK): one journal line a row, its account (KONTO) with the debit
+ /// and credit amounts, the contra account and partner of the order form, the document number and
+ /// date. GODINA and MJESEC follow from the date unless the row gives them (MJESEC 0 is the
+ /// opening balance). The select has no WHERE, so callers append their own filter.
+ /// </summary>
+ [Obfuscation(Exclude = true)]
+ public class TGk : BaseDAL
+ {
+  public TGk()
+  {
+   Table.TableName = "Gk";
+   Polje = new string[] { "ID", Gk.RedniBroj, Gk.Br, Gk.Datum, "GODINA", "MJESEC", Gk.KodKnjiz, TKgk.Opis,
+    Gk.Konto, Gk.Konto2, NalStavka.Duguje, NalStavka.Potrazuje, NalStavka.Partner, NalStavka.Kolicina,
+    NalStavka.Jedinica, Gk.OpUnos, "KPL", "POZICIJA" };
+   Data.AddTableColumns(Table, Polje);
+   Table.Columns[NalStavka.Duguje].DefaultValue = 0.0;
+   Table.Columns[NalStavka.Potrazuje].DefaultValue = 0.0;
+   // The amount of a line, whichever side it stands on; a line without one is dropped on print.
+   Table.Columns.Add(Gk.Iznos, typeof(double), "ISNULL(" + NalStavka.Duguje + ",0)+ISNULL(" + NalStavka.Potrazuje + ",0)");
+
+   SelectCmnd.CommandText = "SELECT " + string.Join(", ", Polje) + " FROM GK";
+   InsertCmnd.CommandText = "INSERT INTO GK(RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, OPIS, KONTO, KONTO2, DUGUJE, POTRAZUJE, " +
+    "PARTNER, KOLICINA, JEDINICA, OPUNOS, KPL, POZICIJA) VALUES(@RB, @BR, @DATUM, " +
+    "COALESCE(@GODINA, EXTRACT(YEAR FROM CAST(@DATUM AS DATE))), COALESCE(@MJESEC, EXTRACT(MONTH FROM CAST(@DATUM AS DATE))), " +
+    "@KODKNJIZ, @OPIS, @KONTO, @KONTO2, COALESCE(@DUGUJE, 0), COALESCE(@POTRAZUJE, 0), @PARTNER, @KOLICINA, @JEDINICA, @OPUNOS, @KPL, @POZICIJA)";
+   AddParams(InsertCmnd);
+   UpdateCmnd.CommandText = "UPDATE GK SET RB=@RB, BR=@BR, DATUM=@DATUM, GODINA=COALESCE(@GODINA, EXTRACT(YEAR FROM CAST(@DATUM AS DATE))), " +
+    "MJESEC=COALESCE(@MJESEC, EXTRACT(MONTH FROM CAST(@DATUM AS DATE))), KODKNJIZ=@KODKNJIZ, OPIS=@OPIS, KONTO=@KONTO, KONTO2=@KONTO2, " +
+    "DUGUJE=COALESCE(@DUGUJE, 0), POTRAZUJE=COALESCE(@POTRAZUJE, 0), PARTNER=@PARTNER, KOLICINA=@KOLICINA, JEDINICA=@JEDINICA, " +
+    "OPUNOS=@OPUNOS, KPL=@KPL, POZICIJA=@POZICIJA WHERE ID=@Original_ID";
+   AddParams(UpdateCmnd);
+   UpdateCmnd.Parameters.Add(new FbParameter("@Original_ID", FbDbType.Integer, 4, ParameterDirection.Input, false, 0, 0, "ID", DataRowVersion.Original, null));
+   DeleteCmnd.CommandText = "DELETE FROM GK WHERE ID=@Original_ID";
+   DeleteCmnd.Parameters.Add(new FbParameter("@Original_ID", FbDbType.Integer, 4, ParameterDirection.Input, false, 0, 0, "ID", DataRowVersion.Original, null));
+  }
+
+  static void AddParams(FbCommand cmd)
+  {
+   Param(cmd, "RB", FbDbType.Integer, Gk.RedniBroj);
+   Param(cmd, "BR", FbDbType.VarChar, Gk.Br);
+   Param(cmd, "DATUM", FbDbType.Date, Gk.Datum);
+   Param(cmd, "GODINA", FbDbType.SmallInt, "GODINA");
+   Param(cmd, "MJESEC", FbDbType.SmallInt, "MJESEC");
+   Param(cmd, "KODKNJIZ", FbDbType.VarChar, Gk.KodKnjiz);
+   Param(cmd, "OPIS", FbDbType.VarChar, TKgk.Opis);
+   Param(cmd, "KONTO", FbDbType.VarChar, Gk.Konto);
+   Param(cmd, "KONTO2", FbDbType.VarChar, Gk.Konto2);
+   Param(cmd, "DUGUJE", FbDbType.Double, NalStavka.Duguje);
+   Param(cmd, "POTRAZUJE", FbDbType.Double, NalStavka.Potrazuje);
+   Param(cmd, "PARTNER", FbDbType.VarChar, NalStavka.Partner);
+   Param(cmd, "KOLICINA", FbDbType.Double, NalStavka.Kolicina);
+   Param(cmd, "JEDINICA", FbDbType.VarChar, NalStavka.Jedinica);
+   Param(cmd, "OPUNOS", FbDbType.VarChar, Gk.OpUnos);
+   Param(cmd, "KPL", FbDbType.VarChar, "KPL");
+   Param(cmd, "POZICIJA", FbDbType.VarChar, "POZICIJA");
+  }
+
+  static void Param(FbCommand cmd, string name, FbDbType type, string column)
+  {
+   cmd.Parameters.Add(new FbParameter("@" + name, type, 0, ParameterDirection.Input, true, 0, 0, column, DataRowVersion.Current, null));
+  }
+ }
+}
