@@ -546,7 +546,7 @@ if ( Convert.ToDouble(row["IZNOS"]) - pl1 <= 0.01 ) zatvoren = 1;
 string xdat = Convert.ToDateTime(row["Datum"]).ToString("yyyy-MM-dd");
 
 // Update tekuceg zapisa u vrtnim zaduzenjima
-Data.ExecuteCommand("UPDATE " + tabla + " SET PLACENO = " + pl1.ToString().Replace(",", ".") + ", DATPLA = " + datum + ", ISPLACENO = " + zatvoren + " WHERE BROJ = " + row["BROJ"].ToString() + " AND PPV = '" + xdat + "'");
+Data.ExecuteCommand("UPDATE " + tabla + " SET PLACENO = " + pl1.ToString().Replace(",", ".") + ", DATPLA = '" + datum + "', ISPLACENO = " + zatvoren + " WHERE BROJ = " + row["BROJ"].ToString() + " AND PPV = '" + xdat + "'");
 
 if ( zatvoren > 0 )
   // Izravno brisanje iz grida
@@ -626,7 +626,7 @@ CBoxItems("Svi");
 
 protected override void Zatvorit_Click(object sender, System.EventArgs e)
 {
-ZatRac("Ura", row, PLACENO.Value, DATPLA.Text);
+ZatRac("ULAZ", row, PLACENO.Value, DATPLA.Text);
 // Sumiranje u row tj. ukupna shema
 SumaryFieldFill();
 

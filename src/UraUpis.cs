@@ -142,6 +142,7 @@ namespace Altetro
 
 			if ( Dobav[0].IsEdit )
 			{
+				Dobav[0].EndEdit();
 				tDobav.Da.Update(tDobav.Table);
 			}
 			// A zero amount leaves the edited row unsaved and sends focus back to the base field.
@@ -191,38 +192,38 @@ namespace Altetro
 
 			DataRowView dvrGk = dvGk.AddNew();
 			dvrGk.BeginEdit();
-            dvrGk["DOKUMENT"] = mDok; 
-            dvrGk["BROJ"] = Broj.Text;
+            dvrGk[TKgk.Vrdok] = mDok; 
+            dvrGk[Gk.Br] = Broj.Text;
             dvrGk["DATUM"] = Datum.Value;
             dvrGk["OPIS"] = Opis.Text;
-            dvrGk["D_PNBR"] = Konto1.Text;
-            dvrGk["IZNOS"] = Iznos.Value;
-            dvrGk["P_PNBR"] = DobKp;
+            dvrGk[Gk.Konto] = Konto1.Text;
+            dvrGk[TKgk.Iznos] = Iznos.Value;
+            dvrGk[Gk.Konto2] = DobKp;
             dvrGk["PARTNER"] = DobId.Text;
-            dvrGk["WHO"] = User.Op;
+            dvrGk[TKgk.Operater] = User.Op;
 			dvrGk.EndEdit();
 
 			// Tax line is added only for non-zero tax; by default it is debited to Kpl[35] against
 			// the main line's debit account, and combo index 2 swaps both sides.
 			if ( PdPorez.Value != 0 )
 			{
-                string Pnbr = dvrGk["D_PNBR"].ToString();
+                string Pnbr = dvrGk[Gk.Konto].ToString();
 				dvrGk = dvGk.AddNew();		// PDV
 				dvrGk.BeginEdit();
-                dvrGk["DOKUMENT"] = mDok; 
-                dvrGk["BROJ"] = Broj.Text;
+                dvrGk[TKgk.Vrdok] = mDok; 
+                dvrGk[Gk.Br] = Broj.Text;
                 dvrGk["DATUM"] = Datum.Value;
                 dvrGk["OPIS"] = "Ura-ul."+Broj.Text.TrimStart();
-                dvrGk["D_PNBR"] = User.Kpl[35];
-                dvrGk["P_PNBR"] = Pnbr;
+                dvrGk[Gk.Konto] = User.Kpl[35];
+                dvrGk[Gk.Konto2] = Pnbr;
 				if ( 2 == cBox.SelectedIndex )
 				{
-                    dvrGk["D_PNBR"] = User.Kpl[32];
-                    dvrGk["P_PNBR"] = User.Kpl[33];
+                    dvrGk[Gk.Konto] = User.Kpl[32];
+                    dvrGk[Gk.Konto2] = User.Kpl[33];
 				}
-                dvrGk["IZNOS"] = PdPorez.Value;
+                dvrGk[TKgk.Iznos] = PdPorez.Value;
                 dvrGk["PARTNER"] = DobId.Text;
-                dvrGk["WHO"] = User.Op;
+                dvrGk[TKgk.Operater] = User.Op;
 				dvrGk.EndEdit();
 			}
 
@@ -232,15 +233,15 @@ namespace Altetro
 			{	// dobav.
 				dvrGk = dvGk.AddNew();
 				dvrGk.BeginEdit();
-                dvrGk["DOKUMENT"] = mDok;
-                dvrGk["BROJ"] = Broj.Text;
+                dvrGk[TKgk.Vrdok] = mDok;
+                dvrGk[Gk.Br] = Broj.Text;
                 dvrGk["DATUM"] = Datum.Value;
                 dvrGk["OPIS"] = "Dob."+Broj.Text.TrimStart()+" ter.";
-                dvrGk["D_PNBR"] = DobKp;
-                dvrGk["IZNOS"] = Iznos.Value;
-                dvrGk["P_PNBR"] = "23210";;
+                dvrGk[Gk.Konto] = DobKp;
+                dvrGk[TKgk.Iznos] = Iznos.Value;
+                dvrGk[Gk.Konto2] = "23210";;
                 dvrGk["PARTNER"] = DobId.Text;
-                dvrGk["WHO"] = User.Op;
+                dvrGk[TKgk.Operater] = User.Op;
 				dvrGk.EndEdit();
 			}
 			if ( Vrsta.SelectedIndex == 2 | Vrsta.SelectedIndex == 3 )
@@ -250,15 +251,15 @@ namespace Altetro
 				double Izn = Math.Round( Iznos.Value * Postotak.Value / 100, 2);
 				dvrGk=dvGk.AddNew();
 				dvrGk.BeginEdit();
-                dvrGk["DOKUMENT"] = mDok;
-                dvrGk["BROJ"] = Broj.Text;
+                dvrGk[TKgk.Vrdok] = mDok;
+                dvrGk[Gk.Br] = Broj.Text;
                 dvrGk["DATUM"] = Datum.Value;
                 dvrGk["OPIS"] = "OSN.Dob."+Broj.Text.TrimStart();
-                dvrGk["IZNOS"] = Izn;      
-                dvrGk["D_PNBR"] = Konto2.Text;
-                dvrGk["P_PNBR"] = Konto1.Text;      
+                dvrGk[TKgk.Iznos] = Izn;      
+                dvrGk[Gk.Konto] = Konto2.Text;
+                dvrGk[Gk.Konto2] = Konto1.Text;      
                 dvrGk["PARTNER"] = DobId.Text;
-                dvrGk["WHO"] = User.Op;
+                dvrGk[TKgk.Operater] = User.Op;
 				dvrGk.EndEdit();
 			}
 
@@ -266,15 +267,15 @@ namespace Altetro
 			{
 				dvrGk=dvGk.AddNew();
 				dvrGk.BeginEdit();
-                dvrGk["DOKUMENT"] = mDok;
-                dvrGk["BROJ"] = Broj.Text;
+                dvrGk[TKgk.Vrdok] = mDok;
+                dvrGk[Gk.Br] = Broj.Text;
                 dvrGk["DATUM"] = Datum.Value;
                 dvrGk["OPIS"] = "ST.BEZ.Dob."+Broj.Text.TrimStart();
-                dvrGk["D_PNBR"] = Konto2.Text;
-                dvrGk["IZNOS"] = BezOdbit.Value;
-                dvrGk["P_PNBR"] = Konto1.Text;
+                dvrGk[Gk.Konto] = Konto2.Text;
+                dvrGk[TKgk.Iznos] = BezOdbit.Value;
+                dvrGk[Gk.Konto2] = Konto1.Text;
                 dvrGk["PARTNER"] = DobId.Text;
-                dvrGk["WHO"] = User.Op;
+                dvrGk[TKgk.Operater] = User.Op;
 				dvrGk.EndEdit();
 			}
 
