@@ -13,6 +13,14 @@ using Array = System.Array;
 
 namespace Altetro
 {
+  /// <summary>
+  /// Values of MyButton.ButtonSize: Mini (1) is the small button.
+  /// </summary>
+  public static class ButtonSize
+  {
+    public const int Normal = 0, Mini = 1;
+  }
+
   [Description("Text")]
   public class MyButton : Control, IButtonControl
   {

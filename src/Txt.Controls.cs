@@ -1,0 +1,13 @@
+namespace Altetro
+{
+    /// <summary>
+    /// Fixed texts and formats of DateEdit and myGridView.
+    /// </summary>
+    public static partial class Txt
+    {
+        public static string DatumFormat() { return "dd.MM.yyyy"; }
+        public static string NijeDatum() { return " nije datum!"; }
+        public static string DatumIzvan() { return " nije između "; }
+        public static string DatumDo() { return " i "; }
+    }
+}
