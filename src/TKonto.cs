@@ -1,0 +1,18 @@
+using System.Reflection;
+
+namespace Altetro
+{
+    /// <summary>
+    /// The chart of accounts (table KONTO): the account and its name.
+    /// </summary>
+    [Obfuscation(Exclude = true)]
+    public class TKonto : BaseDAL
+    {
+        public TKonto()
+        {
+            Table.TableName = "Konto";
+            Polje = new string[] { "Konto", "Naziv" };
+            Data.TableCommands(this, "KONTO", "Konto");
+        }
+    }
+}
