@@ -1,0 +1,85 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Altetro;
+using Xunit;
+
+namespace Opcina.Tests
+{
+    public class UraTests
+    {
+        public UraTests() { TestDb.Init(); }
+
+        static void Ura(string broj, string dob, double iznos, double placeno, int zatvoren)
+        {
+            TestDb.Sql("INSERT INTO URA (BROJ, KNJIJ, DOB_ID, DATUM, IZNOS, KUPLACENO, ZATVOREN) VALUES ('" + broj + "', 0, '" + dob +
+                "', '2026-03-01', " + iznos + ", " + placeno + ", " + zatvoren + ")");
+        }
+
+        static void Cisto()
+        {
+            foreach (string t in new[] { "URA", "DOBAV", "GK", "ULAZ", "PARTN" })
+                TestDb.Sql("DELETE FROM " + t);
+        }
+
+        /// <summary>Runs the action on the modal form of type T once it is shown.</summary>
+        static void KadSeOtvori<T>(Action<T> a) where T : Form
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (f == null || !f.Visible) return;
+                t.Stop();
+                a(f);
+            };
+            t.Start();
+        }
+
+        static object Polje(object o, string ime)
+        {
+            return o.GetType().GetField(ime, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+        }
+
+        [Fact]
+        public void UraRevOtv_lists_suppliers_with_open_invoices_and_reviews_one()
+        {
+            Cisto();
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('7', 'Drvo d.o.o.')");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('8', 'Kamen d.o.o.')");
+            Ura("1", "7", 1000, 200, 0);
+            Ura("2", "7", 500, 0, 0);
+            Ura("3", "8", 300, 300, 1);
+            TestDb.Sql("INSERT INTO GK (BR, DATUM, KONTO, DUGUJE, POTRAZUJE, PARTNER) VALUES ('1', '2026-03-01', '2310', 0, 1500, '7')");
+            TestDb.Sql("INSERT INTO GK (BR, DATUM, KONTO, DUGUJE, POTRAZUJE, PARTNER) VALUES ('2', '2026-03-05', '2310', 200, 0, '7')");
+
+            UraRevOtv f = new UraRevOtv();
+            f.Show();
+            Application.DoEvents();
+            DataTable partneri = (DataTable)Polje(f, "Partneri");
+            Assert.Single(partneri.Rows);   // supplier 8 has nothing open
+            Assert.Equal(1300, Convert.ToDouble(partneri.Rows[0]["OTVORENO"]));
+
+            int stavke = -1, knjizenja = -1;
+            double ostalo = 0;
+            KadSeOtvori<RacRevOtvZat>(z =>
+            {
+                stavke = ((DataGridView)Polje(z, "Grid3DF")).Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+                knjizenja = ((DataGridView)Polje(z, "rvGrid")).Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+                ostalo = ((NumEdit)Polje(z, "Ostalo")).Value;
+                ((ExitBtn)Polje(z, "odustat")).PerformClick();   // leaves the review as well
+            });
+            f.Pregled(0);
+
+            Assert.Equal("Drvo d.o.o.", f.SubIme);
+            Assert.Equal(2, stavke);
+            Assert.Equal(2, knjizenja);
+            Assert.Equal(1300, f.Saldo);
+            Assert.Equal(1300, ostalo);
+            Assert.Equal(1300, f.Otvoreno);
+            Assert.True(f.Izlaz);
+            Assert.False(f.Visible);
+        }
+    }
+}
