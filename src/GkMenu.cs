@@ -106,7 +106,7 @@ public class GkMenu : ToolStripMenuItem {
    private void OnPotvrde(object c, EventArgs e) { GkPrijeboj.Run(); }
 
    // on click "Blagajna"
-   private void OnBlagajna(object c, EventArgs e) { GkBlagajna.Run(); }
+   private void OnBlagajna(object c, EventArgs e) { GkBlagIzvest.Run(); }
 
    // on click "Prihodi i rashodi"
    private void OnPrihodiRashodi(object c, EventArgs e) { GkPrihodOp.Run(); }
@@ -115,7 +115,7 @@ public class GkMenu : ToolStripMenuItem {
    private void OnZakljucniPopis(object c, EventArgs e) { ZakPog.Run(); }
 
    // on click "Kontni plan"
-   private void OnKontniPlan(object c, EventArgs e) { GkKonto.Run(); }
+   private void OnKontniPlan(object c, EventArgs e) { KontoList.Run(); }
 
    // on click "Podračuni"
    private void OnPodracuni(object c, EventArgs e) { GkKontoSub.Run(); }

@@ -6,7 +6,7 @@ namespace Altetro
     using System.Text;
     using System.ComponentModel;
     using FirebirdSql.Data.FirebirdClient;
-    using Strings;
+    using static Strings;
 
     /// <summary>
     /// Dialog that totals revenue postings per account group for a date range, then builds, prints
