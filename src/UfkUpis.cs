@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Sifra = Altetro.Sifre;
 
 public class UfkUpis : Form
 {
