@@ -51,4 +51,11 @@ CREATE TABLE DRZAVA (
 );
 INSERT INTO DRZAVA (SIFRA, NAZIV, OZNAKA) VALUES ('HR', 'Hrvatska', 'HRV');
 
+/* A supplier's payment reference, its model and scheme, as UraUpis puts them on the payment
+   order (TDobav reads them). */
+ALTER TABLE DOBAV ADD POZIVNA VARCHAR(30);
+ALTER TABLE DOBAV ADD SCHEMA VARCHAR(10);
+ALTER TABLE DOBAV ADD MODEL VARCHAR(4);
+ALTER TABLE DOBAV ADD POZIVNAODOB VARCHAR(30);
+
 COMMIT;

@@ -12,7 +12,8 @@ namespace Altetro
         {
             Table.TableName = "Dobav";
             Polje = new string[] { "Sifra", "Naziv", "Adresa", "Posta", "Mjesto", "Drzava", "Oznaka", "Oib", "Iban",
-                "Telefon", "Telefon2", "Fax", "Email", "Kontakt", "Osoba", "Rok", "Dodatno", "Namjena" };
+                "Telefon", "Telefon2", "Fax", "Email", "Kontakt", "Osoba", "Rok", "Dodatno", "Namjena",
+                "Pozivna", "Schema", "Model", "PozivnaOdob" };
             Data.TableCommands(this, "DOBAV", "Sifra");
         }
     }

@@ -7,7 +7,7 @@ namespace Altetro
 {
 	/// <summary>
 	/// Base of the supplier book entry (UraUpis): the invoice fields, the supplier looked up by its
-	/// code in DOBAV (a code not found starts a new supplier, written before the invoice), the
+	/// code (SIFRA) in DOBAV (a code not found starts a new supplier, written before the invoice), the
 	/// bases at 25, 13 and 5 percent with their tax and total, and the posting accounts. The
 	/// subclass writes the row on Upisat.
 	/// </summary>
@@ -48,7 +48,7 @@ namespace Altetro
 			tDobav = new TDobav();
 			tDobav.Da.Fill(tDobav.Table);
 			Dobav = new DataView(tDobav.Table);
-			Dobav.RowFilter = "DOB_ID = ''";
+			Dobav.RowFilter = "SIFRA = ''";
 			Porez = User.PdvObracun > 1 ? 0 : 1;
 			Komponente();
 			Data.Bind(ref DobNaziv, Dobav, "NAZIV");
@@ -179,11 +179,11 @@ namespace Altetro
 		{
 			if (Odustat.Focused) return;
 			string id = DobId.Text.Trim();
-			Dobav.RowFilter = "DOB_ID = '" + id.Replace("'", "''") + "'";
+			Dobav.RowFilter = "SIFRA = '" + id.Replace("'", "''") + "'";
 			if (Dobav.Count == 0 && id != "")
 			{
 				DataRowView d = Dobav.AddNew();
-				d["DOB_ID"] = id;
+				d["SIFRA"] = id;
 				d.EndEdit();
 				Dobav[0].BeginEdit();
 				Javi.Poruka("Novi dobavljač " + id + ": upišite naziv.");

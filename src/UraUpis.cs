@@ -186,9 +186,9 @@ namespace Altetro
 			// Supplier account prefix: Kpl[2] for supplier id "1", otherwise Kpl[9]; the id is
 			// appended, e.g. "23120" + "1" gives "231201".
 			int pStopa = 2;
-			if ( Dobav[0]["DOB_ID"].ToString() != "1" )
+			if ( Dobav[0]["SIFRA"].ToString() != "1" )
 				pStopa = 9;
-			string DobKp = User.Kpl[pStopa] + Dobav[0]["DOB_ID"];
+			string DobKp = User.Kpl[pStopa] + Dobav[0]["SIFRA"];
 
 			DataRowView dvrGk = dvGk.AddNew();
 			dvrGk.BeginEdit();
@@ -298,7 +298,7 @@ namespace Altetro
             dvrXXX["IZNOS"] = Iznos.Value;
             dvrXXX["POZIVNA"] = Dobav[0]["POZIVNA"];
             dvrXXX["OPCINA_ID"] = "K";
-            dvrXXX["POZIVNA2"] = Dobav[0]["DOB_ID"].ToString()+"-"+Broj.Text.TrimStart();
+            dvrXXX["POZIVNA2"] = Dobav[0]["SIFRA"].ToString()+"-"+Broj.Text.TrimStart();
             dvrXXX["SCHEMA"] = Dobav[0]["SCHEMA"];
             dvrXXX["MODEL"] = Dobav[0]["MODEL"].ToString();
             dvrXXX["POZIVNAODOB"] = Dobav[0]["POZIVNAODOB"];
