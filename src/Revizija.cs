@@ -386,8 +386,7 @@ public class Revizija : Form {
       sb.Append("SELECT                        ");
       sb.Append("   sklop                 ,    ");
       sb.Append("   Konto                 ,    ");
-      // Only sklop, Konto and Saldos are selected. The other balance columns are read below only
-      // as the fill leaves them.
+      sb.Append("   saldosn, duguje, potrazuje, saldopot,    ");
       sb.Append("   (saldosn + duguje) - (potrazuje + saldopot)  AS Saldos       ");
       sb.Append("   FROM saldakonti");
       string fullDbPath = sb.ToString();
