@@ -53,5 +53,28 @@ namespace Opcina.Tests
                 User.Earhiva = arhiva;
             }
         }
+
+        [Fact]
+        public void PlnPrihvat_hands_the_plan_date_to_the_host_settings_row()
+        {
+            TestDb.Sql("DELETE FROM FINPLAN");
+            TestDb.Sql("UPDATE STARTINIT SET GODINA = NULL, DATPLAN = NULL");
+            TestDb.Poruke.Clear();
+            PlnPrihvat empty = new PlnPrihvat();
+            empty.Show();
+            Assert.Equal("Finansijski plan nije formiran.", TestDb.Poruke.Single());
+            empty.Close();
+
+            TestDb.Sql("INSERT INTO FINPLAN (DATUM, KLASIFIKACIJA) VALUES ('2026-01-15', '3111')");
+            PlnPrihvat form = new PlnPrihvat();
+            form.Show();
+            Assert.Equal(new DateTime(2026, 1, 15), Field<DateEdit>(form, "deDatum").Value);
+            string datumPlana = Field<DateEdit>(form, "deDatumPl").Text;
+            Field<Button>(form, "btnPreuzmi").PerformClick();
+
+            object[] row = (object[])Data.ExecuteRowReader("SELECT GODINA, DATPLAN FROM STARTINIT")[0];
+            Assert.Equal(datumPlana, row[0].ToString());
+            Assert.Equal(new DateTime(2026, 1, 15).ToString(Txt.DatumFormat()), row[1].ToString());
+        }
     }
 }
