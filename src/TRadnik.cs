@@ -74,9 +74,8 @@ namespace Altetro
             #endregion Inizijalizacija
 
             #region SQL
-            // SelectCmnd reads one employee by KOD. Only rows whose KOD equals the @KOD parameter
-            // come back, so an unknown code gives an empty result rather than an error.
-            SelectCmnd.CommandText = "SELECT * FROM " + IME_TABLICE +" WHERE KOD = @KOD";
+            // SelectCmnd reads all employees; the forms filter and sort them in their views.
+            SelectCmnd.CommandText = "SELECT * FROM " + IME_TABLICE;
             // The INSERT names every column in Polje and binds each one to a placeholder of the
             // same name. Column and placeholder lists must keep the same order and count, or
             // values land in the wrong columns.

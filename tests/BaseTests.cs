@@ -41,16 +41,15 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void TRadnik_reads_one_employee_by_code()
+        public void TRadnik_reads_all_employees()
         {
             TestDb.Sql("DELETE FROM RADNIK");
             TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, MJESTO) VALUES ('007', 'Horvat Ivan', 'Split')");
             TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME) VALUES ('008', 'Kovač Ana')");
             TRadnik rad = new TRadnik();
-            rad.SelectCmnd.Parameters.Add("@KOD", FbDbType.Char).Value = "007";
             rad.Da.Fill(rad.Table);
-            Assert.Single(rad.Table.Rows);
-            Assert.Equal("Horvat Ivan", rad.Table.Rows[0][TRadnik.PREZIME_IME].ToString().Trim());
+            Assert.Equal(2, rad.Table.Rows.Count);
+            Assert.Equal("Horvat Ivan", rad.Table.Select("KOD = '007'")[0][TRadnik.PREZIME_IME].ToString().Trim());
         }
 
         [Fact]
