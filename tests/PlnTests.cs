@@ -76,5 +76,26 @@ namespace Opcina.Tests
             Assert.Equal(datumPlana, row[0].ToString());
             Assert.Equal(new DateTime(2026, 1, 15).ToString(Txt.DatumFormat()), row[1].ToString());
         }
+
+        [Fact]
+        public void CalcIndex_and_CalcUdio_give_per_cent_of_the_base_and_of_the_total()
+        {
+            DataTable t = new DataTable();
+            t.Columns.Add("Plan", typeof(double));
+            t.Columns.Add("Izvrseno", typeof(double));
+            t.Rows.Add(200.0, 150.0);
+            t.Rows.Add(0.0, 50.0);
+            DataView v = new DataView(t);
+
+            Data.CalcIndex(v, "Izvrseno", "Plan", "Indeks");
+            Data.CalcUdio(v, "Izvrseno", 200.0, "Udio");
+            Data.CalcIndex(v, "Izvrseno", "", "Drugi");
+
+            Assert.Equal(new object[] { 75.0, 0.0 }, new[] { t.Rows[0]["Indeks"], t.Rows[1]["Indeks"] });
+            Assert.Equal(new object[] { 75.0, 25.0 }, new[] { t.Rows[0]["Udio"], t.Rows[1]["Udio"] });
+            Assert.False(t.Columns.Contains("Drugi"));
+            Data.CalcUdio(v, "Izvrseno", 0, "Udio");
+            Assert.Equal(0.0, t.Rows[0]["Udio"]);
+        }
     }
 }
