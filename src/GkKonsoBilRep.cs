@@ -10,9 +10,9 @@ namespace Altetro
     public class GkKonsoBilRep : StandardReport
     {
         #region Metode
-        KonsoBil frm;
+        GkBil frm;
 
-        public GkKonsoBilRep(KonsoBil frm) 
+        public GkKonsoBilRep(GkBil frm) 
         {
             this.frm = frm;
             string fn = ML.q.GK + this.frm.Datum.Text;

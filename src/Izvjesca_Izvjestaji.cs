@@ -186,7 +186,7 @@ public class PlanMenu : ToolStripMenuItem {
    }
    
    // event handling
-   private void OnPrihodi(object c, EventArgs e) { PlnPlan.Run(); }
+   private void OnPrihodi(object c, EventArgs e) { PlnPlanList.Run(); }
    private void OnRashodi(object c, EventArgs e) { PlnPlanOpci.Run(); }
    private void OnProgram(object c, EventArgs e) { PlnPlanPos.Run(); }
    private void OnPrihvati(object c, EventArgs e) { PlnPrihvat.Run(); }

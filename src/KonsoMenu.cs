@@ -50,7 +50,7 @@ namespace Altetro
 
 		private void tsmJlsFakAuto_Click(object sender, EventArgs e)
 		{
-			KonsoBil.Run();
+			GkBil.Run();
 		}
 		private void Iproracun_Click(object sender, EventArgs e)
 		{

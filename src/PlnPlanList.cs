@@ -78,6 +78,13 @@ namespace Altetro
 			Grid.DataSource = Finplan;
 		}
 
+		[STAThread]
+		public static DialogResult Run( )
+		{
+			PlnPlanList R = new PlnPlanList( );
+			return R.ShowDialog( );
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if ( disposing && ( components != null ) )
