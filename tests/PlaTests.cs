@@ -1,0 +1,53 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Altetro;
+using Xunit;
+
+namespace Opcina.Tests
+{
+    public class PlaTests
+    {
+        public PlaTests() { TestDb.Init(); }
+
+        static T F<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+
+        static void Call(object form, string name, params object[] args) =>
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args);
+
+        [Fact]
+        public void PlaDef_saves_a_new_month_with_its_hours_fund()
+        {
+            TestDb.Sql("DELETE FROM PLADEF"); TestDb.Sql("DELETE FROM ISPLATE"); TestDb.Sql("DELETE FROM RADNIK");
+            TestDb.Sql("INSERT INTO PLADEF (PERIOD, DATUM, PRDSEVN, PRDONE, PLACU, PRDTWO, PRDTHR, PRDFOR, PRDFIV, PRDSIX, PRDEIGHT) VALUES ('0226', '2026-02-28', '2026-03-15', 160, 40, 15, 5, 16.5, 20, 35, 0)");
+            PlaDef form = new PlaDef();
+            form.Show();
+            F<TextBox>(form, "txtPeriod").Text = "0326";
+            Call(form, "txtPeriod_Leave", form, EventArgs.Empty);
+            Assert.True(F<SaveBtn>(form, "btnSave").Visible);
+            F<SaveBtn>(form, "btnSave").PerformClick();
+
+            TPladef saved = new TPladef();
+            saved.Da.Fill(saved.Table);
+            DataRow r = saved.Table.Select("PERIOD = '0326'")[0];
+            Assert.Equal(new DateTime(2026, 3, 31), Convert.ToDateTime(r["DATUM"]));
+            Assert.Equal(new DateTime(2026, 4, 15), Convert.ToDateTime(r["PRDSEVN"]));
+            Assert.Equal(Udf.MjesecniFondSati(new DateTime(2026, 3, 31), 7), Convert.ToInt32(r["PRDONE"]));
+            Assert.Equal(20.0, Convert.ToDouble(r["PRDFIV"]));   // carried over from the latest month
+        }
+
+        [Fact]
+        public void PlaDef_hides_save_for_a_month_that_has_payouts()
+        {
+            TestDb.Sql("DELETE FROM PLADEF"); TestDb.Sql("DELETE FROM ISPLATE");
+            TestDb.Sql("INSERT INTO ISPLATE (RADNIK, PERIOD) VALUES ('001', '2603')");
+            PlaDef form = new PlaDef();
+            form.Show();
+            F<TextBox>(form, "txtPeriod").Text = "0326";
+            Call(form, "txtPeriod_Leave", form, EventArgs.Empty);
+            Assert.False(F<SaveBtn>(form, "btnSave").Visible);
+        }
+    }
+}
