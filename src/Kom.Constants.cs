@@ -34,23 +34,6 @@ namespace Altetro
     public const string RnPla = "8";
   }
 
-  /// <summary>Column names of the user (korisnik) table, TKorisnik.</summary>
-  public static class KOR
-  {
-    public const string NAZIV = "NAZIV";
-    public const string ADRESA = "ADRESA";
-    public const string DATUM = "DATUM";
-    public const string KORSIF = "KORSIF";
-    public const string POZIV = "POZIV";
-    public const string SIFVRS = "SIFVRS";
-    public const string TEL = "TEL";
-    public const string TIP = "TIP";
-    public const string TIPSIF = "TIPSIF";
-    public const string ZIRO = "ZIRO";
-    // The extended property of SIFVRS that holds the names of the kinds.
-    public const string VALUES = "VALUES";
-  }
-
   /// <summary>Names of control properties used in bindings.</summary>
   public static class KProp
   {
