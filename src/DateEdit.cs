@@ -27,7 +27,7 @@ namespace Altetro
     /// <summary>
     /// Date box: shows its Value as dd.MM.yyyy. Text that is set or typed is read as a date
     /// (d.M.yyyy with '.', '/' or '-' between, yyyy.MM.dd, ddMMyyyy, ddMMyy, or day and month alone
-    /// for the year of the current value; a time after a space is passed over) and then shown in
+    /// for the year of the current value; a time after a space, h:mm..., is passed over) and then shown in
     /// the format. Leaving the box
     /// with text that is no date, or, under ValidDate.Range, a date outside RangeMin..RangeMax,
     /// warns and brings the last good date back. Empty text is left empty.
@@ -131,7 +131,8 @@ namespace Altetro
         {
             datum = DateTime.MinValue;
             if (text == null) return false;
-            string[] r = text.Trim().Split(' ');
+            string[] r = text.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (r.Length == 0 || (r.Length > 1 && r[1].IndexOf(':') < 0)) return false;
             string[] d = r[0].Split(new char[] { '.', '/', '-' }, StringSplitOptions.RemoveEmptyEntries);
             if (d.Length == 0) return false;
             foreach (string s in d)

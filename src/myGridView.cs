@@ -20,6 +20,7 @@ namespace Altetro
         private int _AdjustWidth;
         private Control _ExitTo;
         private Panel sumPanel;
+        private DataView vezan;
 
         /// <summary>
         /// A key pressed in the grid or in the cell being edited.
@@ -124,9 +125,11 @@ namespace Altetro
             int pomak = Left - panel.Left;
             if (Parent != panel.Parent && IsHandleCreated && panel.IsHandleCreated)
                 pomak = panel.PointToClient(PointToScreen(Point.Empty)).X;
-            DataGridViewColumn c = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            while (c != null)
+            DataGridViewColumn[] cols = new DataGridViewColumn[ColumnCount];
+            foreach (DataGridViewColumn c in Columns) cols[c.DisplayIndex] = c;
+            foreach (DataGridViewColumn c in cols)
             {
+                if (!c.Visible) continue;
                 Control box = panel.Controls[c.Name];
                 if (box != null)
                 {
@@ -134,7 +137,6 @@ namespace Altetro
                     box.Width = c.Width;
                 }
                 x += c.Width;
-                c = Columns.GetNextColumn(c, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
             }
         }
 
@@ -160,14 +162,15 @@ namespace Altetro
         protected override void OnDataSourceChanged(EventArgs e)
         {
             base.OnDataSourceChanged(e);
+            if (vezan != null) vezan.ListChanged -= new ListChangedEventHandler(Promjena);
+            vezan = Pogled();
+            if (vezan != null) vezan.ListChanged += new ListChangedEventHandler(Promjena);
             if (_ColArray != null) Izgled();
         }
 
-        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        private void Promjena(object sender, ListChangedEventArgs e)
         {
-            base.OnDataBindingComplete(e);
-            DataView v = Pogled();
-            if (sumPanel != null && v != null) SumaryFieldFill(v);
+            if (sumPanel != null) SumaryFieldFill(vezan);
         }
 
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
