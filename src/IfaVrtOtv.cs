@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using System.Text;
+using Altetro.Kom;
 
 namespace Altetro
 {

@@ -664,7 +664,7 @@ namespace Altetro {
       this.Stampat.Focus();
       return;
     }
-    this.Broj.Value = (double) Data.Rb("KomFak", "");
+    this.Broj.Value = Data.Rb("KomFak", "");
     this.Vrsta.SelectedIndex = 0;
     this.Vrsta_SelectedIndexChanged((object) this, e);
         

@@ -433,7 +433,7 @@ namespace Altetro
             //postavi Datum, dan dospijeća i broj fakture
             Datum.Value = DateTime.Now.AddDays(1-DateTime.Now.Day);
             RokPlac.Value= Datum.Value.AddDays(DanDoDosp);
-            BrF.Value= Data.Rb(Rm.Broj, TKfa.Table);
+            BrF.Value= Data.Rb(Rm.Broj, new TKfa().Table);
 		    Vrsta.Focus();
 		}
 

@@ -29,7 +29,7 @@ namespace Altetro
 		
 		protected override void KomFak_Load(Object sender, EventArgs e)
 		{
-			Broj.Value= Data.Rb(Rm.Broj,TKfa.Table);
+			Broj.Value= Data.Rb(Rm.Broj,tKfa.Table);
 			Vrsta.SelectedIndex= (int)Convert.ToInt16(ss[Rm.VrstaFakture]);
 			Vrsta_SelectedIndexChanged(this, e);
 

@@ -1,7 +1,9 @@
+namespace Altetro.Kom
+{
 /// <summary>
-/// Names, captions and SQL pieces of the open-items form of communal invoices (IfaVrtOtv, RacOtvRep).
-/// In the global namespace on purpose: Hub3.cs takes its own (hidden) `q` through
-/// `using static Opcina.bh.a`, which a `q` in namespace Altetro would shadow.
+/// Names, captions and SQL pieces of the open-items form of communal invoices (IfaVrtOtv, RacOtvRep),
+/// which takes them with `using Altetro.Kom`. In a namespace of its own: a `q` in Altetro or in the
+/// global namespace would shadow the hidden `a.q` that other files take with `using a`, and Hub3's.
 /// </summary>
 public static class q
 {
@@ -51,4 +53,5 @@ public static class q
   public const string C_COLPLACENO = "Plaćeno";
   public const string C_COLRAZ = "Razlika";
   public const string C_COLDROPT = "Datum";
+}
 }
