@@ -72,7 +72,7 @@ namespace Altetro {
         tKonto = new TKonto();
         dvKonto = new DataView(tKonto.Table);
         tKonto.Da.Fill(tKonto.Table);
-        dvKonto.Sort = "ID_Konto";
+        dvKonto.Sort = "Konto";
         InitializeComponent();
         this.Text = "Prostor [" + User.Naziv + "]";
         helpProvider1.HelpNamespace = User.WebHelp + "Prostor.htm";
@@ -752,7 +752,7 @@ namespace Altetro {
        // different account.
        string mId_Kon = kontoPrefix + textBox3.Text;
        System.Data.DataRowView dr;
-       // Find relies on dvKonto being sorted by ID_Konto in the constructor; an existing account
+       // Find relies on dvKonto being sorted by Konto in the constructor; an existing account
        // is updated and a missing one is added, so saving twice never duplicates it.
        int i = dvKonto.Find (mId_Kon);
        if (i > -1) {
@@ -761,7 +761,7 @@ namespace Altetro {
          dr = dvKonto.AddNew();
        }
        dr.BeginEdit();
-       dr["ID_Konto"] = mId_Kon;
+       dr["Konto"] = mId_Kon;
        string mNaziv = nazivPrefix + textBox2.Text;
        // The name is cut to 40 characters, e.g. a 12-character prefix with a 35-character customer
        // name keeps 40 of the 47.

@@ -80,7 +80,7 @@ namespace Altetro
 			lbTKupci.Da.Fill(lbTKupci.Table);
 			lbTKonto = new TKonto();
 			dvKonto = new DataView(lbTKonto.Table);
-			dvKonto.Sort = "Sifra";
+			dvKonto.Sort = "Konto";
 			lbTKonto.Da.Fill(lbTKonto.Table);
 			InitializeComponent();
 			Text = Izvadak.ZUC + User.Naziv + " - Prostori";
@@ -367,7 +367,7 @@ namespace Altetro
 			else
 				refRow = dvKonto.AddNew();
 			refRow.BeginEdit();
-			refRow["Sifra"] = lSif;
+			refRow["Konto"] = lSif;
 			string lNaz = User.KplNaziv[40] + tbxBr.Text;
 			if (lNaz.Length > 40)
 				lNaz = lNaz.Substring(0, 40);

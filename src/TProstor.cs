@@ -17,6 +17,10 @@ namespace Altetro
                 "Placilo", "Vrplac", "Uso", "Akt", "KljBroj", "Podatum", "Datum", "DUgovor", "DCjenik", "Reg_Ugovor",
                 "Reg_Cjenik", "Iznajm_Stari", "Ocitovati", "Odgodjeno_Placanje" };
             Data.TableCommands(this, "PROSTOR", "Sifra");
+            // The names behind the stored indexes: how the premises' bills are counted (Prostor)
+            // and the kinds of premises (ProstorKom).
+            Table.Columns["Ocitovati"].ExtendedProperties.Add("Lista", new string[] { "Ne", "Mjesečno", "Tromjesečno", "Godišnje" });
+            Table.Columns["TipPr"].ExtendedProperties.Add("opis", new string[] { "Ugostiteljstvo", "Trgovina", "Uredi", "Proizvodnja", "Skladište", "Obrt", "Ostalo" });
         }
     }
 }

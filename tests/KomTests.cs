@@ -1,0 +1,114 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Altetro;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace Opcina.Tests
+{
+    public class KomTests
+    {
+        public KomTests() { TestDb.Init(); }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Invoke(o, args);
+        }
+        static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+        static object Scalar(string sql, params object[] values)
+        {
+            using (FbConnection c = new MyConn().Conn)
+            {
+                c.Open();
+                FbCommand cmd = new FbCommand(sql, c);
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void ZatvoriRac_adds_payments_and_closes_the_invoice_when_at_most_a_cent_is_left()
+        {
+            TestDb.Sql("DELETE FROM KFA WHERE BROJ='901'");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, UKZAT, STORNO, ID_RAC) VALUES('901', '2024-03-01', 100.00, 0, 0, 901)");
+            KomData.ZatvoriRac((int)OznVrRac.kfa, "901", "2024-03-01", 60.00, new DateTime(2024, 3, 10));
+            Assert.Equal(60.0, Convert.ToDouble(Scalar("SELECT UKZAT FROM KFA WHERE BROJ='901'")));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT STORNO FROM KFA WHERE BROJ='901'")));
+            KomData.ZatvoriRac((int)OznVrRac.kfa, "901", "2024-03-01", 39.995, new DateTime(2024, 3, 20));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT STORNO FROM KFA WHERE BROJ='901'")));
+            Assert.Equal(new DateTime(2024, 3, 20), Convert.ToDateTime(Scalar("SELECT DATZAT FROM KFA WHERE BROJ='901'")));
+        }
+
+        [Fact]
+        public void KomData_sums_and_sources()
+        {
+            Assert.Equal(new double[] { 3, 5, 0, 0, 0, 0 }, KomData.AddSuma(new double[] { 1, 2, 0, 0, 0, 0 }, new double[] { 2, 3, 0, 0, 0, 0 }));
+            Assert.Equal(new double[] { -1, -1, 0, 0, 0, 0 }, KomData.DifSuma(new double[] { 1, 2, 0, 0, 0, 0 }, new double[] { 2, 3, 0, 0, 0, 0 }));
+            Assert.Equal("1;2;3", KomData.AddIzvor("1;2", "2;3"));
+            Assert.Equal("4", KomData.AddIzvor("", "4"));
+        }
+
+        [Fact]
+        public void Kupac_saves_a_new_customer_and_finds_it_again()
+        {
+            TestDb.Sql("DELETE FROM KUPCI WHERE SIFRA='K77'");
+            Kupac f = new Kupac();
+            f.Show();
+            f.Sifra.Text = "K77";
+            f.Sifra_Leave(f, EventArgs.Empty);
+            f.Naziv.Text = "Obrt Primjer";
+            f.Ulica.Text = "Ulica 1";
+            f.Mjesto.Text = "Zagreb";
+            f.OIB.Text = "12345678903";
+            Call(f, "Snimi_Click", f, EventArgs.Empty);
+            f.Close();
+            Assert.Equal("Obrt Primjer", Scalar("SELECT NAZIV FROM KUPCI WHERE SIFRA=@p0", "K77").ToString().Trim());
+            Kupac g = new Kupac();
+            g.Show();
+            g.Sifra.Text = "K77";
+            g.Sifra_Leave(g, EventArgs.Empty);
+            Assert.Equal("Zagreb", g.Mjesto.Text);
+            g.Close();
+        }
+
+        [Fact]
+        public void Prostor_saves_a_new_premises_and_its_account()
+        {
+            TestDb.Sql("DELETE FROM PROSTOR WHERE SIFRA='P55'");
+            Prostor f = new Prostor();
+            f.Show();
+            TextBox code = Field<TextBox>(f, "textBox4");
+            code.Text = "P55";
+            Call(f, "KupLeave", f, EventArgs.Empty);
+            Field<TextBox>(f, "textBox1").Text = "Dvorana";
+            Call(f, "button2_Click", f, EventArgs.Empty);
+            f.Close();
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PROSTOR WHERE SIFRA=@p0", "P55")));
+        }
+
+        [Fact]
+        public void KorisnikId_saves_an_edited_user()
+        {
+            TestDb.Sql("DELETE FROM KORISNIK WHERE ZIRO=991");
+            TestDb.Sql("INSERT INTO KORISNIK(ZIRO, SIFVRS, TIPSIF, NAZIV) VALUES(991, 2, 0, 'Udruga A')");
+            KorisnikId f = new KorisnikId();
+            f.Show();
+            f.Korisnik.RowFilter = "ZIRO=991";
+            f.Korisnik[0]["NAZIV"] = "Udruga B";
+            Call(f, "Snimi_Click", f, EventArgs.Empty);
+            f.Close();
+            Assert.Equal("Udruga B", Scalar("SELECT NAZIV FROM KORISNIK WHERE ZIRO=991").ToString().Trim());
+        }
+    }
+}
