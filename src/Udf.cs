@@ -1022,7 +1022,10 @@ namespace Altetro
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
             System.Resources.ResourceManager rm =
                 new System.Resources.ResourceManager("Opcina.Properties.Resource1", assembly);
-            return (Image)rm.GetObject(imgName);
+            // The program's images are not shipped: one that is missing is a blank placeholder.
+            try { Image img = (Image)rm.GetObject(imgName); if (img != null) return img; }
+            catch (System.Resources.MissingManifestResourceException) { }
+            return new Bitmap(18, 18);
         }
 
         /// <summary>

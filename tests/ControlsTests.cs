@@ -19,6 +19,28 @@ namespace Opcina.Tests
             typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
         }
 
+        static T Polje<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        [Fact]
+        public void Kamata_computes_interest_for_the_typed_dates()
+        {
+            using (Kamata f = new Kamata())
+            {
+                f.Show();
+                Application.DoEvents();
+                DateEdit od = Polje<DateEdit>(f, "deDatumOd"), kraj = Polje<DateEdit>(f, "deDatumDo");
+                Upisi(od, "1.1.2023"); Napusti(od);
+                Upisi(kraj, "31012023"); Napusti(kraj);
+                Polje<NumEdit>(f, "neIznos").Value = 1000;
+                Napusti(Polje<Panel>(f, "panelUnos"));
+                Assert.Equal(6.58, Polje<NumEdit>(f, "neKamata").Value);   // 1000 * 8% * 30 / 365
+                Assert.Equal(1006.58, Polje<NumEdit>(f, "neUkupno").Value);
+            }
+        }
+
         [Fact]
         public void DateEdit_reads_the_forms_date_texts()
         {
