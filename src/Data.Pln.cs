@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Altetro
 {
@@ -36,6 +37,21 @@ namespace Altetro
                 row.BeginEdit();
                 row[udio] = ukupno == 0 ? 0 : Math.Round(Broj(row[stupac]) / ukupno * 100, 2);
                 row.EndEdit();
+            }
+        }
+
+        /// <summary>
+        /// Fills a table with the rows of a query whose values @P0, @P1, ... are given in order,
+        /// adding the columns it lacks.
+        /// </summary>
+        public static void FillTable(DataTable table, string sql, params object[] vrijednosti)
+        {
+            using (FbConnection conn = new MyConn().Conn)
+            {
+                FbCommand cmd = new FbCommand(sql, conn);
+                for (int i = 0; i < vrijednosti.Length; i++)
+                    cmd.Parameters.AddWithValue("@P" + i, vrijednosti[i]);
+                new FbDataAdapter(cmd).Fill(table);
             }
         }
 

@@ -1,0 +1,167 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Altetro;
+using Xunit;
+
+namespace Opcina.Tests
+{
+    public class PlnMenuTests
+    {
+        public PlnMenuTests() { TestDb.Init(); }
+
+        static T Polje<T>(object o, string ime)
+        {
+            return (T)o.GetType().GetField(ime, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>
+        /// Opens the form as the menu does (run), enters the entry, presses Procesiraj and leaves;
+        /// gives back the form, whose Tablica holds what it showed.
+        /// </summary>
+        static T Pregled<T>(Func<DialogResult> run, string unos) where T : PlnPregled
+        {
+            T forma = null;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (f == null || !f.Visible) return;
+                t.Stop();
+                forma = f;
+                f.Unos.Text = unos;
+                Polje<ProcesBtn>(f, "btnProces").PerformClick();
+                Polje<ExitBtn>(f, "btnIzlaz").PerformClick();
+            };
+            t.Start();
+            run();
+            return forma;
+        }
+
+        static object[] Red(DataTable t, int i, params string[] stupci)
+        {
+            return stupci.Select(s => t.Rows[i][s] is double d ? (object)d : t.Rows[i][s].ToString().Trim()).ToArray();
+        }
+
+        static void Gk(string datum, int mjesec, string konto, double duguje, double potrazuje, string pozicija = null)
+        {
+            TestDb.Sql("INSERT INTO GK (DATUM, GODINA, MJESEC, KONTO, DUGUJE, POTRAZUJE, POZICIJA) VALUES ('" + datum + "', " +
+                datum.Substring(0, 4) + ", " + mjesec + ", '" + konto + "', " + duguje + ", " + potrazuje + ", " +
+                (pozicija == null ? "NULL" : "'" + pozicija + "'") + ")");
+        }
+
+        static void Klasifi()
+        {
+            TestDb.Sql("DELETE FROM KLASIFI");
+            TestDb.Sql("DELETE FROM KONTO");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('3111', 'Plaće')");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('6331', 'Pomoći')");
+            TestDb.Sql("INSERT INTO KLASIFI (KLSIFRA, VRSTAID, NAZIV, OZNAKA_RED, KPL, OPC_KONTO1) VALUES ('A100', 1, 'Uprava', NULL, NULL, '3111')");
+            TestDb.Sql("INSERT INTO KLASIFI (KLSIFRA, VRSTAID, NAZIV, OZNAKA_RED, KPL, OPC_KONTO1) VALUES ('B200', 2, 'Prihodi od pomoći', '6', '06', '6331')");
+            TestDb.Sql("INSERT INTO KLASIFI (KLSIFRA, VRSTAID, NAZIV, OZNAKA_RED, KPL, OPC_KONTO1) VALUES ('B100', 2, 'Rashodi', '3', '03', '3111')");
+        }
+
+        static void Plan()
+        {
+            TestDb.Sql("DELETE FROM GK");
+            TestDb.Sql("DELETE FROM FINPLAN");
+            TestDb.Sql("INSERT INTO FINPLAN (DATUM, SIF_POS, NAZIV, OIZVOR_F) VALUES ('2025-01-10', 'R01', 'Stari naziv', '11')");
+            TestDb.Sql("INSERT INTO FINPLAN (DATUM, SIF_POS, NAZIV, OIZVOR_F) VALUES ('2026-01-10', 'R01', 'Plaće uprave', '11')");
+            TestDb.Sql("INSERT INTO FINPLAN (DATUM, SIF_POS, NAZIV, OIZVOR_F) VALUES ('2026-01-10', 'P05', 'Pomoći iz proračuna', '52')");
+            Gk("2026-02-01", 2, "3111", 1000, 0, "R01");
+            Gk("2026-03-01", 3, "3111", 0, 100, "R01");
+            Gk("2026-03-02", 3, "6331", 0, 5000, "P05");
+            Gk("2026-09-01", 9, "3111", 700, 0, "R01");   // after the date asked
+            Gk("2025-12-01", 12, "3111", 50, 0, "R01");   // the year before
+            Gk("2026-03-03", 3, "1111", 5000, 0);         // no position
+        }
+
+        [Fact]
+        public void KeshFlow_gives_the_money_accounts_receipts_and_payments_by_month_with_the_balance()
+        {
+            TestDb.Sql("DELETE FROM GK");
+            int godina = User.Godina;
+            User.Godina = 2026;
+            try
+            {
+                Gk("2026-01-01", 0, "1111", 300, 0);
+                Gk("2026-02-05", 2, "1111", 1000, 0);
+                Gk("2026-02-20", 2, "1121", 0, 400);
+                Gk("2026-02-20", 2, "3111", 400, 0);      // not a money account
+                Gk("2025-02-20", 2, "1111", 999, 0);      // another year
+                DataTable t = Pregled<KeshFlow>(KeshFlow.Run, "11").Tablica;
+                Assert.Equal(2, t.Rows.Count);
+                Assert.Equal(new object[] { "0", 300.0, 0.0, 300.0 }, Red(t, 0, "MJESEC", "PRIMICI", "IZDACI", "SALDO"));
+                Assert.Equal(new object[] { "2", 1000.0, 400.0, 900.0 }, Red(t, 1, "MJESEC", "PRIMICI", "IZDACI", "SALDO"));
+            }
+            finally { User.Godina = godina; }
+        }
+
+        [Fact]
+        public void KlasifId_lists_the_codes_that_begin_with_the_entry()
+        {
+            Klasifi();
+            DataTable t = Pregled<KlasifId>(KlasifId.Run, "B").Tablica;
+            Assert.Equal(new[] { "B100", "B200" }, t.Rows.Cast<DataRow>().Select(r => r["KLSIFRA"].ToString().Trim()));
+            Assert.Equal("Prihodi od pomoći", t.Rows[1]["NAZIV"]);
+        }
+
+        [Fact]
+        public void KlasifKonto_gives_each_account_its_classifications()
+        {
+            Klasifi();
+            DataTable t = Pregled<KlasifKonto>(KlasifKonto.Run, "3").Tablica;
+            Assert.Equal(2, t.Rows.Count);
+            Assert.Equal(new object[] { "3111", "Plaće", "A100" }, Red(t, 0, "KONTO", "NAZIV_KONTA", "KLSIFRA"));
+            Assert.Equal(new object[] { "3111", "Plaće", "B100" }, Red(t, 1, "KONTO", "NAZIV_KONTA", "KLSIFRA"));
+        }
+
+        [Fact]
+        public void KlasifList_gives_the_balance_lines_in_their_order()
+        {
+            Klasifi();
+            DataTable t = Pregled<KlasifList>(KlasifList.Run, "").Tablica;
+            Assert.Equal(new[] { "B100", "B200" }, t.Rows.Cast<DataRow>().Select(r => r["KLSIFRA"].ToString().Trim()));
+            Assert.Equal(new object[] { "06", "6", "6331" }, Red(t, 1, "KPL", "OZNAKA_RED", "OPC_KONTO1"));
+        }
+
+        [Fact]
+        public void PlnOstvaPos_sums_the_years_ledger_to_the_date_by_position()
+        {
+            Plan();
+            PlnOstvaPos f = Pregled<PlnOstvaPos>(PlnOstvaPos.Run, "30.06.2026");
+            DataTable t = f.Tablica;
+            Assert.Equal(2, t.Rows.Count);
+            Assert.Equal(new object[] { "P05", "Pomoći iz proračuna", 0.0, 5000.0, 5000.0 }, Red(t, 0, "POZICIJA", "NAZIV", "DUGUJE", "POTRAZUJE", "OSTVARENO"));
+            Assert.Equal(new object[] { "R01", "Plaće uprave", 1000.0, 100.0, 900.0 }, Red(t, 1, "POZICIJA", "NAZIV", "DUGUJE", "POTRAZUJE", "OSTVARENO"));
+
+            TestDb.Poruke.Clear();
+            Assert.Equal(0, Pregled<PlnOstvaPos>(PlnOstvaPos.Run, "30.13.2026").Tablica.Rows.Count);
+            Assert.Equal("Datum je neispravan. Unesite datum ispravno!", TestDb.Poruke.Single());
+        }
+
+        [Fact]
+        public void PlnOstvaIzvor_sums_the_realisation_by_the_source_of_its_position()
+        {
+            Plan();
+            DataTable t = Pregled<PlnOstvaIzvor>(PlnOstvaIzvor.Run, "30.06.2026").Tablica;
+            Assert.Equal(2, t.Rows.Count);
+            Assert.Equal(new object[] { "11", 900.0 }, Red(t, 0, "IZVOR", "OSTVARENO"));
+            Assert.Equal(new object[] { "52", 5000.0 }, Red(t, 1, "IZVOR", "OSTVARENO"));
+        }
+
+        [Fact]
+        public void The_consolidated_realisations_open_with_their_own_title()
+        {
+            Plan();
+            PlnOstvaPos p = Pregled<PlnOstvaPos>(PlnOstvaPos.Konsolidirani, "30.06.2026");
+            Assert.Equal(1, p.Mod);
+            Assert.Contains("KONSOLIDIRANOG", p.Naslov.Text);
+            Assert.Equal(2, p.Tablica.Rows.Count);
+            PlnOstvaIzvor i = Pregled<PlnOstvaIzvor>(PlnOstvaIzvor.Konsolidirani, "30.06.2026");
+            Assert.Equal(1, i.Mod);
+            Assert.Equal(2, i.Tablica.Rows.Count);
+        }
+    }
+}
