@@ -527,6 +527,10 @@ namespace Altetro
         protected bool idxBand;
         protected bool drawPs;
         protected bool drawRaster;
+        // Splits a column definition into its fields, as the Columns setter does.
+        protected static readonly string ColSeparator = a.q.탁킿();
+        // The date printed on report pages.
+        protected static readonly string DatumFormat = "dd.MM.yyyy";
         
         public ReportBand ColumnHeader = new ReportBand();
         public ReportBand IndexBand = new ReportBand();

@@ -1,0 +1,56 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Altetro;
+using Xunit;
+
+namespace Opcina.Tests
+{
+    public class ReportTests
+    {
+        public ReportTests() { TestDb.Init(); }
+
+        /// <summary>
+        /// PdfDocs.Run (its menu item): a path typed in the box opens in the PDF reader when the box
+        /// is left; a missing file is reported and the path stays.
+        /// </summary>
+        [Fact]
+        public void PdfDocs_opens_a_written_pdf_and_reports_a_missing_one()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "opcina-i4-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string pdf = Path.Combine(dir, "Knjizice.pdf"), log = Path.Combine(dir, "reader.log");
+            File.WriteAllText(pdf, "%PDF-1.4\n%%EOF\n");
+            string reader = Path.Combine(dir, "reader.sh");
+            File.WriteAllText(reader, "#!/bin/sh\necho \"$@\" > '" + log + "'\n");
+            Process.Start("chmod", "+x " + reader).WaitForExit();
+            string oldReader = User.PdfReader, oldArhiva = User.Earhiva;
+            User.PdfReader = reader;
+            User.Earhiva = dir + "/";
+            TestDb.Poruke.Clear();
+            string missing = Path.Combine(dir, "nema.pdf");
+            try
+            {
+                Timer t = new Timer { Interval = 300 };
+                t.Tick += (s, e) =>
+                {
+                    t.Stop();
+                    Form f = Application.OpenForms["PdfDocs"];
+                    TextBox txt = (TextBox)f.Controls["txtFile"];
+                    Control find = f.Controls["btnFind"], cancel = f.Controls["btnCancel"];
+                    txt.Focus(); txt.Text = pdf; find.Focus();
+                    txt.Focus(); txt.Text = missing; find.Focus();
+                    Assert.Equal(missing, txt.Text);
+                    ((Button)cancel).PerformClick();
+                };
+                t.Start();
+                Assert.Equal(DialogResult.Cancel, PdfDocs.Run());
+                for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal(pdf, File.ReadAllText(log).Trim());
+                Assert.Contains(TestDb.Poruke, p => p.StartsWith(missing) && p.Contains("ne postoji"));
+            }
+            finally { User.PdfReader = oldReader; User.Earhiva = oldArhiva; }
+        }
+    }
+}
