@@ -49,5 +49,22 @@ namespace Opcina.Tests
             Call(form, "txtPeriod_Leave", form, EventArgs.Empty);
             Assert.False(F<SaveBtn>(form, "btnSave").Visible);
         }
+    
+        [Fact]
+        public void PlaPredlozak_saves_templates_and_warns_of_empty_ones()
+        {
+            TestDb.Sql("DELETE FROM PLAKOEF");
+            PlaPredlozak form = new PlaPredlozak();
+            form.Show();
+            form.Plakoef.Table.Rows.Add(5, "REGRES", 100.0);
+            form.Plakoef.Table.Rows.Add(6, "", 0.0);
+            form.BindingContext[form.Plakoef].CancelCurrentEdit();   // the grid's empty new row, left unedited
+            TestDb.Poruke.Clear();
+            Call(form, "btnSpremi_Enter", form, EventArgs.Empty);
+            Assert.Equal(new[] { Udf.Plako_0_naz }, TestDb.Poruke.ToArray());
+            Call(form, "BtnSpremi_Click", form, EventArgs.Empty);
+            Assert.Equal(100.0, Data.ReadAsDouble("SELECT IZNOS FROM PLAKOEF WHERE SIFRA = 5"));
+            Assert.Equal(2, Data.ExecuteReader("SELECT * FROM PLAKOEF"));
+        }
     }
 }
