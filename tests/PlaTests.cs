@@ -66,5 +66,13 @@ namespace Opcina.Tests
             Assert.Equal(100.0, Data.ReadAsDouble("SELECT IZNOS FROM PLAKOEF WHERE SIFRA = 5"));
             Assert.Equal(2, Data.ExecuteReader("SELECT * FROM PLAKOEF"));
         }
+    
+        [Fact]
+        public void JoppdBroj_is_the_year_and_the_day_of_the_year()
+        {
+            Assert.Equal("24065", PlaData.JoppdBroj("05.03.2024"));
+            Assert.Equal("26001", PlaData.JoppdBroj("01.01.2026"));
+            Assert.Equal("24366", PlaData.JoppdBroj("31.12.2024"));
+        }
     }
 }
