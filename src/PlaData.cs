@@ -18,7 +18,7 @@ namespace Altetro
       DateTime broj = Convert.ToDateTime(Datum);
       // Takes the last two digits of the year, then the day of year padded to three digits. For
       // example, 05.03.2024 gives 24065.
-      return broj.ToString("dd.MM.yyyy.").Substring(8) +
+      return broj.ToString("dd.MM.yyyy").Substring(8) +
              broj.DayOfYear.ToString("d3");
      }
 
