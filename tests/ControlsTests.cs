@@ -209,6 +209,13 @@ namespace Opcina.Tests
                 Assert.Equal(0, g.CurrentCell.RowIndex);
                 Assert.Equal(1, g.CurrentCell.ColumnIndex);
 
+                Keys pritisnut = Keys.None;
+                g.ColKeyDown += (s, e) => { pritisnut = e.KeyCode; Assert.Same(g, s); };
+                g.BeginEdit(true);                 // a key in the cell being edited reaches ColKeyDown
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g.EditingControl, new object[] { new KeyEventArgs(Keys.F2) });
+                Assert.Equal(Keys.F2, pritisnut);
+                g.EndEdit();
+
                 g.CurrentCell = g[2, 1];
                 MethodInfo dialogKey = typeof(myGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance);
                 dialogKey.Invoke(g, new object[] { Keys.Enter });
