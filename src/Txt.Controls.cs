@@ -1,7 +1,7 @@
 namespace Altetro
 {
     /// <summary>
-    /// Fixed texts and formats of DateEdit and myGridView.
+    /// Fixed texts and formats of DateEdit, myGridView and ComboFindItem.
     /// </summary>
     public static partial class Txt
     {
@@ -9,5 +9,7 @@ namespace Altetro
         public static string NijeDatum() { return " nije datum!"; }
         public static string DatumIzvan() { return " nije između "; }
         public static string DatumDo() { return " i "; }
+        // The first item of a ComboFindItem: all rows, no choice made.
+        public static string Svi() { return "Svi"; }
     }
 }

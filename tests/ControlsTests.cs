@@ -223,5 +223,18 @@ namespace Opcina.Tests
                 Assert.True(izlaz.Focused);
             }
         }
+
+        [Fact]
+        public void FillComboFindBox_lists_Svi_then_each_value_once()
+        {
+            TestDb.Sql("DELETE FROM RADNIK");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, MJESTO) VALUES ('001', 'Horvat Ivan', 'Split')");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, MJESTO) VALUES ('002', 'Kovač Ana', 'Split')");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, MJESTO) VALUES ('003', 'Babić Marko', 'Zadar')");
+            ComboFindItem cb = new ComboFindItem();
+            Data.FillComboFindBox(ref cb, "MJESTO", "SELECT MJESTO FROM RADNIK ORDER BY KOD");
+            Assert.Equal(new object[] { "Svi", "Split", "Zadar" }, new System.Collections.ArrayList(cb.Items).ToArray());
+            Assert.Equal(0, cb.SelectedIndex);
+        }
     }
 }
