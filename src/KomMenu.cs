@@ -216,11 +216,11 @@ namespace Altetro
         }
         private void tsmJlsFakOtv_Click(object sender, EventArgs e)
         {
-            JlsFakOtv.Run();
+            IfaVrtOtv.Run();
         }
         private void tsmJlsFakList_Click(object sender, EventArgs e)
         {
-            JlsFakList.Run();
+            KomPotraz.Run();
         }
         private void tsmJlsKorisnik_Click(object sender, EventArgs e)
         {

@@ -26,6 +26,7 @@ namespace Altetro
 			InitializeComponent();
 			Text = "Rješenja - prostori - " + User.Naziv;
 			Grid.DataSource = Prostor;
+			Grid.ColArray = new string[] { "Sifra", "Naziv", "Adresa", "Povrs", "Koef", "Vrplac", "Podatum" };
 		}
 
 		protected override void Dispose(bool disposing)
