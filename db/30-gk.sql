@@ -43,13 +43,33 @@ CREATE TABLE BILANCA (
   NEIZISPISA DOUBLE PRECISION DEFAULT 0
 );
 
-/* The journal as GkDnevnik and GkZatKlasa read it: the postings of GK, one row per line. */
+/* The account's number and class as the class closing (GkZatKlasa) reads them. */
+ALTER TABLE KONTO ADD KONTO_BROJ COMPUTED BY (KONTO);
+ALTER TABLE KONTO ADD KONTO_SIFRA COMPUTED BY (KONTO);
+ALTER TABLE KONTO ADD D_P COMPUTED BY (SUBSTRING(KONTO FROM 1 FOR 1));
+
+/* The journal as GkDnevnik and GkZatKlasa read it: each posting of GK on its account and, where
+   the line names a contra account (KONTO2), the same amount the other way on that account. */
 CREATE VIEW STAVKA_GLAVNE_KNJIGE (BROJ_STAVKE, VRSTA_DNEVNIKA, OPIS, GODINA, DATUM_UNOSA, KONTO,
   KONTO_SIFRA, RACUN, DBU_IZN, PTU_IZN, POZICIJA, POZIVNA, SPOJENO, OPERATER) AS
   SELECT RB, KODKNJIZ, OPIS, GODINA, DATUM, KONTO, KONTO, DUGUJE + POTRAZUJE, DUGUJE, POTRAZUJE,
     COALESCE(POZICIJA, ''), KONTO2, BR, OPUNOS
-  FROM GK;
+  FROM GK
+  UNION ALL
+  SELECT RB, KODKNJIZ, OPIS, GODINA, DATUM, KONTO2, KONTO2, DUGUJE + POTRAZUJE, POTRAZUJE, DUGUJE,
+    COALESCE(POZICIJA, ''), KONTO, BR, OPUNOS
+  FROM GK WHERE KONTO2 <> '';
 
-/* Postings per account with their date, as the year-end transfer (GkPrenos) sums them. */
+/* Postings per account with the account's name and date, as the year-end transfer (GkPrenos)
+   sums them; a contra account takes the amount the other way. */
 CREATE VIEW PKONTO (SIFRASR, NASLOV, DUGUJE, POTRAZUJE, DATUMD) AS
-  SELECT KONTO, KONTO, DUGUJE, POTRAZUJE, DATUM FROM GK;
+  SELECT s.KONTO, k.NAZIV, s.DBU_IZN, s.PTU_IZN, s.DATUM_UNOSA
+  FROM STAVKA_GLAVNE_KNJIGE s LEFT JOIN KONTO k ON k.KONTO = s.KONTO;
+
+/* LEN, the length of a text without its trailing blanks, as GkBil's SQL calls it. */
+SET TERM ^ ;
+CREATE FUNCTION LEN (S VARCHAR(8191)) RETURNS INTEGER AS
+BEGIN
+  RETURN CHAR_LENGTH(TRIM(TRAILING FROM S));
+END^
+SET TERM ; ^

@@ -251,7 +251,7 @@ namespace Altetro
       if (dvGk.Count > 0) tGk.Table.Clear();
       // The filter is appended to the select text saved in the constructor, so it never
       // accumulates across repeated validations.
-      tGk.Da.SelectCommand.CommandText = gkSelect + " AND br=@br AND datum=@datum";
+      tGk.Da.SelectCommand.CommandText = gkSelect + " WHERE br=@br AND datum=@datum";
       // Parameters are removed before being re-added because each validation adds them again and
       // duplicates would break the command.
       if (tGk.Da.SelectCommand.Parameters.Contains("@br")) tGk.Da.SelectCommand.Parameters.RemoveAt("@br");

@@ -339,17 +339,17 @@ namespace Altetro {
           red++;
           DataRowView grv = gkV.AddNew();
           grv.BeginEdit();
-          grv["Broj_stavke"] = red;
-          grv["VrstaDnevnika"] = "PN";
+          grv[Gk.RedniBroj] = red;
+          grv[Gk.KodKnjiz] = "PN";
           grv["Opis"] = tPros.Text;
           // The entry date is the last day of the user's year, written as text in dd.MM.yyyy form.
-          grv["Datum_unosa"] = gk_naz;
+          grv[Gk.Datum] = gk_naz;
           grv["Pozicija"] = poz;
           grv["Konto"] = konto;
-          grv["Racun"] = dpn;
-          grv["Pozivna"] = red_;
-          grv["Spojeno"] = "9999";
-          grv["Operater"] = User.Op;
+          grv[NalStavka.Duguje] = dpn;
+          grv[Gk.Konto2] = red_;
+          grv[Gk.Br] = "9999";
+          grv[Gk.OpUnos] = User.Op;
           grv.EndEdit();
         }
       }

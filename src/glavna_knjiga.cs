@@ -268,7 +268,7 @@ namespace Altetro
 			string GkSelect = ((FbCommand)dsGk.Da.SelectCommand).CommandText;
 			// The filter is appended to the command text on every leave. A second leave adds a
 			// second WHERE to a text that already has one.
-			GkSelect = GkSelect + " WHERE DATUMD>='01.01." + lGodina.Value + "'";
+			GkSelect = GkSelect + " WHERE DATUM>='01.01." + lGodina.Value + "'";
 			((FbCommand)dsGk.Da.SelectCommand).CommandText = GkSelect;
 
 			if (GkView.Count > 0) dsGk.Table.Clear ();
@@ -308,7 +308,7 @@ namespace Altetro
 					string sifra = rBil["Sifra"].ToString();
 					// Any posting in the new year that names the account means its balance was
 					// already carried over, so the account is dropped.
-					GkView.RowFilter = "Duguje='"+sifra+"' OR Potrazuje='"+sifra+"'";
+					GkView.RowFilter = "Konto='"+sifra+"' OR Konto2='"+sifra+"'";
 
 					if (GkView.Count > 0)
 					{
@@ -318,14 +318,14 @@ namespace Altetro
 					{
 						rBil.BeginEdit();
 						// The net amount goes to one side only. For example, debit 300 and credit
-						// 120 become debit 180, and the credit column keeps 120.
+						// 120 become debit 180 and credit 0.
 						if (saldo > 0)
 						{
-							rBil["Duguje"] = saldo; 
+							rBil["Duguje"] = saldo; rBil["Potrazuje"] = 0;
 						}
 						else
 						{
-							rBil["Potrazuje"] = Math.Abs(saldo); 
+							rBil["Potrazuje"] = Math.Abs(saldo); rBil["Duguje"] = 0;
 						}
 						rBil["SeqNo"] = 0;
 						rBil.EndEdit();
@@ -396,9 +396,8 @@ namespace Altetro
 
 			foreach (DataRowView r in Bilanca)
 			{
-				// The same net in Snimi stays correct only if the credit column is 0 on debit
-				// rows. Here credit still holds the original sum, so the sign depends on how both
-				// columns were left.
+				// The net was put on one side on leaving the panel, so this gives it back with its
+				// sign.
 				Double saldo = Convert.ToDouble(r["Duguje"]) - Convert.ToDouble(r["Potrazuje"]);
 				saldo = Math.Round (saldo,2);
 
@@ -406,23 +405,24 @@ namespace Altetro
 
 				DataRowView rv = GkView.AddNew() ;
 				rv.BeginEdit () ;
-				rv["VrstaKnjiz"] = "Prenos";
-				rv["OznVrsKnj"] = "Ppp";
+				rv["Br"] = "Prenos";
+				rv["KodKnjiz"] = "Ppp";
 				
 				// Each opening entry is dated the first of January of the new year, one posting
 				// per account, with the absolute amount.
-				rv["DatumD"] = new DateTime (lGodina.Value,1,1);
+				rv["Datum"] = new DateTime (lGodina.Value,1,1);
+				rv["Mjesec"] = 0;
 				rv["Opis"] = "za KONTO "+ sifra + " IZ " + pGodiste;
+				rv["Konto"] = sifra;
 				if (saldo > 0)
 				{
-					rv["Duguje"] = sifra;
+					rv["Duguje"] = saldo;
 				}
 				else
 				{
-					rv["Potrazuje"] = sifra;
+					rv["Potrazuje"] = Math.Abs (saldo);
 				}
-				rv["Iznos"] = Math.Abs (saldo);
-				rv["Operater"] = User.Op;
+				rv["OpUnos"] = User.Op;
 				rv.EndEdit ();
 			}
 			// update svih promjena u bazi
