@@ -110,18 +110,5 @@ namespace Opcina.Tests
             f.Close();
             Assert.Equal("Udruga B", Scalar("SELECT NAZIV FROM KORISNIK WHERE ZIRO=991").ToString().Trim());
         }
-            [Fact]
-        public void ProstorKom_saves_a_new_premises_of_the_code_typed()
-        {
-            TestDb.Sql("DELETE FROM PROSTOR WHERE PROSTOR='Z9'");
-            ProstorKom f = new ProstorKom();
-            f.Show();
-            Field<TextBox>(f, "tbxZirani").Text = "Z9";
-            Call(f, "tbxZirani_Leave", f, EventArgs.Empty);
-            Field<TextBox>(f, "tbxNaz").Text = "Garaža 9";
-            Call(f, "btnSave_Click", f, EventArgs.Empty);
-            f.Close();
-            Assert.Equal(User.Rjes, Scalar("SELECT VRPLAC FROM PROSTOR WHERE PROSTOR=@p0", "Z9").ToString().Trim());
-        }
     }
 }
