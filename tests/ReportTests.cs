@@ -42,7 +42,7 @@ namespace Opcina.Tests
                     txt.Focus(); txt.Text = pdf; find.Focus();
                     txt.Focus(); txt.Text = missing; find.Focus();
                     Assert.Equal(missing, txt.Text);
-                    ((Button)cancel).PerformClick();
+                    ((IButtonControl)cancel).PerformClick();
                 };
                 t.Start();
                 Assert.Equal(DialogResult.Cancel, PdfDocs.Run());
