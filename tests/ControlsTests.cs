@@ -209,12 +209,32 @@ namespace Opcina.Tests
                 Assert.Equal(0, g.CurrentCell.RowIndex);
                 Assert.Equal(1, g.CurrentCell.ColumnIndex);
 
+                Keys pritisnut = Keys.None;
+                g.ColKeyDown += (s, e) => { pritisnut = e.KeyCode; Assert.Same(g, s); };
+                g.BeginEdit(true);                 // a key in the cell being edited reaches ColKeyDown
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g.EditingControl, new object[] { new KeyEventArgs(Keys.F2) });
+                Assert.Equal(Keys.F2, pritisnut);
+                g.EndEdit();
+
                 g.CurrentCell = g[2, 1];
                 MethodInfo dialogKey = typeof(myGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance);
                 dialogKey.Invoke(g, new object[] { Keys.Enter });
                 Application.DoEvents();
                 Assert.True(izlaz.Focused);
             }
+        }
+
+        [Fact]
+        public void FillComboFindBox_lists_Svi_then_each_value_once()
+        {
+            TestDb.Sql("DELETE FROM RADNIK");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, MJESTO) VALUES ('001', 'Horvat Ivan', 'Split')");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, MJESTO) VALUES ('002', 'Kovač Ana', 'Split')");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, MJESTO) VALUES ('003', 'Babić Marko', 'Zadar')");
+            ComboFindItem cb = new ComboFindItem();
+            Data.FillComboFindBox(ref cb, "MJESTO", "SELECT MJESTO FROM RADNIK ORDER BY KOD");
+            Assert.Equal(new object[] { "Svi", "Split", "Zadar" }, new System.Collections.ArrayList(cb.Items).ToArray());
+            Assert.Equal(0, cb.SelectedIndex);
         }
     }
 }
