@@ -110,5 +110,56 @@ namespace Opcina.Tests
             f.Close();
             Assert.Equal("Udruga B", Scalar("SELECT NAZIV FROM KORISNIK WHERE ZIRO=991").ToString().Trim());
         }
+            [Fact]
+        public void JlsUplatnica_fills_the_slip_with_the_open_amount_and_its_PDF417_carries_it()
+        {
+            TestDb.Sql("DELETE FROM KFA WHERE ID_RAC=902");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, MPID_LIMPBROJ, MPID_LOGOR, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  902', '2024-04-01', '12', 'Ivan Horvat', 100.00, '2024-04-15', 40.00, 0, 902)");
+            JlsUplatnica f = new JlsUplatnica();
+            f.Show();
+            f.Broj.Value = 902;
+            Assert.True(f.NadjiRacun());
+            Assert.Equal("60.00", f.xRac.Iznos);
+            Assert.Equal("12-902", f.xRac.Pob);
+            Assert.Equal("15.04.2024", f.xRac.Valuta);
+            System.Drawing.Bitmap img = (System.Drawing.Bitmap)Hub3.GetBarcodeImageX(f.xRac);
+            ZXing.Result r = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.PDF_417 }, TryHarder = true } }.Decode(img);
+            string[] lines = r.Text.Split('\n');
+            Assert.Equal("Ivan Horvat", lines[3].Trim());
+            Assert.Equal("12-902", lines[11].Trim());
+            f.Broj.Value = 903;
+            Assert.False(f.NadjiRacun());
+            f.Close();
+        }
+
+        [Fact]
+        public void KfaOpomene_lists_the_overdue_unpaid_invoices_with_debt_and_days_late()
+        {
+            TestDb.Sql("DELETE FROM KFA WHERE ID_RAC BETWEEN 911 AND 914");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  911', '2024-01-01', 100.00, '2024-01-15', 30.00, 0, 911)");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  912', '2024-01-01', 100.00, '2024-01-15', 100.00, 1, 912)");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  913', '2024-01-01', 100.00, '2024-03-15', 0, 0, 913)");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  914', '2024-01-01', 100.00, '2024-01-10', 99.995, 0, 914)");
+            KfaOpomene f = new KfaOpomene();
+            f.Datum.Value = new DateTime(2024, 2, 14);
+            f.Show();
+            DataRow[] rows = f.tKfa.Table.Select("Id_rac >= 911 AND Id_rac <= 914");
+            Assert.Single(rows);
+            Assert.Equal(70.0, Convert.ToDouble(rows[0]["DUG"]));
+            Assert.Equal(30, Convert.ToInt32(rows[0]["DANA"]));
+            f.Close();
+        }
+
+        [Fact]
+        public void ProRjesenje_lists_the_premises()
+        {
+            TestDb.Sql("DELETE FROM PROSTOR WHERE SIFRA='P56'");
+            TestDb.Sql("INSERT INTO PROSTOR(SIFRA, NAZIV, POVRS) VALUES('P56', 'Dvorana B', 120)");
+            ProRjesenje f = new ProRjesenje();
+            f.Show();
+            f.Prostor.RowFilter = "Sifra='P56'";
+            Assert.Single(f.Prostor);
+            f.Close();
+        }
     }
 }
