@@ -114,7 +114,7 @@ namespace Opcina.Tests
         public void JlsUplatnica_fills_the_slip_with_the_open_amount_and_its_PDF417_carries_it()
         {
             TestDb.Sql("DELETE FROM KFA WHERE ID_RAC=902");
-            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, MPID_LIMPBROJ, MPID_LOGOR, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  902', '2024-04-01', '12', 'Ivan Horvat', 100.00, '2024-04-15', 40.00, 0, 902)");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, MPID_LIMPBROJ, MPID_LOGOR, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  902', '2024-04-01', '12', 'Ivan Horvat, Ulica kralja Tomislava', 100.00, '2024-04-15', 40.00, 0, 902)");
             JlsUplatnica f = new JlsUplatnica();
             f.Show();
             f.Broj.Value = 902;
@@ -125,7 +125,7 @@ namespace Opcina.Tests
             System.Drawing.Bitmap img = (System.Drawing.Bitmap)Hub3.GetBarcodeImageX(f.xRac);
             ZXing.Result r = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.PDF_417 }, TryHarder = true } }.Decode(img);
             string[] lines = r.Text.Split('\n');
-            Assert.Equal("Ivan Horvat", lines[3].Trim());
+            Assert.Equal("Ivan Horvat, Ulica kralja Tomi", lines[3].Trim());   // the slip's 30 characters
             Assert.Equal("12-902", lines[11].Trim());
             f.Broj.Value = 903;
             Assert.False(f.NadjiRacun());
@@ -160,6 +160,55 @@ namespace Opcina.Tests
             f.Prostor.RowFilter = "Sifra='P56'";
             Assert.Single(f.Prostor);
             f.Close();
+        }
+            [Fact]
+        public void ProList_lists_the_stock_of_the_premises_with_running_totals()
+        {
+            TestDb.Sql("DELETE FROM PROIZVOD");
+            TestDb.Sql("DELETE FROM ARTIKL WHERE SIFRAARTIKLA IN ('A1', 'A2')");
+            TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NAZIV, NABCIJENA) VALUES('A1', 'Stol', 12.40)");
+            TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NAZIV, NABCIJENA) VALUES('A2', 'Stolica', 3)");
+            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P1', 'A1', 2)");
+            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P1', 'A2', 5)");
+            ProList f = new ProList();
+            Field<ComboBox>(f, "cmbParam").SelectedIndex = 1;
+            DataRow[] rows = f.Prostor.Table.Select("", "SifraProstora");
+            Assert.Equal(2, rows.Length);
+            Assert.Equal(7m, Convert.ToDecimal(rows[1]["Kolicina"]));
+            Assert.Equal(40m, Convert.ToDecimal(rows[1]["Vrijednost"]));
+            f.Close();
+        }
+
+        [Fact]
+        public void HubVir_totals_the_orders_of_a_kind_and_marks_one_for_sending()
+        {
+            TestDb.Sql("DELETE FROM VIR WHERE F2=0");
+            TestDb.Sql("INSERT INTO VIR(F2, FIL, IZNOS, OPIS, IBAN) VALUES(0, 0, 10, 'Prvi', 'HR1210010051863000160')");
+            TestDb.Sql("INSERT INTO VIR(F2, FIL, IZNOS, OPIS, IBAN) VALUES(0, 0, 25.5, 'Drugi', 'HR1210010051863000160')");
+            HubVir f = new HubVir();
+            f.Show();
+            Assert.Equal(2, Field<IntEdit>(f, "BrojStavki").Value);
+            Assert.Equal(35.5, Field<NumEdit>(f, "SumaIznosa").Value);
+            Call(f, "Ok_Click", f, EventArgs.Empty);
+            Assert.Equal(1, Field<IntEdit>(f, "BrojStavki").Value);
+            f.Close();
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM VIR WHERE F2=0 AND FIL=2")));
+        }
+
+        [Fact]
+        public void HubPeriodic_saves_four_quarterly_orders_from_a_template()
+        {
+            TestDb.Sql("DELETE FROM VIR WHERE NALOZI=4 OR IPL_ODOB LIKE 'Plin %'");
+            TestDb.Sql("INSERT INTO VIR(NALOZI, IPL_DATUM, IPL_IZNOS, IZNOS, IPL_ODOB, IPL_REFODOB) VALUES(4, '2020-03-15', 50, 50, 'Plin', 'AB-0000')");
+            HubPeriodic f = new HubPeriodic();
+            f.Show();
+            Field<ComboBox>(f, "periodCombo").SelectedIndex = 1;
+            Call(f, "saveBtn_Click", f, EventArgs.Empty);
+            f.Close();
+            string yy = DateTime.Now.ToString("yy");
+            Assert.Equal(4, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM VIR WHERE IPL_ODOB LIKE 'Plin %'")));
+            Assert.Equal("AB04" + yy, Scalar("SELECT IPL_REFODOB FROM VIR WHERE IPL_ODOB=@p0", "Plin 4." + DateTime.Now.Year).ToString());
+            Assert.Equal(new DateTime(DateTime.Now.Year, 12, 15), Convert.ToDateTime(Scalar("SELECT IPL_DATUM FROM VIR WHERE IPL_ODOB=@p0", "Plin 4." + DateTime.Now.Year)));
         }
     }
 }
