@@ -607,10 +607,10 @@ namespace Altetro {
 			R["TIP"]=tip;
 			for (int I=0;I<6;I++)
 			{
-				// Qry columns 1..6 are OZNAKA_RED..SALDO_D by position, filled from suma in the
-				// same order AddRowValue read them from Bilanca; the sum is reset to zero here so
-				// the next group starts fresh.
-				R[I+1]=suma[I];
+				// Each sum goes to the Qry column of the Bilanca column AddRowValue read it from;
+				// the sum is reset to zero here so the next group starts fresh.
+				string col = Bilanca.Table.Columns[I+1].ColumnName;
+				if (QryT.Columns.Contains(col)) R[col]=suma[I];
 				suma[I]=0;
 			}
 			R.EndEdit();
@@ -634,11 +634,10 @@ namespace Altetro {
 		{
 			DataRowView R=Qry.AddNew();
 			R.BeginEdit();
-			// Copies all Bilanca columns but the last by position into Qry, so the column order of
-			// both tables must line up.
-			for (int I=0;I<Bilanca.Table.Columns.Count-1;I++)
+			// Copies the Bilanca columns that Qry has, by name.
+			foreach (DataColumn c in QryT.Columns)
 			{
-				R[I]=row[I];
+				if (Bilanca.Table.Columns.Contains(c.ColumnName)) R[c.ColumnName]=row[c.ColumnName];
 			}
 			R["TIP"]=0;
 			R.EndEdit();

@@ -9,7 +9,8 @@ namespace Altetro
  /// The balance rows (table BILANCA) stored per date: each account's opening balance, debit,
  /// credit, the part not yet shown (NEIZISPISA) and the two balances. The amounts start at 0,
  /// since GkBil sums rows that only some of them are given. The select ends in a WHERE, so
- /// callers add their filter with AND; KPL (index 5) is a working column that is not stored.
+ /// callers add their filter with AND. The six amounts follow the key (GkBil sums them by
+ /// position); KPL (index 5) is a working column that is not stored.
  /// </summary>
  [Obfuscation(Exclude = true)]
  public class TBilanca : BaseDAL
@@ -17,12 +18,12 @@ namespace Altetro
   public TBilanca()
   {
    Table.TableName = "Bilanca";
-   Polje = new string[] { "ID", "DATUM", "KONTO", "NAZIV", "POCETNO", "KPL", "POTRAZUJE", "DUGUJE", "SALDO_D", "SALDO_P", "NEIZISPISA" };
+   Polje = new string[] { "ID", "POCETNO", "POTRAZUJE", "DUGUJE", "SALDO_D", "KPL", "SALDO_P", "NEIZISPISA", "DATUM", "KONTO", "NAZIV" };
    Data.AddTableColumns(Table, Polje);
    foreach (string c in new string[] { "POCETNO", "POTRAZUJE", "DUGUJE", "SALDO_D", "SALDO_P", "NEIZISPISA" })
     Table.Columns[c].DefaultValue = 0.0;
 
-   SelectCmnd.CommandText = "SELECT ID, DATUM, KONTO, NAZIV, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA FROM BILANCA WHERE ID > 0";
+   SelectCmnd.CommandText = "SELECT ID, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA, DATUM, KONTO, NAZIV FROM BILANCA WHERE ID > 0";
    InsertCmnd.CommandText = "INSERT INTO BILANCA(DATUM, KONTO, NAZIV, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA) " +
     "VALUES(@DATUM, @KONTO, @NAZIV, @POCETNO, @POTRAZUJE, @DUGUJE, @SALDO_D, @SALDO_P, @NEIZISPISA)";
    AddParams(InsertCmnd);
