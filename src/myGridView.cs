@@ -10,8 +10,9 @@ namespace Altetro
     /// The program's grid. ColArray names the columns of the bound view that it shows, in order;
     /// each gets the view column's caption and a look by its type (amounts #,##0.00 on the right,
     /// dates dd.MM.yyyy, yes/no as a check box). AdjustWidth 0 sizes the columns to their header
-    /// and cells, any other value lets them share the grid's width. Enter and Tab go to the next
-    /// cell; past the last cell the focus goes to ExitTo. SumEditBox puts a total box under each
+    /// and cells, any other value lets them share the grid's width. In a grid open for entry
+    /// Enter and Tab go to the next cell and past the last cell to ExitTo; in a read-only grid
+    /// Enter goes straight to ExitTo. SumEditBox puts a total box under each
     /// amount column into a panel and keeps the totals of the bound view in it.
     /// </summary>
     public class myGridView : DataGridView
@@ -199,22 +200,24 @@ namespace Altetro
 
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            if (keyData == Keys.Enter || keyData == Keys.Tab)
-            {
-                Dalje();
-                return true;
-            }
-            return base.ProcessDialogKey(keyData);
+            return Tipka(keyData) || base.ProcessDialogKey(keyData);
         }
 
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Enter || e.KeyData == Keys.Tab)
-            {
-                Dalje();
-                return true;
-            }
-            return base.ProcessDataGridViewKey(e);
+            return Tipka(e.KeyData) || base.ProcessDataGridViewKey(e);
+        }
+
+        /// <summary>
+        /// Open for entry, Enter and Tab go to the next cell; read only, Enter goes to ExitTo
+        /// where there is one. Other keys are the grid's own.
+        /// </summary>
+        private bool Tipka(Keys key)
+        {
+            if (key != Keys.Enter && key != Keys.Tab) return false;
+            if (!ReadOnly) { Dalje(); return true; }
+            if (key == Keys.Enter && _ExitTo != null) { Izlaz(); return true; }
+            return false;
         }
 
         /// <summary>

@@ -221,6 +221,13 @@ namespace Opcina.Tests
                 dialogKey.Invoke(g, new object[] { Keys.Enter });
                 Application.DoEvents();
                 Assert.True(izlaz.Focused);
+
+                g.ReadOnly = true;                 // read only: Enter goes straight out
+                g.Focus();
+                g.CurrentCell = g[0, 0];
+                Assert.False(izlaz.Focused);
+                dialogKey.Invoke(g, new object[] { Keys.Enter });
+                Assert.True(izlaz.Focused);
             }
         }
 
