@@ -259,7 +259,7 @@ namespace Altetro
                 }
             }
             foreach (DataGridViewColumn c in Columns)
-                c.AutoSizeMode = _AdjustWidth == 0 ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.Fill;
+                c.AutoSizeMode = _AdjustWidth == 0 ? DataGridViewAutoSizeColumnMode.DisplayedCells : DataGridViewAutoSizeColumnMode.Fill;
         }
 
         private static bool Iznos(Type t)

@@ -129,10 +129,11 @@ namespace Opcina.Tests
                 myGridView g = new myGridView();
                 f.Controls.Add(g);
                 f.Show();
-                g.ColArray = new string[] { "Opis", "Duguje", "Datum" };   // before the data, as the search dialogs do
+                g.ColArray = new string[] { "Opis", "Duguje", "Datum", "Dob" };   // before the data, as the search dialogs do
                 g.DataSource = v;
                 Application.DoEvents();
-                Assert.Equal(3, g.ColumnCount);
+                Assert.Equal(4, g.ColumnCount);
+                Assert.Null(g[3, 0].Value);        // a name the view lacks: an empty column
                 Assert.Equal("Opis stavke", g.Columns[0].HeaderText);
                 Assert.Equal(DataGridViewContentAlignment.MiddleRight, g.Columns[1].DefaultCellStyle.Alignment);
                 Assert.Equal("dd.MM.yyyy", g.Columns[2].DefaultCellStyle.Format);
@@ -140,7 +141,7 @@ namespace Opcina.Tests
                 Assert.Equal("Isplata", g[0, 1].Value);
 
                 g.DataSource = null;
-                Assert.Equal(3, g.ColumnCount);
+                Assert.Equal(4, g.ColumnCount);
                 g.StyleFromTable();                // nothing bound: columns stay
                 g.DataSource = v;
                 g.StyleFromTable();
