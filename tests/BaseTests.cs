@@ -41,16 +41,15 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void TRadnik_reads_one_employee_by_code()
+        public void TRadnik_reads_all_employees()
         {
             TestDb.Sql("DELETE FROM RADNIK");
             TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, MJESTO) VALUES ('007', 'Horvat Ivan', 'Split')");
             TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME) VALUES ('008', 'Kovač Ana')");
             TRadnik rad = new TRadnik();
-            rad.SelectCmnd.Parameters.Add("@KOD", FbDbType.Char).Value = "007";
             rad.Da.Fill(rad.Table);
-            Assert.Single(rad.Table.Rows);
-            Assert.Equal("Horvat Ivan", rad.Table.Rows[0][TRadnik.PREZIME_IME].ToString().Trim());
+            Assert.Equal(2, rad.Table.Rows.Count);
+            Assert.Equal("Horvat Ivan", rad.Table.Select("KOD = '007'")[0][TRadnik.PREZIME_IME].ToString().Trim());
         }
 
         [Fact]
@@ -78,6 +77,13 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void The_buttons_find_their_images()
+        {
+            using (new SaveBtn()) using (new ExitBtn()) using (new PrintBtn()) { }
+            Assert.Equal(40, Udf.GetBitmapFromResx("logo", 40, 20).Width);
+        }
+
+        [Fact]
         public void CoDec_round_trips_and_hides_the_pin()
         {
             string coded = ConfigData.CoDec("4711", 0);
@@ -94,7 +100,7 @@ namespace Opcina.Tests
                 User.CfgFile = TestDb.WriteCfg("/tmp/x.fdb", "0000");
                 TestDb.Poruke.Clear();
                 Assert.Equal(0, ConfigData.GetCfgData());
-                Assert.False(User.Valid);
+                Assert.True(User.ReadOnly);
                 Assert.Equal("/tmp/x.fdb", User.DataBase);
                 Assert.Single(TestDb.Poruke);
 
@@ -103,7 +109,7 @@ namespace Opcina.Tests
                 if (!File.Exists(exe))
                     Assert.Equal(-1, ConfigData.GetCfgData());
             }
-            finally { User.CfgFile = cfg; User.DataBase = db; User.Valid = true; }
+            finally { User.CfgFile = cfg; User.DataBase = db; User.ReadOnly = false; }
         }
     }
 }
