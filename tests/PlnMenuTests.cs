@@ -26,9 +26,11 @@ namespace Opcina.Tests
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (f == null || !f.Visible) return;
+                Form o = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                if (o == null) return;
                 t.Stop();
+                T f = o as T;
+                if (f == null) { o.Close(); return; }
                 forma = f;
                 f.Unos.Text = unos;
                 Polje<ProcesBtn>(f, "btnProces").PerformClick();
@@ -36,7 +38,25 @@ namespace Opcina.Tests
             };
             t.Start();
             run();
+            t.Stop();
             return forma;
+        }
+
+        /// <summary>Clicks the menu item found by its texts down the menu, as the user does.</summary>
+        static Func<DialogResult> Meni(ToolStripMenuItem meni, params string[] put)
+        {
+            return () =>
+            {
+                ToolStripMenuItem m = meni;
+                foreach (string tekst in put) m = m.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == tekst);
+                m.PerformClick();
+                return DialogResult.None;
+            };
+        }
+
+        static ToolStripMenuItem Konso()
+        {
+            return new PlanMenu().DropDownItems.OfType<PlnKonsoMenu>().Single();
         }
 
         static object[] Red(DataTable t, int i, params string[] stupci)
@@ -90,7 +110,7 @@ namespace Opcina.Tests
                 Gk("2026-02-20", 2, "1121", 0, 400);
                 Gk("2026-02-20", 2, "3111", 400, 0);      // not a money account
                 Gk("2025-02-20", 2, "1111", 999, 0);      // another year
-                DataTable t = Pregled<KeshFlow>(KeshFlow.Run, "11").Tablica;
+                DataTable t = Pregled<KeshFlow>(Meni(new IzvestMenu(), "Keš flow"), "11").Tablica;
                 Assert.Equal(2, t.Rows.Count);
                 Assert.Equal(new object[] { "0", 300.0, 0.0, 300.0 }, Red(t, 0, "MJESEC", "PRIMICI", "IZDACI", "SALDO"));
                 Assert.Equal(new object[] { "2", 1000.0, 400.0, 900.0 }, Red(t, 1, "MJESEC", "PRIMICI", "IZDACI", "SALDO"));
@@ -102,7 +122,7 @@ namespace Opcina.Tests
         public void KlasifId_lists_the_codes_that_begin_with_the_entry()
         {
             Klasifi();
-            DataTable t = Pregled<KlasifId>(KlasifId.Run, "B").Tablica;
+            DataTable t = Pregled<KlasifId>(Meni(new IzvestMenu(), "Pregled Konta i Klasif", "Po Id Brojkama"), "B").Tablica;
             Assert.Equal(new[] { "B100", "B200" }, t.Rows.Cast<DataRow>().Select(r => r["KLSIFRA"].ToString().Trim()));
             Assert.Equal("Prihodi od pomoći", t.Rows[1]["NAZIV"]);
         }
@@ -111,7 +131,7 @@ namespace Opcina.Tests
         public void KlasifKonto_gives_each_account_its_classifications()
         {
             Klasifi();
-            DataTable t = Pregled<KlasifKonto>(KlasifKonto.Run, "3").Tablica;
+            DataTable t = Pregled<KlasifKonto>(Meni(new IzvestMenu(), "Pregled Konta i Klasif", "Po Kontu"), "3").Tablica;
             Assert.Equal(2, t.Rows.Count);
             Assert.Equal(new object[] { "3111", "Plaće", "A100" }, Red(t, 0, "KONTO", "NAZIV_KONTA", "KLSIFRA"));
             Assert.Equal(new object[] { "3111", "Plaće", "B100" }, Red(t, 1, "KONTO", "NAZIV_KONTA", "KLSIFRA"));
@@ -121,7 +141,7 @@ namespace Opcina.Tests
         public void KlasifList_gives_the_balance_lines_in_their_order()
         {
             Klasifi();
-            DataTable t = Pregled<KlasifList>(KlasifList.Run, "").Tablica;
+            DataTable t = Pregled<KlasifList>(Meni(new IzvestMenu(), "Pregled Konta i Klasif", "Pregled Bilansa"), "").Tablica;
             Assert.Equal(new[] { "B100", "B200" }, t.Rows.Cast<DataRow>().Select(r => r["KLSIFRA"].ToString().Trim()));
             Assert.Equal(new object[] { "06", "6", "6331" }, Red(t, 1, "KPL", "OZNAKA_RED", "OPC_KONTO1"));
         }
@@ -130,14 +150,14 @@ namespace Opcina.Tests
         public void PlnOstvaPos_sums_the_years_ledger_to_the_date_by_position()
         {
             Plan();
-            PlnOstvaPos f = Pregled<PlnOstvaPos>(PlnOstvaPos.Run, "30.06.2026");
+            PlnOstvaPos f = Pregled<PlnOstvaPos>(Meni(new PlanMenu(), "Ostvareni po pozicijama"), "30.06.2026");
             DataTable t = f.Tablica;
             Assert.Equal(2, t.Rows.Count);
             Assert.Equal(new object[] { "P05", "Pomoći iz proračuna", 0.0, 5000.0, 5000.0 }, Red(t, 0, "POZICIJA", "NAZIV", "DUGUJE", "POTRAZUJE", "OSTVARENO"));
             Assert.Equal(new object[] { "R01", "Plaće uprave", 1000.0, 100.0, 900.0 }, Red(t, 1, "POZICIJA", "NAZIV", "DUGUJE", "POTRAZUJE", "OSTVARENO"));
 
             TestDb.Poruke.Clear();
-            Assert.Equal(0, Pregled<PlnOstvaPos>(PlnOstvaPos.Run, "30.13.2026").Tablica.Rows.Count);
+            Assert.Equal(0, Pregled<PlnOstvaPos>(Meni(new PlanMenu(), "Ostvareni po pozicijama"), "30.13.2026").Tablica.Rows.Count);
             Assert.Equal("Datum je neispravan. Unesite datum ispravno!", TestDb.Poruke.Single());
         }
 
@@ -145,7 +165,7 @@ namespace Opcina.Tests
         public void PlnOstvaIzvor_sums_the_realisation_by_the_source_of_its_position()
         {
             Plan();
-            DataTable t = Pregled<PlnOstvaIzvor>(PlnOstvaIzvor.Run, "30.06.2026").Tablica;
+            DataTable t = Pregled<PlnOstvaIzvor>(Meni(new PlanMenu(), "Po izvorima financiranja"), "30.06.2026").Tablica;
             Assert.Equal(2, t.Rows.Count);
             Assert.Equal(new object[] { "11", 900.0 }, Red(t, 0, "IZVOR", "OSTVARENO"));
             Assert.Equal(new object[] { "52", 5000.0 }, Red(t, 1, "IZVOR", "OSTVARENO"));
@@ -155,13 +175,34 @@ namespace Opcina.Tests
         public void The_consolidated_realisations_open_with_their_own_title()
         {
             Plan();
-            PlnOstvaPos p = Pregled<PlnOstvaPos>(PlnOstvaPos.Konsolidirani, "30.06.2026");
+            PlnOstvaPos p = Pregled<PlnOstvaPos>(Meni(Konso(), "Ostvareni po aktivnostima"), "30.06.2026");
             Assert.Equal(1, p.Mod);
             Assert.Contains("KONSOLIDIRANOG", p.Naslov.Text);
             Assert.Equal(2, p.Tablica.Rows.Count);
-            PlnOstvaIzvor i = Pregled<PlnOstvaIzvor>(PlnOstvaIzvor.Konsolidirani, "30.06.2026");
+            PlnOstvaIzvor i = Pregled<PlnOstvaIzvor>(Meni(Konso(), "Po izvorima financiranja"), "30.06.2026");
             Assert.Equal(1, i.Mod);
             Assert.Equal(2, i.Tablica.Rows.Count);
+        }
+            [Fact]
+        public void The_menus_open_Revizija_and_PlnPrihvat()
+        {
+            Form otvoren = null;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                if (f == null) return;
+                otvoren = f;
+                f.Close();
+            };
+            t.Start();
+            Meni(new IzvestMenu(), "Revizija Bilansa")();
+            Assert.IsType<Revizija>(otvoren);
+            TestDb.Sql("DELETE FROM FINPLAN");
+            TestDb.Sql("INSERT INTO FINPLAN (DATUM, KLASIFIKACIJA) VALUES ('2026-01-15', '3111')");
+            Meni(new PlanMenu(), "Prihvati")();
+            t.Stop();
+            Assert.IsType<PlnPrihvat>(otvoren);
         }
     }
 }
