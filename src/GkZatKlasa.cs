@@ -303,13 +303,13 @@ namespace Altetro {
         red++;
         myDrv = Bilanca[i];
         // Nets debit against credit, rounded to cents. Debit 150.00 and credit 50.00 give 100.00,
-        // which is written to DugPro. A zero or negative result writes its absolute value to
-        // PotPro.
+        // which is written to DugPro with PotPro 0. A zero or negative result writes its absolute
+        // value to PotPro with DugPro 0.
         double saldo = Convert.ToDouble(myDrv["DugPro"]) - Convert.ToDouble(myDrv["PotPro"]);
         saldo = Math.Round(saldo, 2);
         myDrv.BeginEdit();
-        if (saldo > 0) myDrv["DugPro"] = saldo;
-        else myDrv["PotPro"] = Math.Abs(saldo);
+        if (saldo > 0) { myDrv["DugPro"] = saldo; myDrv["PotPro"] = 0; }
+        else { myDrv["PotPro"] = Math.Abs(saldo); myDrv["DugPro"] = 0; }
         myDrv.EndEdit();
       }
       PopuniStavke();

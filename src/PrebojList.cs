@@ -44,6 +44,7 @@ namespace Altetro
       label1.Text = "Godina";
       lGodina.Location = new Point(140, 12);
       lGodina.Size = new Size(60, 26);
+      lGodina.DisplayMask = "0";
       lGodina.TabIndex = 0;
       lGodina.Leave += new EventHandler(lGodina_Leave);
       Grid.Location = new Point(0, 50);

@@ -1,0 +1,311 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Altetro;
+using Xunit;
+
+namespace Opcina.Tests
+{
+    /// <summary>
+    /// The ledger's jobs, each opened from its menu item as the program does (the modal dialog is
+    /// driven from a timer and then closed), against the test database.
+    /// </summary>
+    public class GkTests
+    {
+        static readonly int God = User.Godina;
+
+        public GkTests()
+        {
+            TestDb.Init();
+            TestDb.Odgovor = DialogResult.Yes;
+            TestDb.Poruke.Clear();
+            // The year picked at sign-in (SetYear) sets these.
+            User.PrviPrvi = "01.01." + God;
+            User.KrajGodine = "31.12." + God;
+            foreach (string t in new[] { "GK", "BILANCA", "KONTO", "BROJAC" })
+                TestDb.Sql("DELETE FROM " + t);
+            foreach (string k in new[] { "1000|Žiro račun", "2300|Obveze", "6300|Prihodi", "4100|Rashodi" })
+                TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k.Split('|')[0] + "', '" + k.Split('|')[1] + "')");
+        }
+
+        // ------------------------------------------------------------------ helpers
+        static object Fld(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (m == null) continue;
+                try { return m.Invoke(o, args); }
+                catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            }
+            throw new MissingMethodException(name);
+        }
+
+        static void Handler(object o, string name) { Call(o, name, o, EventArgs.Empty); }
+
+        /// <summary>Leaves the header of GkTem, as going to its lines does.</summary>
+        static BindingManagerBase TemHeader(Form f)
+        {
+            Handler(f, "Panel1_Validated");
+            return (BindingManagerBase)Fld(f, "bmGk");
+        }
+
+        /// <summary>Mono's grid fails on rows that come through its binding while it offers its
+        /// own new row (it offers one even when read-only), so the tests turn that row off.</summary>
+        static void NoNewRow(Control c)
+        {
+            if (c is DataGridView) ((DataGridView)c).AllowUserToAddRows = false;
+            foreach (Control k in c.Controls) NoNewRow(k);
+        }
+
+        static ToolStripMenuItem Item(ToolStripMenuItem menu, string text)
+        {
+            foreach (ToolStripItem i in menu.DropDownItems)
+                if (i.Text == text) return (ToolStripMenuItem)i;
+            throw new ArgumentException(text);
+        }
+
+        /// <summary>A menu item that opens a job as GkMenu's item does (GkMenu itself waits on
+        /// ZakPog and GkPrijeboj, which are not in the build yet).</summary>
+        static ToolStripMenuItem Menu(Action run) { return new ToolStripMenuItem("", null, (s, e) => run()); }
+
+        /// <summary>Clicks the menu item; once its dialog is up, drives it and closes it.</summary>
+        static void Open(ToolStripItem item, Action<Form> drive)
+        {
+            Exception err = null;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                if (Application.OpenForms.Count == 0) return;
+                t.Stop();
+                Form f = Application.OpenForms[Application.OpenForms.Count - 1];
+                try { NoNewRow(f); drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
+            };
+            t.Start();
+            try { item.PerformClick(); } finally { t.Stop(); t.Dispose(); }
+            if (err != null) throw new Exception("driving the dialog failed", err);
+        }
+
+        /// <summary>A posted journal line as GkTem writes it (GkTem itself cannot post: its
+        /// report, built before the save, stops at hidden strings).</summary>
+        static void Line(DateTime datum, string br, int rb, string konto, double dug, double pot)
+        {
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (" + rb + ", '" + br + "', '"
+                + datum.ToString("yyyy-MM-dd") + "', " + datum.Year + ", " + datum.Month + ", 'GK', '" + konto + "', " + dug + ", " + pot + ")");
+        }
+
+        static DataTable Query(string sql)
+        {
+            DataTable t = new DataTable();
+            Data.FillTable(t, sql);
+            return t;
+        }
+
+        // ------------------------------------------------------------------ jobs
+        [Fact]
+        public void Temeljnica_numbers_and_dates_new_lines_and_drops_empty_ones()
+        {
+            Open(Menu(() => GkTem.Run()), f =>
+            {
+                ((DateEdit)Fld(f, "dateEdit1")).Value = new DateTime(God, 3, 15);
+                BrojEdit broj = (BrojEdit)Fld(f, "brojEdit1");
+                Assert.Equal(1, broj.Value);   // the first journal of the counter
+                BindingManagerBase bm = TemHeader(f);
+                foreach (object[] l in new[] { new object[] { "1000", 250.0, 0.0 }, new object[] { null, 0.0, 0.0 }, new object[] { "6300", 0.0, 250.0 } })
+                {
+                    bm.AddNew();
+                    DataRowView r = (DataRowView)bm.Current;
+                    Assert.Equal(Tpor.GK, r[Gk.KodKnjiz]);
+                    Assert.Equal(broj.Text, r[Gk.Br]);
+                    Assert.Equal(new DateTime(God, 3, 15), Convert.ToDateTime(r[Gk.Datum]).Date);
+                    if (l[0] != null) r[NalStavka.Konto] = l[0];
+                    r[NalStavka.Duguje] = l[1];
+                    r[NalStavka.Potrazuje] = l[2];
+                    bm.EndCurrentEdit();
+                }
+                DataView gk = (DataView)Fld(f, "dvGk");
+                Assert.Equal(new object[] { 1, 2, 3 }, gk.Cast<DataRowView>().Select(r => r[Gk.RedniBroj]).ToArray());
+                // A new line starts on the account of the line before.
+                Assert.Equal("", gk[1][NalStavka.Konto]);
+                Handler(f, "BtnPrint_Enter");
+                Assert.Equal(new[] { "1000|1", "6300|2" }, gk.Cast<DataRowView>().Select(r => r[NalStavka.Konto] + "|" + r[Gk.RedniBroj]).ToArray());
+                Assert.Equal(new[] { 250.0, 250.0 }, gk.Cast<DataRowView>().Select(r => Convert.ToDouble(r[Gk.Iznos])).ToArray());
+            });
+        }
+
+        [Fact]
+        public void Temeljnica_asks_about_an_unknown_account_and_names_a_known_one()
+        {
+            TestDb.Odgovor = DialogResult.No;
+            Open(Menu(() => GkTem.Run()), f =>
+            {
+                BindingManagerBase bm = TemHeader(f);
+                bm.AddNew();
+                ((DataRowView)bm.Current)[NalStavka.Konto] = "9999";
+                Call(f, "DataGridView1_CellEnter", f, new DataGridViewCellEventArgs(3, 0));
+                Assert.Contains(TestDb.Poruke, p => p.Contains("Konto 9999 ne postoji"));
+                ((DataRowView)bm.Current)[NalStavka.Konto] = "1000";
+                Call(f, "DataGridView1_CellEnter", f, new DataGridViewCellEventArgs(3, 0));
+                Assert.Equal("1000   Žiro račun", ((Label)Fld(f, "label23")).Text);
+            });
+            Assert.Equal(0, Data.ExecuteReader("SELECT * FROM KONTO WHERE KONTO='9999'"));
+            Assert.Equal(0, Data.ExecuteReader("SELECT * FROM GK"));
+        }
+
+        [Fact]
+        public void Dnevnik_lists_the_posted_journal_in_date_order()
+        {
+            Line(new DateTime(God, 5, 2), "2", 1, "4100", 80, 0);
+            Line(new DateTime(God, 5, 2), "2", 2, "1000", 0, 80);
+            Line(new DateTime(God, 2, 1), "1", 1, "1000", 300, 0);
+            Line(new DateTime(God, 2, 1), "1", 2, "6300", 0, 300);
+            TestDb.Poruke.Clear();
+            Open(Item(new GkGodMenu(), "Dnevnik"), f =>
+            {
+                ((IntEdit)Fld(f, "Godina")).Value = God;
+                ((DateEdit)Fld(f, "Pocetak")).Text = "01.01." + God;
+                ((DateEdit)Fld(f, "Kraj")).Text = "31.12." + God;
+                Assert.Equal(0, ((GkDnevnik)f).Gk.Count);
+                ((Control)Fld(f, "prnPreview")).Focus();   // leaving the period panel loads it
+                Application.DoEvents();
+                DataView gk = ((GkDnevnik)f).Gk;
+                Assert.Equal(4, gk.Count);
+                Assert.Equal(new[] { "1000", "6300", "4100", "1000" }, new[] { 0, 1, 2, 3 }.Select(i => gk[i]["KONTO"].ToString().Trim()).ToArray());
+                Assert.Equal(4, Convert.ToInt32(gk[3]["Broj_stavke"]));
+                Assert.Equal(300.0, Convert.ToDouble(gk[0]["RACUN"]));
+            });
+            Assert.Contains("Ukupno ima 0 stranica A4 ?", TestDb.Poruke);
+        }
+
+        /// <summary>Last year's ledger: 1000 +300 (contra 6300 on the same line), 4100 +120, 1000 -120.</summary>
+        static void LastYear()
+        {
+            int y = God - 1;
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + y + "-02-01', " + y + ", 2, 'GK', '1000', '6300', 300, 0)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + y + "-06-01', " + y + ", 6, 'GK', '4100', 120, 0)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (2, '2', '" + y + "-06-01', " + y + ", 6, 'GK', '1000', 0, 120)");
+        }
+
+        /// <summary>Carries last year's balances into this year through GkPrenos, all but the
+        /// accounts named.</summary>
+        static void Prenos(params string[] bez)
+        {
+            Open(Item(new GkGodMenu(), "Prijenos početnog stanja"), f =>
+            {
+                GkPrenos p = (GkPrenos)f;
+                p.lGodina.Value = God;
+                Handler(f, "panel1_Leave");
+                foreach (DataRowView r in p.Bilanca)
+                    r["SeqNo"] = Array.IndexOf(bez, r["Sifra"].ToString().Trim()) < 0 ? 1 : 0;
+                p.Bilanca.RowFilter = "SeqNo=1";   // as leaving the grid does
+                Handler(f, "Snimi_Click");
+            });
+        }
+
+        [Fact]
+        public void Prenos_carries_each_accounts_net_balance_into_the_new_year_once()
+        {
+            LastYear();
+            Prenos();
+            DataTable gk = Query("SELECT KONTO, DUGUJE, POTRAZUJE, MJESEC, DATUM FROM GK WHERE GODINA=" + God + " ORDER BY KONTO");
+            Assert.Equal(new[] { "1000", "4100", "6300" }, gk.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
+            Assert.Equal(new[] { 180.0, 120.0, 0.0 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["DUGUJE"])).ToArray());
+            Assert.Equal(new[] { 0.0, 0.0, 300.0 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POTRAZUJE"])).ToArray());
+            Assert.All(gk.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["MJESEC"])));
+            Assert.Equal(new DateTime(God, 1, 1), Convert.ToDateTime(gk.Rows[0]["DATUM"]));
+            // Done once: a second run finds every balance carried over and closes.
+            TestDb.Poruke.Clear();
+            Prenos();
+            Assert.Contains(TestDb.Poruke, p => p.StartsWith("Svi saldi su vec preneseni"));
+            Assert.Equal(3, Data.ExecuteReader("SELECT * FROM GK WHERE GODINA=" + God));
+        }
+
+        static GkBil Bilanca(string datum)
+        {
+            GkBil bil = null;
+            Open(Menu(() => GkBil.Run()), f =>
+            {
+                bil = (GkBil)f;
+                bil.Datum.Text = datum;
+                Handler(f, "Datum_Leave");
+            });
+            return bil;
+        }
+
+        [Fact]
+        public void Bilanca_shows_the_stored_balance_and_flags_one_that_does_not_balance()
+        {
+            string d = "31.12." + God;
+            foreach (string r in new[] { "1000|180|0", "6300|0|180", "4100|120|120" })
+            {
+                string[] v = r.Split('|');
+                TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, POCETNO, POTRAZUJE) VALUES ('" + d + "', '" + v[0] + "', " + v[1] + ", " + v[2] + ")");
+            }
+            GkBil bil = Bilanca(d);
+            DataRowView k = bil.Qry.Cast<DataRowView>().Single(x => x["KONTO"].ToString().Trim() == "1000");
+            Assert.Equal("Žiro račun", k["NAZIV"].ToString());
+            Assert.Equal(180.0, Convert.ToDouble(k["SALDO_D"]));
+            Assert.Equal(180.0, Convert.ToDouble(bil.Qry.Cast<DataRowView>().Single(x => x["KONTO"].ToString().Trim() == "6300")["SALDO_P"]));
+            Assert.Equal(new[] { 300.0, 300.0 }, new[] { bil.Suma[0], bil.Suma[1] });
+            Assert.DoesNotContain(TestDb.Poruke, p => p.StartsWith("Neispravna bilanca"));
+
+            // Opening balances that do not match the credit side do not balance.
+            TestDb.Sql("UPDATE BILANCA SET POTRAZUJE = 0 WHERE KONTO = '6300'");
+            Bilanca(d);
+            Assert.Contains(TestDb.Poruke, p => p.StartsWith("Neispravna bilanca - greška na PoceTNO"));
+        }
+
+        [Fact]
+        public void Zatvaranje_klasa_books_each_account_of_the_class_against_the_closing_account()
+        {
+            Line(new DateTime(God, 4, 1), "1", 1, "4100", 120, 0);
+            Line(new DateTime(God, 4, 1), "1", 2, "1000", 0, 120);
+            Line(new DateTime(God, 5, 1), "2", 1, "6300", 20, 0);
+            Line(new DateTime(God, 5, 1), "2", 2, "4100", 0, 20);
+            Open(Item(new GkGodMenu(), "Zatvaranje klasa"), f =>
+            {
+                ((TextBox)Fld(f, "tPros")).Text = "4";
+                ((TextBox)Fld(f, "tRed")).Text = "5000";
+                ((TextBox)Fld(f, "tPozicija")).Text = "84100";
+                Handler(f, "zatClick");
+                Handler(f, "btnSpremi_Click");
+            });
+            DataTable gk = Query("SELECT KONTO, KONTO2, DUGUJE, DATUM, POZICIJA FROM GK WHERE KONTO2 <> ''");
+            Assert.Single(gk.Rows);
+            // 4100 stands at 100 on the debit side, so the closing account takes it.
+            Assert.Equal("5000", gk.Rows[0]["KONTO"].ToString());
+            Assert.Equal("4100", gk.Rows[0]["KONTO2"].ToString());
+            Assert.Equal(100.0, Convert.ToDouble(gk.Rows[0]["DUGUJE"]));
+            Assert.Equal(new DateTime(God, 12, 31), Convert.ToDateTime(gk.Rows[0]["DATUM"]));
+            // Account 4100 is now closed in the journal.
+            Assert.Equal(0.0, Data.ReadAsDouble("SELECT SUM(DBU_IZN - PTU_IZN) FROM STAVKA_GLAVNE_KNJIGE WHERE KONTO='4100'"));
+        }
+
+        [Fact]
+        public void Konsolidirani_promet_sums_each_accounts_turnover_of_the_year()
+        {
+            Line(new DateTime(God, 4, 1), "1", 1, "4100", 120, 0);
+            Line(new DateTime(God, 4, 1), "1", 2, "1000", 0, 120);
+            Line(new DateTime(God, 5, 1), "2", 1, "1000", 50, 0);
+            Line(new DateTime(God, 5, 1), "2", 2, "6300", 0, 50);
+            Open(Menu(() => PrebojList.Run()), f =>
+            {
+                Handler(f, "lGodina_Leave");
+                DataRowView r = ((PrebojList)f).Promet.Cast<DataRowView>().Single(x => x["KONTO"].ToString() == "1000");
+                Assert.Equal(new[] { 50.0, 120.0, -70.0 }, new[] { "DUGUJE", "POTRAZUJE", "SALDO" }.Select(c => Convert.ToDouble(r[c])).ToArray());
+            });
+        }
+    }
+}
