@@ -307,5 +307,27 @@ namespace Opcina.Tests
                 Assert.Equal(new[] { 50.0, 120.0, -70.0 }, new[] { "DUGUJE", "POTRAZUJE", "SALDO" }.Select(c => Convert.ToDouble(r[c])).ToArray());
             });
         }
+
+        [Fact]
+        public void Prihodi_i_rashodi_sums_a_groups_revenue_into_its_redistribution_entry()
+        {
+            // The group accounts are the firm's own (hidden here), so the row's stand-in name is
+            // booked as its account.
+            Line(new DateTime(God, 2, 10), "1", 1, Str.Row7Account(), 0, 500);
+            Line(new DateTime(God, 3, 10), "2", 1, Str.Row7Account(), 0, 250);
+            Line(new DateTime(God + 1, 1, 10), "3", 1, Str.Row7Account(), 0, 999);
+            Open(Menu(() => GkPrihodOp.Run()), f =>
+            {
+                ((DateEdit)Fld(f, "dateFrom")).Value = new DateTime(God, 1, 1);
+                ((DateEdit)Fld(f, "dateTo")).Value = new DateTime(God, 12, 31);
+                Handler(f, "HeaderPanel_Leave");
+                Assert.Equal(750.0, ((NumEdit)Fld(f, "amount7Edit")).Value);
+                DataView v = (DataView)Fld(f, "view");
+                DataRowView e = v.Cast<DataRowView>().Single();
+                Assert.Equal(Str.Row7TargetAccount(), e[Str.AccountColumn()]);
+                Assert.Equal(750.0, Convert.ToDouble(e[Str.AmountColumn()]));
+                Assert.Equal(8, Convert.ToInt32(e[Str.OrderColumn()]));
+            });
+        }
     }
 }
