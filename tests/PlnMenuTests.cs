@@ -16,29 +16,37 @@ namespace Opcina.Tests
             return (T)o.GetType().GetField(ime, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
         }
 
-        /// <summary>
-        /// Opens the form as the menu does (run), enters the entry, presses Procesiraj and leaves;
-        /// gives back the form, whose Tablica holds what it showed.
-        /// </summary>
-        static T Pregled<T>(Func<DialogResult> run, string unos) where T : PlnPregled
+        /// <summary>Opens the form as the menu does (run) and drives it with a once shown.</summary>
+        static void Otvori<T>(Func<DialogResult> run, Action<T> a) where T : Form
         {
-            T forma = null;
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
                 Form o = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
                 if (o == null) return;
                 t.Stop();
-                T f = o as T;
-                if (f == null) { o.Close(); return; }
-                forma = f;
-                f.Unos.Text = unos;
-                Polje<ProcesBtn>(f, "btnProces").PerformClick();
-                Polje<ExitBtn>(f, "btnIzlaz").PerformClick();
+                if (o is T f) a(f);
+                o.Close();
             };
             t.Start();
             run();
             t.Stop();
+        }
+
+        /// <summary>
+        /// Enters the entry, presses Procesiraj and leaves; gives back the form, whose Tablica holds
+        /// what it showed.
+        /// </summary>
+        static T Pregled<T>(Func<DialogResult> run, string unos) where T : PlnPregled
+        {
+            T forma = null;
+            Otvori<T>(run, f =>
+            {
+                forma = f;
+                f.Unos.Text = unos;
+                Polje<ProcesBtn>(f, "btnProces").PerformClick();
+                Polje<ExitBtn>(f, "btnIzlaz").PerformClick();
+            });
             return forma;
         }
 
@@ -187,22 +195,29 @@ namespace Opcina.Tests
         public void The_menus_open_Revizija_and_PlnPrihvat()
         {
             Form otvoren = null;
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-                if (f == null) return;
-                otvoren = f;
-                f.Close();
-            };
-            t.Start();
-            Meni(new IzvestMenu(), "Revizija Bilansa")();
+            Otvori<Form>(Meni(new IzvestMenu(), "Revizija Bilansa"), f => otvoren = f);
             Assert.IsType<Revizija>(otvoren);
             TestDb.Sql("DELETE FROM FINPLAN");
             TestDb.Sql("INSERT INTO FINPLAN (DATUM, KLASIFIKACIJA) VALUES ('2026-01-15', '3111')");
-            Meni(new PlanMenu(), "Prihvati")();
-            t.Stop();
+            Otvori<Form>(Meni(new PlanMenu(), "Prihvati"), f => otvoren = f);
             Assert.IsType<PlnPrihvat>(otvoren);
+        }
+
+        [Fact]
+        public void KonsoMenu_notes_show_the_stored_balance_of_the_date()
+        {
+            TestDb.Sql("DELETE FROM BILANCA");
+            TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, POCETNO, POTRAZUJE) VALUES ('2026-12-31', '1000', 180, 0)");
+            TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, POCETNO, POTRAZUJE) VALUES ('2026-12-31', '6300', 0, 180)");
+            GkBil bil = null;
+            Otvori<GkBil>(Meni(new KonsoMenu(), "Proračun - bilješke"), f =>
+            {
+                bil = f;
+                f.Datum.Text = "31.12.2026";
+                f.GetType().GetMethod("Datum_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+            });
+            Assert.Equal(180.0, Convert.ToDouble(bil.Qry.Cast<DataRowView>().Single(r => r["KONTO"].ToString().Trim() == "1000")["SALDO_D"]));
+            Assert.Equal(180.0, Convert.ToDouble(bil.Qry.Cast<DataRowView>().Single(r => r["KONTO"].ToString().Trim() == "6300")["SALDO_P"]));
         }
     }
 }
