@@ -45,5 +45,28 @@ namespace Altetro
             t.UpdateCmnd.CommandText = "UPDATE " + tablica + " SET " + set + " WHERE " + where;
             t.DeleteCmnd.CommandText = "DELETE FROM " + tablica + " WHERE " + where;
         }
+
+        // Travel order (Pnalog): columns of PNALOG
+        public const string Broj = "BROJ", Datum = "DATUM", RadnikIdKolona = "RADNIK", ZadatakKolona = "ZADATAK",
+            OdredisteKolona = "ODREDISTE", PolazakKolona = "POLAZAK", PovratakKolona = "POVRATAK",
+            Polazak = "POLAZAK", Povratak = "POVRATAK", DnevnicaKolona = "DNEVNICA", KmVozilom = "KM_VOZILOM",
+            PotrosakKolona = "POTROSAK", OstaloKolona = "OSTALO", UkupnoKolona = "UKUPNO";
+        // its route rows (as RELACIJE), other costs and destinations
+        public const string Stavka = "STAVKA", StavkaKolona = "STAVKA",
+            PrethodniMjestoPolaskaKolona = "POLAZISTE", StavkaPrethodniMjestoPolaskaKolona = "POLAZISTE",
+            TekuciMjestoPolaskaKolona = "ODREDISTE", StavkaTekuciMjestoPolaskaKolona = "ODREDISTE", CiljMjestoKolona = "ODREDISTE",
+            Udaljenost = "KM", UdaljenostKolona = "KM", Naziv = "CIJENA", Cijena = "CIJENA", Tarifa = "TARIFA",
+            RedniBroj = "RB", Iznos = "IZNOS";
+        // the route filter on RELACIJE: MjestoFilter + from + I + to + C
+        public const string MjestoFilter = "POLAZISTE = '", I = "' AND ODREDISTE = '", C = "'";
+        // employees, captions, settings keys, defaults
+        public const string Empty = "", Text = "Text", Aktivni = "AKTIVAN = 'D'", Sort1 = TRadnik.PREZIME_IME,
+            RadnoMjesto = TRadnik.ODJEL;
+        public const string PutniNalog = "PUTNI NALOG - ", Zoom5 = "", PnalogHtm = "#Plaće_Putni_nalog", Nalog = "PNALOG";
+        public const string TekuciNaslov = "Odredište", PrethodniNaslov = "Polazište", TarifaNaslov = "Km",
+            IznosNaslov = "Iznos", OpisNaslov = "Opis", PoslovnoPutovanje = "Poslovno putovanje";
+        public const string PutniNalogDnevnica = "PUTNI_NALOG", Inactive = "DNEVNICA", PutniNalogUmanjenje = "PUTNI_NALOG",
+            PutniNalogDnevnicePprva = "UMANJENJE", Gorivo = "PUTNI_NALOG", GorivoCijena = "GORIVO";
+        public const string Grad = "", Sarajevo = "SARAJEVO";
     }
 }

@@ -17,9 +17,9 @@ namespace Altetro
             AddTableColumns(view.Table, indeks);
             foreach (DataRowView row in view)
             {
-                double baza = Broj(row[nazivnik]);
+                double baza = BrojOd(row[nazivnik]);
                 row.BeginEdit();
-                row[indeks] = baza == 0 ? 0 : Math.Round(Broj(row[brojnik]) / baza * 100, 2);
+                row[indeks] = baza == 0 ? 0 : Math.Round(BrojOd(row[brojnik]) / baza * 100, 2);
                 row.EndEdit();
             }
         }
@@ -35,7 +35,7 @@ namespace Altetro
             foreach (DataRowView row in view)
             {
                 row.BeginEdit();
-                row[udio] = ukupno == 0 ? 0 : Math.Round(Broj(row[stupac]) / ukupno * 100, 2);
+                row[udio] = ukupno == 0 ? 0 : Math.Round(BrojOd(row[stupac]) / ukupno * 100, 2);
                 row.EndEdit();
             }
         }
@@ -55,7 +55,7 @@ namespace Altetro
             }
         }
 
-        static double Broj(object o)
+        static double BrojOd(object o)
         {
             double d;
             return o == null || o == DBNull.Value || !double.TryParse(o.ToString(), out d) ? 0 : d;

@@ -242,7 +242,7 @@ namespace Altetro
                 string stavka = uv.string1 + len + uv.poreznastavka + sa[0] + uv.part20;
                 bodyBand.AddLabel(stavka, 30, dy, 200, rowHeight);
                 bodyBand.AddLabel(uv.part22 + sa[1], 300, dy, 200, rowHeight);
-                bodyBand.AddLabel(sa[2], column3X, dy, lastColumnWidth, rowHeight).Alignment = StringAlignment.Far;
+                bodyBand.AddLabel(sa[2], column3X, dy, lastColumnWidth, rowHeight).Alignment = (int)StringAlignment.Far;
                 dy += rowHeight;
                 len += 1;
             }
@@ -311,7 +311,7 @@ namespace Altetro
             for (int i = 0; i < radnikForm.Obustave.Count; i++)
             {
                 otherBand.AddLabel((i + 1).ToString() + uv.string2 + radnikForm.Obustave[i][uv.naziv], 10, dy, column1X, rowHeight);
-                otherBand.AddLabel(Convert.ToDouble(radnikForm.Obustave[i][uv.iznos]).ToString(uv.format_0701), column3X, dy, lastColumnWidth, rowHeight).Alignment = StringAlignment.Far;
+                otherBand.AddLabel(Convert.ToDouble(radnikForm.Obustave[i][uv.iznos]).ToString(uv.format_0701), column3X, dy, lastColumnWidth, rowHeight).Alignment = (int)StringAlignment.Far;
                 dy += rowHeight;
             }
 

@@ -108,8 +108,8 @@ namespace Altetro
             int[] lblXpos = { 0, -10, 700, 50 };
             string[] lblTexts = { "Sumarno:", "", User.Mjesto + ", " + DateTime.Now.ToString(DatumFormat) };
             PageFooter.LabelsBlok(lblTexts, lblXpos, font12bi);
-            PageFooter.PotpisLine("Odobrio", 0, 40, 250, 50, font8);
-            PageFooter.PotpisLine("Obradio:", 480, 40, 250, 50, font8);
+            PageFooter.PotpisLine("Odobrio", 0, 40, 250, 50, font8, true);
+            PageFooter.PotpisLine("Obradio:", 480, 40, 250, 50, font8, true);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Altetro
 
       // relacija
       y += 5;
-      Body.AddLabel(a.q.큾탒(), 30, y, 400, 25, 0);
+      Body.AddLabel(a.q.큾탒(), 30, y, 400, 25, 0, null);
       int r = nalog.Qry.Count;
       L = new int[] { 60, y + 50, 600, 25 };
       T = new string[r+2];

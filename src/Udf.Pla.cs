@@ -20,5 +20,17 @@ namespace Altetro
         public const string Plako_0_naz = "Predložak nema iznosa!";
         public const string Exit_naziv = "Izlaz";
         public const string Save_naziv = "Spremi";
+        // PlaNeopo (non-taxable receipts): columns, captions, defaults
+        public const string Sifra_kol = "SIFRA", Naziv_kol = "NAZIV", Misto_kol = "MJESTO", Radnik_naziv_kol = "NAZIV",
+            Stara_sifra_kol = "STARA_SIFRA", Prviput_kol = "PRVIPUT", Datum_kol = "DATUM", Iznos_kol = "IZNOS",
+            Brojac_kol = "IZNOS", Konto_kol = "KONTO", Jopnacisplata_sifra_kol = "SIFRA", Neopo_sifra_bap_kol = "NEOPO",
+            Neopo_sifra_kol = "lblSifra", Matbr_kol = "lblPoduzeca", Oib_kol = "lblOib", Bap_kol = "lblBap",
+            Stara_poc_kol = "lblStaraPoc", Prosifra_kol = "txtSifra", Prezime_kol = "btnSpremi";
+        public const string Neopo_cap2 = " - neoporeziva primanja", Neo_web = "#Plaće_Neoporeziva_primanja";
+        public const string Neopo_naslov = "Neoporeziva primanja", Neopo_naziv = "Naziv", Neopo_misto = "Mjesto",
+            Neopo_stara_sifra = "Stara šifra", Neopo_sifra = "Šifra", Poduzeca = "Općina", Oib = "OIB",
+            Neopo_bap = "Oznaka neoporezivog primitka", Stara_poc = "Način isplate", Neopo_oznaka = "lblOznaka",
+            Neopo_TRUP = "Konto", Neopo_title = "PlaNeopo", Neoposlovnica = "NEOPOREZIVA PRIMANJA";
+        public const string Datum = "  .  .    ", Broj_pic = "#,##0.00", Iznos = "", Novi_pr = "", Jopnpsl_default = "0";
     }
 }
