@@ -74,5 +74,88 @@ namespace Opcina.Tests
             Assert.Equal("26001", PlaData.JoppdBroj("01.01.2026"));
             Assert.Equal("24366", PlaData.JoppdBroj("31.12.2024"));
         }
+
+        static void Payouts()
+        {
+            TestDb.Sql("DELETE FROM ISPLATE"); TestDb.Sql("DELETE FROM RADNIK");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, OIB, AKTIVAN) VALUES ('001', 'ANIĆ ANA', '11111111111', 'D')");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME, OIB, AKTIVAN) VALUES ('002', 'BARIĆ BORIS', '22222222222', 'D')");
+            // gross 1000: 15 % and 5 % pillars, tax 20 % of 800 = 160, surtax 10 % = 16, net 624
+            TestDb.Sql("INSERT INTO ISPLATE (RADNIK, OIB, DATUM, BRUTO, IZDATAK, DOPRINOS_IZ, STAZ, DOPRINOS_NA, POREZ, PRIREZ) VALUES ('001', '11111111111', '2026-03-10', 1000, 0, 150, 50, 165, 160, 16)");
+            TestDb.Sql("INSERT INTO ISPLATE (RADNIK, OIB, DATUM, BRUTO, IZDATAK, DOPRINOS_IZ, STAZ, DOPRINOS_NA, POREZ, PRIREZ) VALUES ('001', '11111111111', '2026-03-10', 500, 0, 75, 25, 82.5, 80, 8)");
+            TestDb.Sql("INSERT INTO ISPLATE (RADNIK, OIB, DATUM, BRUTO, IZDATAK, DOPRINOS_IZ, STAZ, DOPRINOS_NA, POREZ, PRIREZ) VALUES ('002', '22222222222', '2026-03-10', 2000, 600, 140, 0, 231, 252, 0)");
+            TestDb.Sql("INSERT INTO ISPLATE (RADNIK, OIB, DATUM, BRUTO) VALUES ('001', '11111111111', '2025-12-10', 700)");
+        }
+
+        static string Red(PlaJOPPD form, string opis)
+        {
+            foreach (DataRowView r in form.Obrazac)
+                if (r["Odnos prema osiguranoj osobi"].ToString() == opis) return r["Šifra plaćanja"].ToString();
+            return null;
+        }
+
+        [Fact]
+        public void PlaJOPPD_counts_persons_and_totals_the_payouts_of_the_date()
+        {
+            Payouts();
+            PlaJOPPD form = new PlaJOPPD();
+            form.Show();
+            form.Datum.Value = new DateTime(2026, 3, 10);
+            Call(form, "Datum_Leave", form, EventArgs.Empty);
+            Assert.Equal(3, form.Isplate.Count);
+            Assert.Equal(2, form.BrojOsoba);
+            Assert.Equal("26069", form.OznakaIzv);
+            Assert.Equal((492.0).ToString("n2"), Red(form, "Porez na dohodak"));
+            Assert.Equal((516.0).ToString("n2"), Red(form, "Ukupni iznos predujma poreza i prireza"));
+            Assert.Equal((3500.0).ToString("n2"), Red(form, "Ukupni bruto primitak"));
+            // net of each payout: gross less the pillars, tax and surtax (the expense is not withheld)
+            Assert.Equal((624.0 + 312 + 1608).ToString("n2"), Red(form, "Neto isplata"));
+            Assert.Equal(1260.0, Convert.ToDouble(form.Isplate[2]["Dohodak"]));
+        }
+
+        [Fact]
+        public void PlaJOPPD_says_so_when_the_date_has_no_payouts()
+        {
+            Payouts();
+            PlaJOPPD form = new PlaJOPPD();
+            form.Show();
+            form.Datum.Value = new DateTime(2026, 3, 11);
+            TestDb.Poruke.Clear();
+            Call(form, "Datum_Leave", form, EventArgs.Empty);
+            Assert.Contains("Nema zapisa za izvješće!", TestDb.Poruke);
+            Assert.Empty(form.Obrazac);
+        }
+
+        [Fact]
+        public void PlaKartica_totals_an_employees_payouts_of_the_year()
+        {
+            Payouts();
+            PlaKartica form = new PlaKartica();
+            form.Show();
+            form.Godina.Text = "2026";
+            form.CbRadnik.SelectedIndex = 0;   // ANIĆ ANA
+            form.Ucitaj();
+            Assert.Equal(2, form.Isplate.Count);
+            Assert.Equal(1500.0, form.Bruto);
+            Assert.Equal(936.0, form.Neto, 2);
+        }
+
+        [Fact]
+        public void PlaRadnik_shows_the_payout_of_the_employee_and_month()
+        {
+            Payouts();
+            PlaRadnik form = new PlaRadnik();
+            form.Show();
+            form.Mjesec.Text = "03.26";
+            form.CbRadnik.SelectedIndex = 1;   // BARIĆ BORIS
+            Call(form, "Odaberi");
+            Assert.Equal("0326", form.Broj);
+            Assert.Equal(2000.0, form.BRUTO.Value);
+            Assert.Equal(1608.0, form.NETO.Value, 2);
+            Assert.Equal("10.03.2026", form.ValutaPlace);
+            form.Mjesec.Text = "04.26";
+            Call(form, "Odaberi");
+            Assert.Null(form.row);
+        }
     }
 }
