@@ -450,13 +450,13 @@ namespace Altetro
             // The label is moved left by 150 and widened by 120, so its right edge moves 30 left.
             SumaryBand.Labels[0].Left -= 150;
             SumaryBand.Labels[0].Width += 120;
-            SumaryBand.Labels[0].Alignment = AlignEnum.Right;
+            SumaryBand.Labels[0].Alignment = (int)ReportLabel.Align.Right;
             // The summary labels copy the totals as the form displays them (N2 text) instead of
             // summing data. IsData is false on these labels.
             SumaryBand.Labels[1].Text = RForm.SumIZNOS.Text;
-            SumaryBand.Labels[1].IsData = false;
+            SumaryBand.Labels[1].IsData = 0;
             SumaryBand.Labels[2].Text = RForm.SumPLACENO.Text;
-            SumaryBand.Labels[2].IsData = false;
+            SumaryBand.Labels[2].IsData = 0;
         }
 	}
 }
