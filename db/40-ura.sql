@@ -58,4 +58,11 @@ ALTER TABLE DOBAV ADD SCHEMA VARCHAR(10);
 ALTER TABLE DOBAV ADD MODEL VARCHAR(4);
 ALTER TABLE DOBAV ADD POZIVNAODOB VARCHAR(30);
 
+/* The due date as a date: UfkUpis binds it to a date field, UraUpis writes the date's text. */
+ALTER TABLE URA DROP VALUTA;
+ALTER TABLE URA ADD VALUTA DATE;
+
+/* The status mark that UfkUpis gives an entered invoice. */
+ALTER TABLE URA ADD STATUS VARCHAR(10);
+
 COMMIT;

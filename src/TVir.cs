@@ -23,7 +23,7 @@ namespace Altetro
         "IBAN_KUPCA", "KOL", "MJESTO", "MOD", "MOD_PREDL", "NAMJENA", "PLA_DAT", "PNB", "PREDL",
         "BROJRACUNA", "DOB_ID", "MODEL", "OPCINA_ID", "POZIVNA", "POZIVNA2", "POZIVNAODOB", "SCHEMA",
         "VALUTA", "ADRPRIM", "DANPOS", "IME", "ISPISAN", "MJPRIM", "NALOG", "NAZPRIM", "OBRIOS",
-        "VRIJEDNOST", "IZVOD", "POD_VRIJ", "RATE", "REFER", "SMJER", "VIRM_TIP" };
+        "VRIJEDNOST", "IZVOD", "POD_VRIJ", "RATE", "REFER", "SMJER", "VIRM_TIP", "DRZAVA" };
       Data.AddTableColumns(Table, Polje);
       // The kinds of order, in the order of their F2 codes (HubVir's filter).
       Table.Columns[ColumnName.F2].ExtendedProperties.Add("MOG", Kinds);

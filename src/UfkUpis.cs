@@ -556,12 +556,12 @@ public class UfkUpis : Form
 
    private void txtZaduzuje_Leave(object sender, System.EventArgs e)
    {
-      Bank.RowFilter = Sid.Konto+"="+txtZaduzuje.Text+Sifrarnici.DB.FilterKraj;
+      Bank.RowFilter = Sid.Konto+"='"+txtZaduzuje.Text+"'"+Sifrarnici.DB.FilterKraj;
       if (Bank.Count == 0)
       {
          lblZaduzujeNaziv.Text = "!!!";
          txtZaduzuje.Text = KontoTrazi.Run( TBanka);
-         Bank.RowFilter = Sid.Konto+"="+txtZaduzuje.Text+Sifrarnici.DB.FilterKraj;
+         Bank.RowFilter = Sid.Konto+"='"+txtZaduzuje.Text+"'"+Sifrarnici.DB.FilterKraj;
          txtZaduzuje.Focus();
       }
       if (Bank.Count > 0)
@@ -577,12 +577,12 @@ private void Pretrazivac3_KeyDown(object sender, KeyEventArgs e)
 
       private void txtKontiranje_Leave(object sender, System.EventArgs e)
       {
-         Bank.RowFilter = Sid.Konto+"="+txtKontiranje.Text+Sifrarnici.DB.FilterKraj;
+         Bank.RowFilter = Sid.Konto+"='"+txtKontiranje.Text+"'"+Sifrarnici.DB.FilterKraj;
          if (Bank.Count == 0 )
       {
          lblKontiranjeNaziv.Text = "!!!";
          txtKontiranje.Text = KontoTrazi.Run( TBanka);
-         Bank.RowFilter = Sid.Konto+"="+txtKontiranje.Text+Sifrarnici.DB.FilterKraj;
+         Bank.RowFilter = Sid.Konto+"='"+txtKontiranje.Text+"'"+Sifrarnici.DB.FilterKraj;
          txtKontiranje.Focus();
       }
       // If the account has no analytic separator yet, the supplier code is appended, e.g. "321"
@@ -591,7 +591,7 @@ private void Pretrazivac3_KeyDown(object sender, KeyEventArgs e)
       { 
          txtKontiranje.Text = txtKontiranje.Text.Trim()+ Sifrarnici.DB.razd3  +txtSifraDobavljaca.Text;
          lblKontiranjeNaziv.Text = lblKontiranjeNaziv.Text.Trim() + Sifrarnici.DB.razd3  +txtNaziv.Text;
-         Bank.RowFilter = Sid.Konto + "=" + txtKontiranje.Text+Sifrarnici.DB.FilterKraj;
+         Bank.RowFilter = Sid.Konto + "='" + txtKontiranje.Text+"'"+Sifrarnici.DB.FilterKraj;
          if (Bank.Count == 0)
          {
             // A missing analytic account is created and saved at once, before the invoice itself
@@ -616,7 +616,7 @@ private void Pretrazivac3_KeyDown(object sender, KeyEventArgs e)
          // row are written, and the row stays open for editing.
          if (Convert.ToDouble(URA[Sid.Iznos]) != 0)
          {
-            URA[Sid.PSifra] = Dob[0][Sid.PSifra];
+            URA[Sid.DobId] = Dob[0][Sid.PSifra];
             URA[Sid.Status] = "MD cbb"; URA.EndEdit();
             // Opening entries (Uvod) store only the invoice row. They post no ledger entry and
             // create no payment order.
@@ -624,14 +624,14 @@ private void Pretrazivac3_KeyDown(object sender, KeyEventArgs e)
             {
             DataRowView RACUN = Gk.AddNew(); RACUN.BeginEdit();
             RACUN[Sid.Tip] = mDok;
-            RACUN[Sifra.Sifra] = Broj.Text;
+            RACUN[Altetro.Gk.Br] = Broj.Text;
             // nalDatum stays at the time the form opened until the document date field is left.
             RACUN[Sid.Datum] = nalDatum;
             RACUN[Sifra.Opis] = URA[Sifra.Opis];
             RACUN[Sid.Konto] = txtZaduzuje.Text;
-            RACUN[Sid.Iznos] = URA[Sid.Iznos];
+            RACUN[TKgk.Iznos] = URA[Sid.Iznos];
             RACUN[Sid.Protukonto] = txtKontiranje.Text;
-            RACUN[Sid.Partija] = URA[Sid.PSifra].ToString();
+            RACUN[Sid.Partija] = URA[Sid.DobId].ToString();
             RACUN.EndEdit();
             // The ledger table is cleared after each update, so the next save posts only its own
             // new row.

@@ -27,6 +27,8 @@ namespace Altetro
         public const string PSifra = "SIFRA", PNaziv = "NAZIV", PMjesto = "MJESTO", PZiro = "IBAN", PDrzava = "DRZAVA";
         public const string PRacun = "IBAN", PPozivNaBroj = "POZIVNA", PRok = "ROK";
         public const string PDDF = "POZIVNA2", Orgj = "OZNAKA", BPartija = "OPCINA_ID", Opt1 = "ISPISAN";
+        /// <summary>The invoice's supplier (URA).</summary>
+        public const string DobId = "DOB_ID";
     }
 
     /// <summary>

@@ -42,6 +42,60 @@ namespace Opcina.Tests
             return o.GetType().GetField(ime, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
         }
 
+        static object Zovi(object o, string metoda, params object[] args)
+        {
+            return o.GetType().GetMethod(metoda, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(o, args);
+        }
+
+        static object Skalar(string sql)
+        {
+            using (var c = new MyConn().Conn)
+            {
+                c.Open();
+                return new FirebirdSql.Data.FirebirdClient.FbCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void UfkUpis_enters_an_invoice_with_its_ledger_line_and_payment_order()
+        {
+            Cisto();
+            TestDb.Sql("DELETE FROM VIR");
+            TestDb.Sql("DELETE FROM KONTO");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV, IBAN, ROK) VALUES ('7', 'Drvo d.o.o.', 'HR1210010051863000160', 15)");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('4221', 'Uredska oprema')");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('2321', 'Obveze prema dobavljacima')");
+            User.IspisVirmana = 0;
+            UfkUpis f = new UfkUpis();
+            f.Show();
+            Application.DoEvents();
+            string broj = ((TextBox)Polje(f, "Broj")).Text;
+            ((TextBox)Polje(f, "txtSifraDobavljaca")).Text = "7";
+            Zovi(f, "txtSifraDobavljaca_Leave", f, EventArgs.Empty);
+            ((TextBox)Polje(f, "txtRacun")).Text = "R-15";
+            Zovi(f, "txtRacun_Leave", f, EventArgs.Empty);
+            ((DateEdit)Polje(f, "dateDatum")).Value = new DateTime(2026, 3, 1);
+            Zovi(f, "dateDatum_Leave", f, EventArgs.Empty);
+            ((NumEdit)Polje(f, "numIznos")).Value = 1250;
+            ((TextBox)Polje(f, "txtZaduzuje")).Text = "4221";
+            Zovi(f, "txtZaduzuje_Leave", f, EventArgs.Empty);
+            ((TextBox)Polje(f, "txtKontiranje")).Text = "2321";
+            Zovi(f, "txtKontiranje_Leave", f, EventArgs.Empty);
+            foreach (Control c in new Control[] { (Control)Polje(f, "numIznos"), (Control)Polje(f, "dateDatum"), (Control)Polje(f, "dateValuta"), (Control)Polje(f, "txtOpis"), (Control)Polje(f, "txtRacun") })
+                foreach (Binding b in c.DataBindings) b.WriteValue();
+            ((SaveBtn)Polje(f, "btnSpremi")).PerformClick();
+            f.Close();
+
+            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT IZNOS FROM URA WHERE BROJ = '" + broj + "'")));
+            Assert.Equal("7", Skalar("SELECT DOB_ID FROM URA").ToString().Trim());
+            Assert.Equal("2321-7", Skalar("SELECT KONTO2 FROM GK WHERE KONTO = '4221'").ToString());
+            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT DUGUJE FROM GK")));
+            Assert.NotNull(Skalar("SELECT KONTO FROM KONTO WHERE KONTO = '2321-7'"));
+            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT IZNOS FROM VIR")));
+            // model 05 reference: the account with its control digit, the supplier, the number
+            Assert.Equal("23213-7-" + broj.Trim(), Skalar("SELECT POZIVNA2 FROM VIR").ToString());
+        }
+
         [Fact]
         public void UraRevOtv_lists_suppliers_with_open_invoices_and_reviews_one()
         {
