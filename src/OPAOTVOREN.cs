@@ -361,6 +361,7 @@ this.Grid.Font = new System.Drawing.Font("Courier New", 12F, System.Drawing.Font
 this.Grid.Location = new System.Drawing.Point(0, 75);
 this.Grid.Name = "Grid";
 this.Grid.ReadOnly = true;
+this.Grid.AllowUserToAddRows = false;
 this.Grid.RowHeadersVisible = false;
 this.Grid.RowHeadersWidth = 25;
 this.Grid.Size = new System.Drawing.Size(762, 421);
@@ -594,7 +595,7 @@ Help.HelpNamespace = User.WebHelp + "OU.html";
 
 // Struktura podataka : Ura Table
 TK = new TUra();
-string[] coli = new string[6]{"Storno", "PPartnera", "NPartnera", "MPartnera", "EPartnera", "Medij"};
+string[] coli = new string[11]{"Storno", "PPartnera", "NPartnera", "MPartnera", "EPartnera", "Medij", "Razlika", "Protekli", "NazivIznos", "NazivPlaceno", "NazivRazlika"};
 Data.AddTableColumns(TK.Table, coli);
 
 // Baza podataka 

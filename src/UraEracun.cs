@@ -145,10 +145,10 @@ public class UraEracun : Form {
         txtRb.DataBindings.Add(new Binding("Text", vRobno, "DAT"));
         Data.Bind(ref txtSubDob, vRobno, "SUB_DOB");
         Data.Bind(ref txtRbFak, vRobno, "FAK_DOB");
-        dptIdatum.DataBindings.Add(new Binding("KDAT", vRobno, "IDAT"));
-        dptDospDatum.DataBindings.Add(new Binding("KDAT", vRobno, "PLA_DAT"));
+        dptIdatum.DataBindings.Add(new Binding("Value", vRobno, "IDAT"));
+        dptDospDatum.DataBindings.Add(new Binding("Value", vRobno, "PLA_DAT"));
         Data.Bind(ref txtKomen, vRobno, "OPIS");
-        numIznos.DataBindings.Add(new Binding("KDAT", vRobno, "KOL"));
+        numIznos.DataBindings.Add(new Binding("Value", vRobno, "KOL"));
         txtKoment.DataBindings.Add(new Binding("Text", vRobno, "KOMENT"));
     }
 

@@ -39,12 +39,20 @@ namespace Opcina.Tests
 
         static object Polje(object o, string ime)
         {
-            return o.GetType().GetField(ime, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                var f = t.GetField(ime, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
         }
 
         static object Zovi(object o, string metoda, params object[] args)
         {
-            return o.GetType().GetMethod(metoda, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(o, args);
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                var m = t.GetMethod(metoda, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+                if (m != null) return m.Invoke(o, args);
+            }
         }
 
         static object Skalar(string sql)
@@ -94,6 +102,32 @@ namespace Opcina.Tests
             Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT IZNOS FROM VIR")));
             // model 05 reference: the account with its control digit, the supplier, the number
             Assert.Equal("23213-7-" + broj.Trim(), Skalar("SELECT POZIVNA2 FROM VIR").ToString());
+        }
+
+        [Fact]
+        public void UraOtv_lists_open_invoices_by_partner_and_closes_one_when_paid()
+        {
+            Cisto();
+            TestDb.Sql("INSERT INTO PARTN (PIDPAR, NAZIVPAR, MJESTOPAR) VALUES ('7', 'Drvo d.o.o.', 'Split')");
+            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 1, '2026-03-01', '2026-03-01', 1000, 200, '7', 0)");
+            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 2, '2026-03-02', '2026-03-02', 500, 0, '7', 0)");
+            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 3, '2026-03-03', '2026-03-03', 300, 300, '7', 1)");
+
+            UraOtv f = new UraOtv();
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal(2, f.Racuni.Count);   // the paid one is not open
+            Assert.Equal(1300, f.TotRAZLIKA.Value);
+            Assert.Equal(new[] { "Svi", "Drvo d.o.o." }, f.CBox.Items.Cast<string>());
+
+            Zovi(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(800, ((NumEdit)Polje(f, "PLACENO")).Value);   // what is left to pay
+            ((ProcesBtn)Polje(f, "Vrati")).PerformClick();
+            Assert.Equal(1, f.Racuni.Count);
+            Assert.Equal(500, f.TotRAZLIKA.Value);
+            Assert.Equal(1, Convert.ToInt32(Skalar("SELECT ISPLACENO FROM ULAZ WHERE BROJ = 1")));
+            Assert.Equal(1000, Convert.ToDouble(Skalar("SELECT PLACENO FROM ULAZ WHERE BROJ = 1")));
+            f.Close();
         }
 
         [Fact]
