@@ -105,6 +105,52 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void UraUpis_new_supplier_and_tax_of_the_bases_go_to_the_invoice_ledger_and_payment_order()
+        {
+            Cisto();
+            TestDb.Sql("DELETE FROM VIR");
+            User.IspisVirmana = 0;
+            UraUpis f = new UraUpis();
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal(1, ((BrojEdit)Polje(f, "Broj")).Value);   // first number of the book
+
+            ((TextBox)Polje(f, "DobId")).Text = "9";
+            Zovi(f, "DobId_Leave", f, EventArgs.Empty);   // unknown code: a new supplier
+            Assert.Contains(TestDb.Poruke, p => p.StartsWith("Novi dobavljač 9"));
+            ((TextBox)Polje(f, "DobNaziv")).Text = "Novi d.o.o.";
+            ((TextBox)Polje(f, "DobNaziv")).DataBindings[0].WriteValue();   // as on leaving the field
+            ((TextBox)Polje(f, "ExBroj")).Text = "R-44";
+            ((TextBox)Polje(f, "Konto1")).Text = "4221";
+            ((NumEdit)Polje(f, "OSNOVA")).Value = 1000;
+            ((NumEdit)Polje(f, "OSNOVA13")).Value = 100;
+            Zovi(f, "Osnova_Leave", f, EventArgs.Empty);
+            Assert.Equal(263, ((NumEdit)Polje(f, "PdPorez")).Value);   // 250 + 13
+            Assert.Equal(1363, ((NumEdit)Polje(f, "Iznos")).Value);
+            ((SaveBtn)Polje(f, "Upisat")).PerformClick();
+            f.Close();
+
+            Assert.Equal("Novi d.o.o.", Skalar("SELECT NAZIV FROM DOBAV WHERE SIFRA = '9'"));
+            Assert.Equal(1363, Convert.ToDouble(Skalar("SELECT IZNOS FROM URA WHERE DOB_ID = '9'")));
+            Assert.Equal(263, Convert.ToDouble(Skalar("SELECT POR10 FROM URA")));   // the rate of the last base
+            Assert.Equal(1363 + 263, Convert.ToDouble(Skalar("SELECT SUM(DUGUJE) FROM GK")));
+            Assert.Equal("9-1", Skalar("SELECT POZIVNA2 FROM VIR").ToString());
+        }
+
+        [Fact]
+        public void DobList_lists_the_suppliers_by_name()
+        {
+            Cisto();
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('1', 'Zidar j.d.o.o.')");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('2', 'Asfalt d.d.')");
+            DobList f = new DobList();
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal(new[] { "Asfalt d.d.", "Zidar j.d.o.o." }, f.Grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["NAZIV"].Value.ToString()));
+            f.Close();
+        }
+
+        [Fact]
         public void UraOtv_lists_open_invoices_by_partner_and_closes_one_when_paid()
         {
             Cisto();
