@@ -105,6 +105,25 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void UfkUpis_saves_nothing_without_an_amount()
+        {
+            Cisto();
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV, ROK) VALUES ('7', 'Drvo d.o.o.', 15)");
+            UfkUpis f = new UfkUpis();
+            f.Show();
+            Application.DoEvents();
+            ((TextBox)Polje(f, "txtSifraDobavljaca")).Text = "7";
+            Zovi(f, "txtSifraDobavljaca_Leave", f, EventArgs.Empty);
+            ((NumEdit)Polje(f, "numIznos")).DataBindings[0].WriteValue();   // passed over, left at 0
+            TestDb.Poruke.Clear();
+            ((SaveBtn)Polje(f, "btnSpremi")).PerformClick();
+            f.Close();
+            Assert.Equal(new[] { "ZA UPIS je potreban IZNOS !" }, TestDb.Poruke);
+            Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM URA")));
+            Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM GK")));
+        }
+
+        [Fact]
         public void UraUpis_new_supplier_and_tax_of_the_bases_go_to_the_invoice_ledger_and_payment_order()
         {
             Cisto();
