@@ -105,6 +105,27 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void UfkUpis_an_unknown_supplier_code_opens_the_search_and_takes_the_one_chosen()
+        {
+            Cisto();
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('7', 'Drvo d.o.o.')");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('8', 'Kamen d.o.o.')");
+            UfkUpis f = new UfkUpis();
+            f.Show();
+            Application.DoEvents();
+            ((TextBox)Polje(f, "txtSifraDobavljaca")).Text = "5";
+            KadSeOtvori<DobTrazi>(d =>
+            {
+                ((TextBox)Polje(d, "Trazi")).Text = "8";
+                ((Button)Polje(d, "btnOk")).PerformClick();
+            });
+            Zovi(f, "txtSifraDobavljaca_Leave", f, EventArgs.Empty);
+            Assert.Equal("8", ((TextBox)Polje(f, "txtSifraDobavljaca")).Text);
+            Assert.Equal("Kamen d.o.o.", ((TextBox)Polje(f, "txtNaziv")).Text);
+            f.Close();
+        }
+
+        [Fact]
         public void UfkUpis_saves_nothing_without_an_amount()
         {
             Cisto();
