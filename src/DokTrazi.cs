@@ -25,6 +25,8 @@ namespace Altetro
 
         protected override bool Sortira { get { return false; } }
 
+        protected override bool Unutar { get { return true; } }
+
         /// <summary>
         /// The first of repColumns that the view holds, else its first column.
         /// </summary>

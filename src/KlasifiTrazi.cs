@@ -14,6 +14,8 @@ namespace Altetro
             Grid.ColArray = new string[] { "KlSifra", "Naziv" };
         }
 
+        protected override bool Unutar { get { return true; } }
+
         public static string Run(TKlasifi tKlasifi, int vrsta)
         {
             KlasifiTrazi dlg = new KlasifiTrazi();

@@ -15,6 +15,8 @@ namespace Altetro
             Grid.ColArray = new string[] { KOR.ZIRO, KOR.NAZIV, KOR.ADRESA };
         }
 
+        protected override bool Unutar { get { return true; } }
+
         public static string Run(DataView Korisnik, int vrsta)
         {
             return Run(Korisnik.Table, vrsta);
