@@ -15,7 +15,7 @@ namespace Altetro
         {
             Vrsta = q.CASH_IFAK;
             this.tkfa = new TKfa();
-            string[] dataFields = { q.IO, q.IME, q.IZNOS, q.MIO, q.DATUM, q.DATPLA };
+            string[] dataFields = { q.IO, q.IME, q.IZNOS, q.MIO, q.DATUM, q.DATPLA, "Razlika", "Protekli", "NazivIznos", "NazivPlaceno", "NazivRazlika" };
 
             Data.AddTableColumns(this.tkfa.Table, dataFields);
             // The report reads rows through this view.

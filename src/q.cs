@@ -1,33 +1,36 @@
 namespace Altetro.Kom
 {
 /// <summary>
-/// Names, captions and SQL pieces of the open-items form of communal invoices (IfaVrtOtv, RacOtvRep),
+/// Names, captions and SQL pieces of the open-items form of the kindergarten invoices (IfaVrtOtv, RacOtvRep),
 /// which takes them with `using Altetro.Kom`. In a namespace of its own: a `q` in Altetro or in the
 /// global namespace would shadow the hidden `a.q` that other files take with `using a`, and Hub3's.
 /// </summary>
 public static class q
 {
-  // The kind of open items this form shows.
+  // The kind of open items this form shows, and the table of those invoices that closing
+  // (RacOtv.ZatRac) writes to.
   public const string CASH_IFAK = "IFAK";
-  // Column names of the rows read.
+  // Column names of the rows read; the payer's name is read as Naziv, the name the open-items
+  // form groups and filters by.
   public const string IO = "IO";
-  public const string IME = "IME";
+  public const string IME = "Naziv";
   public const string IZNOS = "IZNOS";
   public const string MIO = "MIO";
   public const string DATUM = "DATUM";
   public const string DATPLA = "DATPLA";
-  // SQL pieces: invoices (KFA) issued up to the chosen day and not closed before it.
+  // SQL pieces: the invoices (IFAK) issued up to the chosen day and not paid before it, with the
+  // number, amount paid and due date that the open-items form reads and closes by.
   public const string SELECT_ = "SELECT ";
-  public const string KIO = "K.BROJ AS IO, ";
-  public const string KIME = "K.MPID_LOGOR AS IME, ";
-  public const string KIZNOS = "K.UKPPP AS IZNOS, ";
-  public const string KMIO = "K.MPID_LIMPBROJ AS MIO, ";
-  public const string KDATUM = "K.DATUM AS DATUM, K.DATZAT AS DATPLA";
-  public const string FROMAS = " FROM KFA AS K WHERE K.DATUM <= '";
+  public const string KIO = "K.BROJ, K.IO, ";
+  public const string KIME = "K.IME AS Naziv, ";
+  public const string KIZNOS = "K.IZNOS, K.PLACENO, ";
+  public const string KMIO = "K.MIO, ";
+  public const string KDATUM = "K.DATUM, K.PPV, K.DATPLA";
+  public const string FROMAS = " FROM IFAK AS K WHERE K.DATUM <= '";
   public const string JKUMAORG = "'";
-  public const string WHEREMV = " AND (K.STORNO IS NULL OR K.STORNO = 0 OR K.DATZAT >= '";
+  public const string WHEREMV = " AND (COALESCE(K.ISPLACENO, 0) = 0 OR K.DATPLA >= '";
   public const string TANDKUMAV = "')";
-  public const string ORDERBMIO = " ORDER BY K.MPID_LIMPBROJ, K.BROJ";
+  public const string ORDERBMIO = " ORDER BY K.IME, K.BROJ";
   // Report: archive folder, titles and file name parts.
   public const string ARHIVA = "Arhiva_";
   public const string ZATVORENI = "_zatvoreni";

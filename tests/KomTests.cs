@@ -14,8 +14,9 @@ namespace Opcina.Tests
 
         static object Call(object o, string method, params object[] args)
         {
-            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Invoke(o, args);
+            Type t = o.GetType();
+            while (t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) t = t.BaseType;
+            return t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
         static T Field<T>(object o, string name)
         {
@@ -228,6 +229,25 @@ namespace Opcina.Tests
             t.Start();
             Field<ToolStripMenuItem>(m, "tsmJlsKorisnik").PerformClick();
             Assert.Equal("KfaOpomene", opened);
+        }
+            [Fact]
+        public void IfaVrtOtv_lists_the_open_kindergarten_invoices_and_closes_one_when_paid()
+        {
+            TestDb.Sql("DELETE FROM IFAK");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO) VALUES(1, '2024-03-01', '2024-03-01', 'Ana Anić', 100, 40, 0)");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO) VALUES(2, '2024-04-01', '2024-04-01', 'Ana Anić', 50, 0, 0)");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO, DATPLA) VALUES(3, '2024-04-01', '2024-04-01', 'Ivo Ivić', 70, 70, 1, '2024-04-10')");
+            IfaVrtOtv f = new IfaVrtOtv();
+            f.Show();
+            Assert.Equal(2, f.Racuni.Count);
+            Assert.Equal(110, f.TotRAZLIKA.Value);
+            Assert.Equal("Ana Anić", f.CBox.Items[1]);
+            Call(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
+            Field<ProcesBtn>(f, "Vrati").PerformClick();
+            Assert.Equal(1, f.Racuni.Count);
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT ISPLACENO FROM IFAK WHERE BROJ=1")));
+            Assert.Equal(100.0, Convert.ToDouble(Scalar("SELECT PLACENO FROM IFAK WHERE BROJ=1")));
+            f.Close();
         }
     }
 }
