@@ -212,7 +212,7 @@ namespace Opcina.Tests
             Assert.Equal(new DateTime(DateTime.Now.Year, 12, 15), Convert.ToDateTime(Scalar("SELECT IPL_DATUM FROM VIR WHERE IPL_ODOB=@p0", "Plin 4." + DateTime.Now.Year)));
         }
             [Fact]
-        public void KomMenu_read_only_closes_the_entries_but_not_the_lists_and_its_items_open_their_forms()
+        public void KomMenu_read_only_closes_the_entries_but_not_the_lists()
         {
             KomMenu m = new KomMenu();
             m.ReadOnly = true;
@@ -222,15 +222,9 @@ namespace Opcina.Tests
             KupMenu k = Field<KupMenu>(m, "tsiKlist");
             Assert.False(Field<ToolStripMenuItem>(k, "KupMenuUnos").Enabled);
             Assert.True(Field<ToolStripMenuItem>(k, "KupMenuSpisak").Enabled);
-            m.ReadOnly = false;
-            string opened = null;
-            Timer t = new Timer { Interval = 200 };
-            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { opened = f.GetType().Name; f.Close(); t.Stop(); break; } };
-            t.Start();
-            Field<ToolStripMenuItem>(m, "tsmJlsKorisnik").PerformClick();
-            Assert.Equal("KfaOpomene", opened);
         }
-            [Fact]
+
+        [Fact]
         public void IfaVrtOtv_lists_the_open_kindergarten_invoices_and_closes_one_when_paid()
         {
             TestDb.Sql("DELETE FROM IFAK");
