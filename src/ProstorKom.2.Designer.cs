@@ -179,6 +179,7 @@ namespace Altetro
 				hRow.BeginEdit();
 				hRow["KljBroj"] = 0;
 				hRow["Prostor"] = tbxZirani.Text;
+				hRow["Sifra"] = tbxZirani.Text;
 				hRow["Grupa"] = 1;
 				hRow["Namjena"] = 1;
 				hRow["Vrplac"] = User.Rjes;

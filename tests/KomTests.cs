@@ -243,5 +243,20 @@ namespace Opcina.Tests
             Assert.Equal(100.0, Convert.ToDouble(Scalar("SELECT PLACENO FROM IFAK WHERE BROJ=1")));
             f.Close();
         }
+            [Fact]
+        public void ProstorKom_saves_a_new_premises_of_the_code_typed()
+        {
+            TestDb.Sql("DELETE FROM PROSTOR WHERE PROSTOR='Z9'");
+            ProstorKom f = new ProstorKom();
+            f.Show();
+            Field<TextBox>(f, "tbxZirani").Text = "Z9";
+            Call(f, "tbxZirani_Leave", f, EventArgs.Empty);
+            Field<TextBox>(f, "tbxNaz").Text = "Garaža 9";
+            Field<TextBox>(f, "tbxNaz").DataBindings[0].WriteValue();   // as leaving the box does
+            Call(f, "btnSave_Click", f, EventArgs.Empty);
+            f.Close();
+            Assert.Equal("Garaža 9", Scalar("SELECT NAZIV FROM PROSTOR WHERE PROSTOR=@p0", "Z9").ToString().Trim());
+            Assert.Equal(User.Rjes, Scalar("SELECT VRPLAC FROM PROSTOR WHERE SIFRA=@p0", "Z9").ToString().Trim());
+        }
     }
 }
