@@ -246,7 +246,7 @@ namespace Opcina.Tests
             [Fact]
         public void ProstorKom_saves_a_new_premises_of_the_code_typed()
         {
-            TestDb.Sql("DELETE FROM PROSTOR WHERE PROSTOR='Z9'");
+            TestDb.Sql("DELETE FROM PROSTOR");   // rows of other tests leave the combo columns empty, which the form cannot bind
             ProstorKom f = new ProstorKom();
             f.Show();
             Field<TextBox>(f, "tbxZirani").Text = "Z9";
