@@ -105,6 +105,28 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void UraMenu_items_open_their_forms()
+        {
+            Cisto();
+            UraMenu m = new UraMenu();
+            foreach (var (stavka, forma) in new[] { ("mnUpis", typeof(UfkUpis)), ("mnOtv", typeof(UraOtv)), ("mnRevOtv", typeof(UraRevOtv)), ("mnDobList", typeof(DobList)) })
+            {
+                Form otvorena = null;
+                Timer t = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    otvorena = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == forma && f.Visible);
+                    if (otvorena == null) return;
+                    t.Stop();
+                    otvorena.Close();
+                };
+                t.Start();
+                ((ToolStripMenuItem)Polje(m, stavka)).PerformClick();
+                Assert.NotNull(otvorena);
+            }
+        }
+
+        [Fact]
         public void UfkUpis_an_unknown_supplier_code_opens_the_search_and_takes_the_one_chosen()
         {
             Cisto();
