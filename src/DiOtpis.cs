@@ -277,7 +277,7 @@ namespace Altetro
             int zadnjaGod = PoDat.Value.Year;
             // Saving is only allowed when the period is exactly one whole calendar year, taken
             // from the year of the start date.
-            if (PoDat.Text == "0101" + zadnjaGod && ZaDat.Text == "3112" + zadnjaGod)
+            if (PoDat.Text == "01.01." + zadnjaGod && ZaDat.Text == "31.12." + zadnjaGod)
 			{
 				cmdSave.Enabled=true;
 			}
@@ -341,6 +341,7 @@ namespace Altetro
 				drB.BeginEdit();
 	
 				drB["IdOsnSred"]=r["IdOsnSred"];
+				drB["NazOsnSred"]=r["Naziv"];
                 drB["InvBroj"] = r["InvBroj"];
 				drB["DatPoc"]=r["DatPoc"];
                 drB["VrVrOsnSred"] = r["VrVrOsnSred"];

@@ -45,7 +45,7 @@ namespace Altetro
 
          // Inicijalizacija
          Tgk = new TGk();
-         skupovi = new string[] {"SifraPodgr"};
+         skupovi = new string[] {"SifraPodgr", "Status", "Otpis", "Primka", "PrimkaK"};
          Data.AddTableColumns(Tgk.Table, skupovi);
          Gk = new DataView(Tgk.Table);
          // Position changes on the ledger view fill in the header fields of rows the user adds by
@@ -272,18 +272,18 @@ namespace Altetro
             DataRowView drRed = Gk.AddNew();
             drRed.BeginEdit();
 
-            drRed[@"RedniBroj"] = b++;
+            drRed[Altetro.Gk.RedniBroj] = b++;
             drRed["Status"] = @"ACTIVE";
-            drRed["SifraPodgrPar"] = sifrap;
-            drRed["DatumDok"] = datumt;
+            drRed[Altetro.Gk.Br] = sifrap;
+            drRed[Altetro.Gk.Datum] = datumt;
             // The name is cut to 30 characters to fit the ledger column.
-            drRed["Naziv"] = Udf.MaxLength("Otpisano sredstvo " + dr["kol_pod"].ToString(), 30);
+            drRed[TKgk.Opis] = Udf.MaxLength("Otpisano sredstvo " + dr["kol_pod"].ToString(), 30);
             drRed["Otpis"] = "O";
             drRed["Primka"] = dr["SifraPodgr"];
             drRed["PrimkaK"] = dr["SifraPodgrK"];
             // Each written-off asset is one piece.
             drRed["Kolicina"] = "1";
-            drRed["Operater"] = User.Op;
+            drRed[Altetro.Gk.OpUnos] = User.Op;
 
             drRed.EndEdit();
          }
@@ -302,12 +302,12 @@ namespace Altetro
          {
             // A row added by hand is numbered by the current row count, so it comes after the
             // generated rows.
-            drRed["RedniBroj"] = Gk.Count;
+            drRed[Altetro.Gk.RedniBroj] = Gk.Count;
             drRed["Status"] = "ACTIVE";
-            drRed["SifraPodgrPar"] = sifrap;
-            drRed["DatumDok"] = datumt;
+            drRed[Altetro.Gk.Br] = sifrap;
+            drRed[Altetro.Gk.Datum] = datumt;
 
-            drRed["Operater"] = User.Op;
+            drRed[Altetro.Gk.OpUnos] = User.Op;
          }
       }
 

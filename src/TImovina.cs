@@ -11,8 +11,15 @@ namespace Altetro
         public TImovina()
         {
             Table.TableName = "Imovina";
-            Polje = new string[] { "Inventurni", "Naziv", "SifraN", "Konto", "Grupa", "Datum", "Stopa", "Nabavna", "Otpisano" };
+            Polje = new string[] { "Inventurni", "Naziv", "SifraN", "Konto", "Grupa", "Datum", "Stopa", "Nabavna", "Otpisano",
+                "StopaOtpisa", "IdDesifru", "DatOtpisa", "Datumoslobadanja", "staraVr", "Troskovi" };
             Data.TableCommands(this, "IMOVINA", "Inventurni");
+            // The write-off (DiOtpis) and the asset card (DiKartica) name the same fields so.
+            Table.Columns.Add("IdOsnSred", typeof(object), "Inventurni");
+            Table.Columns.Add("InvBroj", typeof(object), "Inventurni");
+            Table.Columns.Add("DatPoc", typeof(object), "Datum");
+            Table.Columns.Add("VrVrOsnSred", typeof(object), "Nabavna");
+            Table.Columns.Add("DatumObrace", typeof(object), "DatOtpisa");
         }
     }
 }

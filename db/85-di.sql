@@ -1,0 +1,37 @@
+/* Fixed assets (DiMenu): the asset register's write-off fields, the write-offs, the register
+   that DiOtpis reads for a period's stored rows, and the small inventory of DiOtpisTem. */
+
+ALTER TABLE IMOVINA
+  ADD STOPAOTPISA INTEGER,
+  ADD IDDESIFRU SMALLINT,
+  ADD DATOTPISA DATE,
+  ADD DATUMOSLOBADANJA DATE,
+  ADD STARAVR DOUBLE PRECISION,
+  ADD TROSKOVI DOUBLE PRECISION;
+
+/* Write-offs (TOtpis). */
+CREATE TABLE OTP (
+  KOL_POD VARCHAR(10),
+  KOL_DAT DATE,
+  KOL_VRI DOUBLE PRECISION,
+  KOL_TIP VARCHAR(10)
+);
+
+/* Assets in use, as DiOtpis reads them for a period. */
+CREATE TABLE OSNOVNASREDSTVA (
+  ID VARCHAR(10) NOT NULL PRIMARY KEY,
+  NAME VARCHAR(80),
+  DATPOC DATE,
+  VRVROSNSRED DOUBLE PRECISION,
+  DATUMOSLOBADANJA DATE
+);
+
+/* Small inventory, joined with its write-offs by DiOtpisTem. */
+CREATE TABLE INVENTAR (
+  INVENTURNI VARCHAR(10) NOT NULL PRIMARY KEY,
+  SIFRAPODGR VARCHAR(10),
+  SIFRAPODGRK VARCHAR(10),
+  DATUMOBRA DATE
+);
+
+COMMIT;

@@ -1,0 +1,175 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Altetro;
+using Xunit;
+
+namespace Opcina.Tests
+{
+    public class DiTests
+    {
+        public DiTests() { TestDb.Init(); }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            Type[] types = Array.ConvertAll(args, a => a == null ? typeof(object) : a.GetType());
+            if (args.Length == 2) types = new[] { typeof(object), typeof(EventArgs) };
+            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, types, null)
+                .Invoke(o, args);
+        }
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        // An asset: number, purchase value, rate, first use, last write-off date, remaining value, release date.
+        static void Imovina(string inv, double nabavna, int stopa, DateTime datum, DateTime otpisano, double ostatak, DateTime oslobodjen)
+        {
+            TestDb.Sql("INSERT INTO IMOVINA(INVENTURNI, NAZIV, DATUM, NABAVNA, STOPA, STOPAOTPISA, IDDESIFRU, DATOTPISA, STARAVR, DATUMOSLOBADANJA) VALUES('" +
+                inv + "', 'Sredstvo " + inv + "', '" + datum.ToString("yyyy-MM-dd") + "', " + nabavna + ", " + stopa + ", " + stopa + ", 0, '" +
+                otpisano.ToString("yyyy-MM-dd") + "', " + ostatak + ", '" + oslobodjen.ToString("yyyy-MM-dd") + "')");
+        }
+
+        static readonly int G = DateTime.Now.Year - 1;
+        static readonly DateTime UUporabi = new DateTime(3000, 12, 31);
+
+        static void Prazno()
+        {
+            TestDb.Sql("DELETE FROM IMOVINA"); TestDb.Sql("DELETE FROM OTP"); TestDb.Sql("DELETE FROM OSNOVNASREDSTVA");
+            TestDb.Sql("DELETE FROM INVENTAR");
+        }
+
+        static DiOtpis Obracun(string od, string @do)
+        {
+            DiOtpis f = new DiOtpis();
+            f.Show();
+            if (od != null) { f.PoDat.Text = od; f.ZaDat.Text = @do; }
+            Call(f, "pOpt_Leave", null, EventArgs.Empty);
+            return f;
+        }
+
+        static DataRowView Red(DiOtpis f, string inv)
+        {
+            foreach (DataRowView r in f.Otpis) if (r["InvBroj"].ToString() == inv) return r;
+            return null;
+        }
+
+        [Fact]
+        public void DiOtpis_calculates_the_previous_year_saves_it_and_writes_the_GFI_xml()
+        {
+            Prazno();
+            Imovina("9101", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
+            Imovina("9102", 5000, 20, new DateTime(G - 2, 1, 1), new DateTime(G, 12, 31), 3000, UUporabi);   // already written off
+            DiOtpis f = Obracun(null, null);
+            Assert.Equal(1, f.Otpis.Count);
+            Assert.Equal(2000.0, Convert.ToDouble(f.Otpis[0]["OtpisTekucaGodina"]));
+            Assert.True(Field<Control>(f, "cmdSave").Enabled);
+
+            // The GFI form, as printing writes it after the report.
+            string arhiva = User.Earhiva, dir = Path.Combine(Path.GetTempPath(), "opcina-di-" + Guid.NewGuid().ToString("N"));
+            User.Earhiva = dir + "/";
+            try { Call(f, "cmdSave_Click"); }
+            finally { User.Earhiva = arhiva; }
+            XNamespace gfi = "http://e-porezna.porezna-uprava.hr/sheme/zahtjevi/DI_O-TPIS_GFI/v1-0";
+            XDocument doc = XDocument.Parse(File.ReadAllText(Directory.GetFiles(dir, "*DI-OTPIS.xml", SearchOption.AllDirectories)[0]));
+            Directory.Delete(dir, true);
+            XElement stavka = doc.Root.Element(gfi + "TPIS").Element(gfi + "TPIS_REDAK").Element(gfi + "STAVKA_TPIS");
+            Assert.Equal("9101", stavka.Element(gfi + "SIFRA_SREDSTVA").Value);
+            Assert.Equal("Sredstvo 9101", stavka.Element(gfi + "NAZIV_SREDSTVA").Value);
+            Assert.Equal("", stavka.Element(gfi + "DATUM_OSLOBODJENJA").Value);
+            Assert.Equal(Udf.NumPointSep(10000.0), doc.Root.Element(gfi + "TPIS").Element(gfi + "NABAVNA_VRIJEDNOST").Value);
+            Assert.Null(doc.Root.Element(gfi + "ZAGLAVLJE").Element(gfi + "PODACI_SASTAVLJACA"));
+
+            // Saving moves the asset's last write-off date and remaining value on.
+            Call(f, "cmdSave_Click", null, EventArgs.Empty);
+            Assert.Equal(4000.0, Data.ReadAsDouble("SELECT STARAVR FROM IMOVINA WHERE INVENTURNI='9101'"));
+            Assert.Equal(1, Data.ExecuteReader("SELECT 1 FROM IMOVINA WHERE INVENTURNI='9101' AND DATOTPISA='" + G + "-12-31'"));
+            Assert.Equal(2000.0, Data.ReadAsDouble("SELECT KOL_VRI FROM OTP WHERE KOL_POD='9101'"));
+
+            f.Close();
+        }
+
+        [Fact]
+        public void DiOtpis_counts_the_months_to_the_release_and_never_exceeds_the_remaining_value()
+        {
+            Prazno();
+            Imovina("9112", 10000, 20, new DateTime(G - 5, 1, 1), new DateTime(G - 1, 12, 31), 1500, UUporabi); // capped at what is left
+            Imovina("9113", 12000, 10, new DateTime(G - 3, 1, 1), new DateTime(G - 1, 12, 31), 5000, new DateTime(G, 6, 30)); // released in June
+            DiOtpis f = Obracun(null, null);
+            Assert.Equal(1500.0, Convert.ToDouble(Red(f, "9112")["OtpisTekucaGodina"]));
+            Assert.Equal(0.0, Convert.ToDouble(Red(f, "9112")["ZarOtpis"]));
+            Assert.Equal(600.0, Convert.ToDouble(Red(f, "9113")["OtpisTekucaGodina"]));
+            Assert.Equal(new DateTime(G, 6, 30), Convert.ToDateTime(Red(f, "9113")["DatDo"]));
+            // the last row carries the totals
+            Assert.Equal(2100.0, Convert.ToDouble(f.Otpis[f.Otpis.Count - 1]["eOtpis"]));
+            f.Close();
+        }
+
+        [Fact]
+        public void DiOtpis_a_period_that_is_not_a_whole_year_is_calculated_but_not_saved()
+        {
+            Prazno();
+            Imovina("9121", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
+            DiOtpis f = Obracun("0101" + G, "3006" + G);
+            Assert.Equal(1000.0, Convert.ToDouble(f.Otpis[0]["OtpisTekucaGodina"]));
+            Assert.False(Field<Control>(f, "cmdSave").Enabled);
+            f.Close();
+        }
+
+        [Fact]
+        public void DiOtpis_shows_the_period_read_from_the_register_without_calculating()
+        {
+            Prazno();
+            Imovina("9131", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
+            TestDb.Sql("INSERT INTO OSNOVNASREDSTVA(ID, NAME, DATPOC, VRVROSNSRED) VALUES('9131', 'Sredstvo', '" + (G - 2) + "-01-01', 10000)");
+            DiOtpis f = Obracun(null, null);
+            Assert.Equal(1, f.Otpis.Count);
+            Assert.Equal(0.0, Convert.ToDouble(f.Otpis[0]["OtpisTekucaGodina"]));
+            Assert.False(Field<Control>(f, "cmdSave").Enabled);
+            f.Close();
+        }
+
+        [Fact]
+        public void DiKartica_shows_the_write_offs_of_the_chosen_asset()
+        {
+            Prazno();
+            Imovina("9201", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
+            Imovina("9202", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
+            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('9201', '" + (G - 1) + "-12-31', 2000)");
+            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('9202', '" + (G - 1) + "-12-31', 1000)");
+            DiKartica f = new DiKartica();
+            f.Show();
+            Assert.Equal(0, f.Otpis.Count);
+            Field<TextBox>(f, "txtBroj").Text = "9201";
+            Call(f, "CmdFilter", null, EventArgs.Empty);
+            Assert.Equal("9201", f.Imovina[0]["Inventurni"]);
+            Assert.Equal(1, f.Imovina.Count);
+            Assert.Equal(2000.0, Convert.ToDouble(f.Otpis[0]["kol_vri"]));
+            foreach (DataRowView r in f.Otpis) Assert.NotEqual("9202", r["kol_pod"]);
+            f.Close();
+        }
+
+        [Fact]
+        public void DiOtpisTem_makes_a_ledger_line_for_each_write_off_of_the_year()
+        {
+            Prazno();
+            TestDb.Sql("INSERT INTO INVENTAR(INVENTURNI, SIFRAPODGR, SIFRAPODGRK, DATUMOBRA) VALUES('9301', '11', '1', '" + User.Godina + "-03-01')");
+            TestDb.Sql("INSERT INTO INVENTAR(INVENTURNI, SIFRAPODGR, SIFRAPODGRK, DATUMOBRA) VALUES('9302', '11', '2', '" + (User.Godina - 1) + "-03-01')");
+            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT) VALUES('9301', '" + User.Godina + "-03-01')");
+            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT) VALUES('9302', '" + User.Godina + "-03-01')");
+            DiOtpisTem f = new DiOtpisTem();
+            f.Show();
+            Call(f, "CmdFilter", null, EventArgs.Empty);
+            DataView gk = Field<DataView>(f, "Gk");
+            Assert.Equal(1, gk.Count);
+            Assert.Equal("Otpisano sredstvo 9301", gk[0]["OPIS"]);
+            Assert.Equal(new DateTime(User.Godina, 12, 30), gk[0]["DATUM"]);
+            Assert.Equal(1, gk[0]["RB"]);
+            Assert.Equal(User.Op, gk[0]["OPUNOS"]);
+            f.Close();
+        }
+    }
+}
