@@ -34,4 +34,11 @@ CREATE TABLE INVENTAR (
   DATUMOBRA DATE
 );
 
+
+/* The catalogue rows of the tables the browsers (DataBws, ExDataBws) open through their class. */
+INSERT INTO FDB (TABLE_NAME, NAZIV_BAZE, NAZIV_TABELE, TIP, ARHIV) VALUES ('KONTO', 'KONTO', 'Kontni plan', 'Šifarnici', 3);
+INSERT INTO FDB (TABLE_NAME, NAZIV_BAZE, NAZIV_TABELE, TIP, ARHIV) VALUES ('KUPCI', 'KUPCI', 'Kupci', 'Šifarnici', 3);
+INSERT INTO FDB (TABLE_NAME, NAZIV_BAZE, NAZIV_TABELE, TIP, ARHIV) VALUES ('DOBAV', 'DOBAV', 'Dobavljači', 'Šifarnici', 3);
+INSERT INTO FDB (TABLE_NAME, NAZIV_BAZE, NAZIV_TABELE, TIP, ARHIV) VALUES ('IMOVINA', 'IMOVINA', 'Dugotrajna imovina', 'Šifarnici', 3);
+
 COMMIT;

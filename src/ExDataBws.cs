@@ -346,8 +346,8 @@ namespace Altetro
          string tbl = TFdb.Table[CboDb.SelectedIndex]["NAZIV_BAZE"].ToString() ;
          NazivTable = TFdb.Table[CboDb.SelectedIndex]["NAZIV_TABELE"].ToString() ;
          // Builds the entity class name from NAZIV_BAZE, keeping the first letter as it is and
-         // lowercasing the rest, for example "PARTNER" gives "Altetro.DbPartner".
-         string nazEntClass = "Altetro.Db" + tbl.Substring(0,1) + tbl.Substring(1).ToLower()  ;
+         // lowercasing the rest, for example "KUPCI" gives "Altetro.TKupci".
+         string nazEntClass = "Altetro.T" + tbl.Substring(0,1) + tbl.Substring(1).ToLower()  ;
 
          // Scans this assembly for a type with that exact full name; if none is found, dtMat and
          // da keep the table from the previous pick.
@@ -366,6 +366,7 @@ namespace Altetro
          // alone.
          dsMat.Tables.Clear();
          dsMat.Tables.Add(dtMat);
+         da.Fill(dtMat);
          dv = new DataView(dtMat);
 
          Gw.DataSource = dv;

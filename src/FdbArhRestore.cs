@@ -690,7 +690,7 @@ namespace Altetro
             sb.Append(@"PageSize=16384;");
 
             // overwrite is false, so creation fails if a file is still present at the path.
-            FbConnection.CreateDatabase(sb.ToString(), false);
+            FbConnection.CreateDatabase(sb.ToString(), overwrite: false);
 
             // Create domains on new database
             FbConnection myConn = new MyConn().Conn;

@@ -37,6 +37,7 @@ namespace Altetro
                 _ColArray = value;
                 if (value == null) return;
                 AutoGenerateColumns = false;
+                CurrentCell = null;   // Mono's grid otherwise leaves a cell of the cleared columns
                 Columns.Clear();
                 foreach (string name in value)
                 {
