@@ -164,7 +164,7 @@ namespace Altetro
          // 
          // txtCijena
          // 
-         this.txtCijena.DisplayMask = Udf.Iznos();
+         this.txtCijena.DisplayMask = Udf.Iznos;
          this.txtCijena.Location = new System.Drawing.Point(400, 54);
          this.txtCijena.MaxLength = 13;
          this.txtCijena.Name = "txtCijena";

@@ -16,8 +16,5 @@ namespace Altetro
 
         /// <summary>The font family of the fixed-assets forms.</summary>
         public static string FontName() { return "Times New Roman"; }
-
-        /// <summary>The display mask of an amount.</summary>
-        public static string Iznos() { return Txt.NumMaska(); }
     }
 }
