@@ -107,7 +107,8 @@ namespace Altetro
             if (int.TryParse(r["Port"].ToString(), out port)) Port = port;
             User.DataBase = r["Databaza"].ToString();
             if (r["Korisnik"].ToString() != "") DbUser = r["Korisnik"].ToString();
-            DbPassword = r["Lozinka"].ToString();
+            // An empty password is taken from ISC_PASSWORD, as Firebird's own tools do.
+            DbPassword = r["Lozinka"].ToString() != "" ? r["Lozinka"].ToString() : Environment.GetEnvironmentVariable("ISC_PASSWORD") ?? "";
             int godina;
             if (int.TryParse(r["Godina"].ToString(), out godina) && godina > 0) User.Godina = godina;
             User.LimitDate = r["LimitDate"].ToString();
