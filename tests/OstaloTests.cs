@@ -59,7 +59,7 @@ namespace Opcina.Tests
         public void ExDataBws_opens_a_code_list_filters_it_and_saves()
         {
             TestDb.Sql("DELETE FROM KONTO WHERE KONTO IN ('99911', '99912')");
-            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('99911', 'Blagajna')");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('99911', 'Blagajna X9')");
             TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('99912', 'Banka')");
             Katalog("KONTO");
             ExDataBws f = new ExDataBws();
@@ -70,7 +70,7 @@ namespace Opcina.Tests
             DataView dv = Field<DataView>(f, "dv");
             Field<ComboBox>(f, "cboCol").SelectedIndex = dv.Table.Columns.IndexOf("Naziv");
             Field<ComboBox>(f, "cboOper").SelectedIndex = 0;
-            Field<TextBox>(f, "txtFind").Text = "Blagajna";
+            Field<TextBox>(f, "txtFind").Text = "Blagajna X9";
             Call(f, "txtWhere_Leave");
             Assert.Equal(1, dv.Count);
 

@@ -20,9 +20,13 @@ namespace Opcina.Tests
         static void Otvori<T>(Func<DialogResult> run, Action<T> a) where T : Form
         {
             Timer t = new Timer { Interval = 50 };
+            int ticks = 0;
             t.Tick += (s, e) =>
             {
-                Form o = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                // Waits for the form asked for; another modal form is closed only after 2 s, so a
+                // menu item that opens the wrong form fails the test instead of hanging it.
+                Form o = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Modal && x.Visible)
+                    ?? (++ticks > 40 ? Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible) : null);
                 if (o == null) return;
                 t.Stop();
                 if (o is T f) a(f);

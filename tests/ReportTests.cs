@@ -1,3 +1,4 @@
+using System.Reflection;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -38,9 +39,12 @@ namespace Opcina.Tests
                     t.Stop();
                     Form f = Application.OpenForms["PdfDocs"];
                     TextBox txt = (TextBox)f.Controls["txtFile"];
-                    Control find = f.Controls["btnFind"], cancel = f.Controls["btnCancel"];
-                    txt.Focus(); txt.Text = pdf; find.Focus();
-                    txt.Focus(); txt.Text = missing; find.Focus();
+                    Control cancel = f.Controls["btnCancel"];
+                    // Leaving the box (not for Odustani) runs txt_Fach; it is called directly, since
+                    // which control has the focus under Xvfb is not reliable.
+                    var leave = f.GetType().GetMethod("txt_Fach", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                    txt.Text = pdf; leave.Invoke(f, null);
+                    txt.Text = missing; leave.Invoke(f, null);
                     Assert.Equal(missing, txt.Text);
                     ((IButtonControl)cancel).PerformClick();
                 };
