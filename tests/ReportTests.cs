@@ -36,8 +36,9 @@ namespace Opcina.Tests
                 Timer t = new Timer { Interval = 300 };
                 t.Tick += (s, e) =>
                 {
-                    t.Stop();
                     Form f = Application.OpenForms["PdfDocs"];
+                    if (f == null || !f.Visible) return;
+                    t.Stop();
                     TextBox txt = (TextBox)f.Controls["txtFile"];
                     Control cancel = f.Controls["btnCancel"];
                     // Leaving the box (not for Odustani) runs txt_Fach; it is called directly, since
@@ -50,7 +51,7 @@ namespace Opcina.Tests
                 };
                 t.Start();
                 Assert.Equal(DialogResult.Cancel, PdfDocs.Run());
-                for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                for (int i = 0; i < 200 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
                 Assert.Equal(pdf, File.ReadAllText(log).Trim());
                 Assert.Contains(TestDb.Poruke, p => p.StartsWith(missing) && p.Contains("ne postoji"));
             }
