@@ -15,17 +15,21 @@ namespace Opcina.Tests
     {
         public TraziTests() { TestDb.Init(); }
 
-        /// Runs the dialog; each step is done on the next newly shown form.
+        /// Runs the dialog; each step is done on the next newly shown form, once its rows are bound.
         static T Vodi<T>(Func<T> run, params Action<Form>[] koraci)
         {
+            Application.DoEvents();   // what earlier tests left queued goes first
             Queue<Action<Form>> q = new Queue<Action<Form>>(koraci);
+            List<Form> bili = new List<Form>();
+            foreach (Form o in Application.OpenForms) bili.Add(o);
             Form zadnji = null;
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
                 if (q.Count == 0 || Application.OpenForms.Count == 0) return;
                 Form f = Application.OpenForms[Application.OpenForms.Count - 1];
-                if (f == zadnji || !f.Visible) return;
+                DataGridView g = f.Controls["Grid"] as DataGridView;
+                if (f == zadnji || bili.Contains(f) || !f.Visible || (g != null && g.DataSource == null)) return;
                 zadnji = f;
                 Action<Form> korak = q.Dequeue();
                 f.BeginInvoke((MethodInvoker)(() => korak(f)));
