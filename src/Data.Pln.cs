@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Altetro
 {
@@ -16,9 +17,9 @@ namespace Altetro
             AddTableColumns(view.Table, indeks);
             foreach (DataRowView row in view)
             {
-                double baza = Broj(row[nazivnik]);
+                double baza = BrojOd(row[nazivnik]);
                 row.BeginEdit();
-                row[indeks] = baza == 0 ? 0 : Math.Round(Broj(row[brojnik]) / baza * 100, 2);
+                row[indeks] = baza == 0 ? 0 : Math.Round(BrojOd(row[brojnik]) / baza * 100, 2);
                 row.EndEdit();
             }
         }
@@ -34,12 +35,27 @@ namespace Altetro
             foreach (DataRowView row in view)
             {
                 row.BeginEdit();
-                row[udio] = ukupno == 0 ? 0 : Math.Round(Broj(row[stupac]) / ukupno * 100, 2);
+                row[udio] = ukupno == 0 ? 0 : Math.Round(BrojOd(row[stupac]) / ukupno * 100, 2);
                 row.EndEdit();
             }
         }
 
-        static double Broj(object o)
+        /// <summary>
+        /// Fills a table with the rows of a query whose values @P0, @P1, ... are given in order,
+        /// adding the columns it lacks.
+        /// </summary>
+        public static void FillTable(DataTable table, string sql, params object[] vrijednosti)
+        {
+            using (FbConnection conn = new MyConn().Conn)
+            {
+                FbCommand cmd = new FbCommand(sql, conn);
+                for (int i = 0; i < vrijednosti.Length; i++)
+                    cmd.Parameters.AddWithValue("@P" + i, vrijednosti[i]);
+                new FbDataAdapter(cmd).Fill(table);
+            }
+        }
+
+        static double BrojOd(object o)
         {
             double d;
             return o == null || o == DBNull.Value || !double.TryParse(o.ToString(), out d) ? 0 : d;

@@ -14,8 +14,9 @@ namespace Opcina.Tests
 
         static object Call(object o, string method, params object[] args)
         {
-            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Invoke(o, args);
+            Type t = o.GetType();
+            while (t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) t = t.BaseType;
+            return t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
         static T Field<T>(object o, string name)
         {
@@ -109,6 +110,153 @@ namespace Opcina.Tests
             Call(f, "Snimi_Click", f, EventArgs.Empty);
             f.Close();
             Assert.Equal("Udruga B", Scalar("SELECT NAZIV FROM KORISNIK WHERE ZIRO=991").ToString().Trim());
+        }
+            [Fact]
+        public void JlsUplatnica_fills_the_slip_with_the_open_amount_and_its_PDF417_carries_it()
+        {
+            TestDb.Sql("DELETE FROM KFA WHERE ID_RAC=902");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, MPID_LIMPBROJ, MPID_LOGOR, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  902', '2024-04-01', '12', 'Ivan Horvat, Ulica kralja Tomislava', 100.00, '2024-04-15', 40.00, 0, 902)");
+            JlsUplatnica f = new JlsUplatnica();
+            f.Show();
+            f.Broj.Value = 902;
+            Assert.True(f.NadjiRacun());
+            Assert.Equal("60.00", f.xRac.Iznos);
+            Assert.Equal("12-902", f.xRac.Pob);
+            Assert.Equal("15.04.2024", f.xRac.Valuta);
+            System.Drawing.Bitmap img = (System.Drawing.Bitmap)Hub3.GetBarcodeImageX(f.xRac);
+            ZXing.Result r = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.PDF_417 }, TryHarder = true } }.Decode(img);
+            string[] lines = r.Text.Split('\n');
+            Assert.Equal("Ivan Horvat, Ulica kralja Tomi", lines[3].Trim());   // the slip's 30 characters
+            Assert.Equal("12-902", lines[11].Trim());
+            f.Broj.Value = 903;
+            Assert.False(f.NadjiRacun());
+            f.Close();
+        }
+
+        [Fact]
+        public void KfaOpomene_lists_the_overdue_unpaid_invoices_with_debt_and_days_late()
+        {
+            TestDb.Sql("DELETE FROM KFA WHERE ID_RAC BETWEEN 911 AND 914");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  911', '2024-01-01', 100.00, '2024-01-15', 30.00, 0, 911)");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  912', '2024-01-01', 100.00, '2024-01-15', 100.00, 1, 912)");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  913', '2024-01-01', 100.00, '2024-03-15', 0, 0, 913)");
+            TestDb.Sql("INSERT INTO KFA(BROJ, DATUM, UKPPP, VALUTA, UKZAT, STORNO, ID_RAC) VALUES('  914', '2024-01-01', 100.00, '2024-01-10', 99.995, 0, 914)");
+            KfaOpomene f = new KfaOpomene();
+            f.Datum.Value = new DateTime(2024, 2, 14);
+            f.Show();
+            DataRow[] rows = f.tKfa.Table.Select("Id_rac >= 911 AND Id_rac <= 914");
+            Assert.Single(rows);
+            Assert.Equal(70.0, Convert.ToDouble(rows[0]["DUG"]));
+            Assert.Equal(30, Convert.ToInt32(rows[0]["DANA"]));
+            f.Close();
+        }
+
+        [Fact]
+        public void ProRjesenje_lists_the_premises()
+        {
+            TestDb.Sql("DELETE FROM PROSTOR WHERE SIFRA='P56'");
+            TestDb.Sql("INSERT INTO PROSTOR(SIFRA, NAZIV, POVRS) VALUES('P56', 'Dvorana B', 120)");
+            ProRjesenje f = new ProRjesenje();
+            f.Show();
+            f.Prostor.RowFilter = "Sifra='P56'";
+            Assert.Single(f.Prostor);
+            f.Close();
+        }
+            [Fact]
+        public void ProList_lists_the_stock_of_the_premises_with_running_totals()
+        {
+            TestDb.Sql("DELETE FROM PROIZVOD");
+            TestDb.Sql("DELETE FROM ARTIKL WHERE SIFRAARTIKLA IN ('A1', 'A2')");
+            TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NAZIV, NABCIJENA) VALUES('A1', 'Stol', 12.40)");
+            TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NAZIV, NABCIJENA) VALUES('A2', 'Stolica', 3)");
+            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P1', 'A1', 2)");
+            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P1', 'A2', 5)");
+            ProList f = new ProList();
+            Field<ComboBox>(f, "cmbParam").SelectedIndex = 1;
+            DataRow[] rows = f.Prostor.Table.Select("", "SifraProstora");
+            Assert.Equal(2, rows.Length);
+            Assert.Equal(7m, Convert.ToDecimal(rows[1]["Kolicina"]));
+            Assert.Equal(40m, Convert.ToDecimal(rows[1]["Vrijednost"]));
+            f.Close();
+        }
+
+        [Fact]
+        public void HubVir_totals_the_orders_of_a_kind_and_marks_one_for_sending()
+        {
+            TestDb.Sql("DELETE FROM VIR WHERE F2=0");
+            TestDb.Sql("INSERT INTO VIR(F2, FIL, IZNOS, OPIS, IBAN) VALUES(0, 0, 10, 'Prvi', 'HR1210010051863000160')");
+            TestDb.Sql("INSERT INTO VIR(F2, FIL, IZNOS, OPIS, IBAN) VALUES(0, 0, 25.5, 'Drugi', 'HR1210010051863000160')");
+            HubVir f = new HubVir();
+            f.Show();
+            Assert.Equal(2, Field<IntEdit>(f, "BrojStavki").Value);
+            Assert.Equal(35.5, Field<NumEdit>(f, "SumaIznosa").Value);
+            Call(f, "Ok_Click", f, EventArgs.Empty);
+            Assert.Equal(1, Field<IntEdit>(f, "BrojStavki").Value);
+            f.Close();
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM VIR WHERE F2=0 AND FIL=2")));
+        }
+
+        [Fact]
+        public void HubPeriodic_saves_four_quarterly_orders_from_a_template()
+        {
+            TestDb.Sql("DELETE FROM VIR WHERE NALOZI=4 OR IPL_ODOB LIKE 'Plin %'");
+            TestDb.Sql("INSERT INTO VIR(NALOZI, IPL_DATUM, IPL_IZNOS, IZNOS, IPL_ODOB, IPL_REFODOB) VALUES(4, '2020-03-15', 50, 50, 'Plin', 'AB-0000')");
+            HubPeriodic f = new HubPeriodic();
+            f.Show();
+            Field<ComboBox>(f, "periodCombo").SelectedIndex = 1;
+            Call(f, "saveBtn_Click", f, EventArgs.Empty);
+            f.Close();
+            string yy = DateTime.Now.ToString("yy");
+            Assert.Equal(4, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM VIR WHERE IPL_ODOB LIKE 'Plin %'")));
+            Assert.Equal("AB04" + yy, Scalar("SELECT IPL_REFODOB FROM VIR WHERE IPL_ODOB=@p0", "Plin 4." + DateTime.Now.Year).ToString());
+            Assert.Equal(new DateTime(DateTime.Now.Year, 12, 15), Convert.ToDateTime(Scalar("SELECT IPL_DATUM FROM VIR WHERE IPL_ODOB=@p0", "Plin 4." + DateTime.Now.Year)));
+        }
+            [Fact]
+        public void KomMenu_read_only_closes_the_entries_but_not_the_lists()
+        {
+            KomMenu m = new KomMenu();
+            m.ReadOnly = true;
+            Assert.False(Field<ToolStripMenuItem>(m, "tsmJlsUplate").Enabled);
+            Assert.False(Field<ToolStripMenuItem>(m, "tsmPrrjes").Enabled);
+            Assert.True(Field<ToolStripMenuItem>(m, "tsmJlsFakList").Enabled);
+            KupMenu k = Field<KupMenu>(m, "tsiKlist");
+            Assert.False(Field<ToolStripMenuItem>(k, "KupMenuUnos").Enabled);
+            Assert.True(Field<ToolStripMenuItem>(k, "KupMenuSpisak").Enabled);
+        }
+
+        [Fact]
+        public void IfaVrtOtv_lists_the_open_kindergarten_invoices_and_closes_one_when_paid()
+        {
+            TestDb.Sql("DELETE FROM IFAK");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO) VALUES(1, '2024-03-01', '2024-03-01', 'Ana Anić', 100, 40, 0)");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO) VALUES(2, '2024-04-01', '2024-04-01', 'Ana Anić', 50, 0, 0)");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO, DATPLA) VALUES(3, '2024-04-01', '2024-04-01', 'Ivo Ivić', 70, 70, 1, '2024-04-10')");
+            IfaVrtOtv f = new IfaVrtOtv();
+            f.Show();
+            Assert.Equal(2, f.Racuni.Count);
+            Assert.Equal(110, f.TotRAZLIKA.Value);
+            Assert.Equal("Ana Anić", f.CBox.Items[1]);
+            Call(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
+            Field<ProcesBtn>(f, "Vrati").PerformClick();
+            Assert.Equal(1, f.Racuni.Count);
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT ISPLACENO FROM IFAK WHERE BROJ=1")));
+            Assert.Equal(100.0, Convert.ToDouble(Scalar("SELECT PLACENO FROM IFAK WHERE BROJ=1")));
+            f.Close();
+        }
+            [Fact]
+        public void ProstorKom_saves_a_new_premises_of_the_code_typed()
+        {
+            TestDb.Sql("DELETE FROM PROSTOR");   // rows of other tests leave the combo columns empty, which the form cannot bind
+            ProstorKom f = new ProstorKom();
+            f.Show();
+            Field<TextBox>(f, "tbxZirani").Text = "Z9";
+            Call(f, "tbxZirani_Leave", f, EventArgs.Empty);
+            Field<TextBox>(f, "tbxNaz").Text = "Garaža 9";
+            Field<TextBox>(f, "tbxNaz").DataBindings[0].WriteValue();   // as leaving the box does
+            Call(f, "btnSave_Click", f, EventArgs.Empty);
+            f.Close();
+            Assert.Equal("Garaža 9", Scalar("SELECT NAZIV FROM PROSTOR WHERE PROSTOR=@p0", "Z9").ToString().Trim());
+            Assert.Equal(User.Rjes, Scalar("SELECT VRPLAC FROM PROSTOR WHERE SIFRA=@p0", "Z9").ToString().Trim());
         }
     }
 }
