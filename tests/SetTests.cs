@@ -24,6 +24,7 @@ namespace Opcina.Tests
                 form.Save_Click(null, null);
                 Assert.Equal("Trg 1", User.Ulica);
                 Assert.Equal("Trg 1", new ConfigData(User.CfgFile).USER.Rows[0]["Ulica"]);
+                form.Dispose();
             }
             finally { User.CfgFile = cfgFile; }
         }

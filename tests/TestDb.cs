@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Altetro;
@@ -28,6 +29,9 @@ namespace Opcina.Tests
         {
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("hr-HR");
             Javi.Odgovor = (vrsta, text) => { Poruke.Add(text); return Odgovor; };
+            // Forms an earlier test left open would be taken for this test's dialog.
+            foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
+                f.Dispose();
             if (ready) return;
             User.CfgFile = WriteCfg(Path);
             Assert.Equal(0, ConfigData.GetCfgData());
