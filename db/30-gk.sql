@@ -78,3 +78,31 @@ BEGIN
   RETURN CHAR_LENGTH(S);
 END^
 SET TERM ; ^
+
+/* The cash report (GkBlagIzvest): the cash book's postings (EXTKEY is the account debited with
+   P_DUGUJE, P_POTRAZUJE the account it came from), the chart of accounts it limits them to, the
+   opening balances carried over, and the partners named on a posting. */
+CREATE TABLE GKKNJ (
+  ZAP INTEGER,
+  DATUM DATE,
+  ID_DOK INTEGER,
+  ID_KNJ VARCHAR(5),
+  EXTKEY VARCHAR(20),
+  ID_PAR VARCHAR(20),
+  OPIS VARCHAR(100),
+  P_DUGUJE DOUBLE PRECISION DEFAULT 0,
+  P_POTRAZUJE VARCHAR(20)
+);
+CREATE TABLE TPLAN (
+  SIF VARCHAR(20)
+);
+CREATE TABLE BILSALDA (
+  KONTO VARCHAR(20),
+  KOL DOUBLE PRECISION DEFAULT 0,
+  P_DUGUJE DOUBLE PRECISION DEFAULT 0,
+  P_POTRAZUJE VARCHAR(20)
+);
+CREATE TABLE PARTNERI (
+  ID_PAR VARCHAR(20),
+  NAZIV VARCHAR(80)
+);

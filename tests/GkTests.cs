@@ -77,9 +77,8 @@ namespace Opcina.Tests
             throw new ArgumentException(text);
         }
 
-        /// <summary>A menu item that opens a job as GkMenu's item does (GkMenu itself waits on
-        /// ZakPog and GkPrijeboj, which are not in the build yet).</summary>
-        static ToolStripMenuItem Menu(Action run) { return new ToolStripMenuItem("", null, (s, e) => run()); }
+        /// <summary>GkMenu's item of that text.</summary>
+        static ToolStripMenuItem Menu(string text) { return Item(new GkMenu(), text); }
 
         /// <summary>Clicks the menu item; once its dialog is up, drives it and closes it.</summary>
         static void Open(ToolStripItem item, Action<Form> drive)
@@ -117,7 +116,7 @@ namespace Opcina.Tests
         [Fact]
         public void Temeljnica_numbers_and_dates_new_lines_and_drops_empty_ones()
         {
-            Open(Menu(() => GkTem.Run()), f =>
+            Open(Menu("Temeljnica"), f =>
             {
                 ((DateEdit)Fld(f, "dateEdit1")).Value = new DateTime(God, 3, 15);
                 BrojEdit broj = (BrojEdit)Fld(f, "brojEdit1");
@@ -149,7 +148,7 @@ namespace Opcina.Tests
         public void Temeljnica_asks_about_an_unknown_account_and_names_a_known_one()
         {
             TestDb.Odgovor = DialogResult.No;
-            Open(Menu(() => GkTem.Run()), f =>
+            Open(Menu("Temeljnica"), f =>
             {
                 BindingManagerBase bm = TemHeader(f);
                 bm.AddNew();
@@ -235,7 +234,7 @@ namespace Opcina.Tests
         static GkBil Bilanca(string datum)
         {
             GkBil bil = null;
-            Open(Menu(() => GkBil.Run()), f =>
+            Open(Item(new KonsoMenu(), "Proračun - bilješke"), f =>
             {
                 bil = (GkBil)f;
                 bil.Datum.Text = datum;
@@ -300,11 +299,36 @@ namespace Opcina.Tests
             Line(new DateTime(God, 4, 1), "1", 2, "1000", 0, 120);
             Line(new DateTime(God, 5, 1), "2", 1, "1000", 50, 0);
             Line(new DateTime(God, 5, 1), "2", 2, "6300", 0, 50);
-            Open(Menu(() => PrebojList.Run()), f =>
+            Open(Menu("Konsolidirani promet"), f =>
             {
                 Handler(f, "lGodina_Leave");
                 DataRowView r = ((PrebojList)f).Promet.Cast<DataRowView>().Single(x => x["KONTO"].ToString() == "1000");
                 Assert.Equal(new[] { 50.0, 120.0, -70.0 }, new[] { "DUGUJE", "POTRAZUJE", "SALDO" }.Select(c => Convert.ToDouble(r[c])).ToArray());
+            });
+        }
+
+        [Fact]
+        public void Blagajna_carries_the_balance_before_the_period_and_sums_its_receipts_and_payments()
+        {
+            User.KontniPlan();   // nothing in the program calls it yet; the cash account is Kpl[6]
+            string k = User.Kpl[6];
+            foreach (string t in new[] { "GKKNJ", "TPLAN", "BILSALDA" }) TestDb.Sql("DELETE FROM " + t);
+            foreach (string s in new[] { k, "6300", "4100" }) TestDb.Sql("INSERT INTO TPLAN (SIF) VALUES ('" + s + "')");
+            TestDb.Sql("INSERT INTO BILSALDA (KONTO, KOL, P_DUGUJE, P_POTRAZUJE) VALUES ('" + k + "', 1, 100, '')");
+            foreach (string l in new[] { "1|02-01|" + k + "|500|6300", "2|03-10|" + k + "|200|6300", "3|03-12|4100|80|" + k, "4|04-02|4100|999|" + k })
+            {
+                string[] v = l.Split('|');
+                TestDb.Sql("INSERT INTO GKKNJ (ZAP, DATUM, ID_DOK, ID_KNJ, EXTKEY, OPIS, P_DUGUJE, P_POTRAZUJE) VALUES (" + v[0] + ", '" + God + "-" + v[1] + "', 1, 'B', '" + v[2] + "', 'x', " + v[3] + ", '" + v[4] + "')");
+            }
+            Open(Menu("Blagajna"), f =>
+            {
+                GkBlagIzvest b = (GkBlagIzvest)f;
+                b.PoDat.Value = new DateTime(God, 3, 1);
+                b.ZaDat.Value = new DateTime(God, 3, 31);
+                b.Glava_Leave(b, EventArgs.Empty);
+                Assert.Equal(600.0, b.Donos);
+                Assert.Equal(new[] { 200.0, 80.0 }, new[] { b.Primitak.Value, b.Izdatak.Value });
+                Assert.Equal(2, b.Gk.Count);
             });
         }
 
@@ -316,7 +340,7 @@ namespace Opcina.Tests
             Line(new DateTime(God, 2, 10), "1", 1, Str.Row7Account(), 0, 500);
             Line(new DateTime(God, 3, 10), "2", 1, Str.Row7Account(), 0, 250);
             Line(new DateTime(God + 1, 1, 10), "3", 1, Str.Row7Account(), 0, 999);
-            Open(Menu(() => GkPrihodOp.Run()), f =>
+            Open(Menu("Prihodi i rashodi"), f =>
             {
                 ((DateEdit)Fld(f, "dateFrom")).Value = new DateTime(God, 1, 1);
                 ((DateEdit)Fld(f, "dateTo")).Value = new DateTime(God, 12, 31);
