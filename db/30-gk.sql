@@ -94,7 +94,9 @@ CREATE TABLE GKKNJ (
   P_POTRAZUJE VARCHAR(20)
 );
 CREATE TABLE TPLAN (
-  SIF VARCHAR(20)
+  SIF VARCHAR(20),
+  TIP VARCHAR(1),
+  DATUM DATE
 );
 CREATE TABLE BILSALDA (
   KONTO VARCHAR(20),
@@ -105,4 +107,10 @@ CREATE TABLE BILSALDA (
 CREATE TABLE PARTNERI (
   ID_PAR VARCHAR(20),
   NAZIV VARCHAR(80)
+);
+
+/* Calculations of the ERK module on a customer's account, which re-posting (Prekontiranje) moves
+   to the new account. */
+CREATE TABLE ERK (
+  KONTO_KUP VARCHAR(20)
 );

@@ -111,10 +111,21 @@ namespace Altetro
         }
 
         /// <summary>
-        /// The first value of a query as text; empty where there is none.
+        /// The first value of a query as text; empty where there is none. An argument that is no
+        /// query names a stored setting of the user's registry (key\value, e.g.
+        /// "KonfigPrekontiranje" or a key path ending in \ for its default value).
         /// </summary>
         public static string ReadStringValue(string sql)
         {
+            if (!sql.TrimStart().StartsWith("SELECT", StringComparison.OrdinalIgnoreCase))
+            {
+                int i = sql.LastIndexOf('\\');
+                using (Microsoft.Win32.RegistryKey k = i < 0 ? null : Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sql.Substring(0, i)))
+                {
+                    object v = i < 0 ? Microsoft.Win32.Registry.CurrentUser.GetValue(sql) : k == null ? null : k.GetValue(sql.Substring(i + 1));
+                    return v == null ? "" : v.ToString().Trim();
+                }
+            }
             object o = Scalar(sql);
             return o == null || o == DBNull.Value ? "" : o.ToString().Trim();
         }

@@ -333,6 +333,28 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void Prekontiranje_moves_the_postings_from_the_date_on_and_refuses_a_used_account()
+        {
+            foreach (string t in new[] { "GKKNJ", "TPLAN" }) TestDb.Sql("DELETE FROM " + t);
+            foreach (string l in new[] { "01-10|1200", "06-10|1200", "06-11|1300" })
+                TestDb.Sql("INSERT INTO GKKNJ (ZAP, DATUM, ID_DOK, EXTKEY, P_DUGUJE) VALUES (1, '" + God + "-" + l.Split('|')[0] + "', 1, '" + l.Split('|')[1] + "', 10)");
+            TestDb.Sql("INSERT INTO TPLAN (SIF, TIP, DATUM) VALUES ('1200', 'A', '" + God + "-12-31')");
+            User.Nivo = 0;
+            Open(new KontoMenu().DropDownItems[2], f =>
+            {
+                ((DateEdit)Fld(f, "deMinDatum")).Value = new DateTime(God, 6, 1);
+                ((TextBox)Fld(f, "eKonto")).Text = "1200";
+                ((TextBox)Fld(f, "eKontoNovi")).Text = "1300";   // already posted to from that date
+                Handler(f, "ProcesBtn_Click");
+                Assert.Contains("1300 je postojeći konto!", TestDb.Poruke);
+                ((TextBox)Fld(f, "eKontoNovi")).Text = "1210";
+                Handler(f, "ProcesBtn_Click");
+            });
+            Assert.Equal(new[] { "1200", "1210", "1300" }, Query("SELECT EXTKEY FROM GKKNJ ORDER BY DATUM").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
+            Assert.Equal("1210", Data.ReadStringValue("SELECT SIF FROM TPLAN"));
+        }
+
+        [Fact]
         public void Prihodi_i_rashodi_sums_a_groups_revenue_into_its_redistribution_entry()
         {
             // The group accounts are the firm's own (hidden here), so the row's stand-in name is
