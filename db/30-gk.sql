@@ -114,3 +114,27 @@ CREATE TABLE PARTNERI (
 CREATE TABLE ERK (
   KONTO_KUP VARCHAR(20)
 );
+
+/* The postings of a partner's accounts, or of one account, as GkKontoSub asks for them: each
+   ledger line in the period as one amount (IZNOS) from the account debited (KONTODUG) to the
+   account credited (KONTOPOT). It is called with the first two arguments empty and then either
+   one account twice (each side is compared with it) or the group and the partner twice (an
+   account of the group that holds "/" and the partner after its first character). */
+SET TERM ^ ;
+CREATE PROCEDURE GETGKKONTO (A VARCHAR(20), B VARCHAR(20), PODAT DATE, ZADAT DATE,
+  P1 VARCHAR(20), P2 VARCHAR(20), P3 VARCHAR(20) DEFAULT NULL, P4 VARCHAR(20) DEFAULT NULL)
+RETURNS (DATDOK DATE, DOKOZN VARCHAR(20), NAZIV VARCHAR(100), IZNOS DOUBLE PRECISION,
+  KONTODUG VARCHAR(20), KONTOPOT VARCHAR(20), DUGUK DOUBLE PRECISION, POTUK DOUBLE PRECISION)
+AS
+BEGIN
+  FOR SELECT DATUM, TRIM(KODKNJIZ) || ' ' || TRIM(BR), OPIS, DUGUJE + POTRAZUJE,
+      IIF(DUGUJE <> 0, KONTO, KONTO2), IIF(DUGUJE <> 0, KONTO2, KONTO)
+    FROM GK WHERE DATUM BETWEEN :PODAT AND :ZADAT ORDER BY DATUM, BR, RB
+    INTO :DATDOK, :DOKOZN, :NAZIV, :IZNOS, :KONTODUG, :KONTOPOT
+  DO
+    IF ((P3 IS NULL AND (KONTODUG = P1 OR KONTOPOT = P2)) OR
+        (P3 IS NOT NULL AND ((KONTODUG STARTING WITH P1 AND POSITION('/' || P2 IN KONTODUG) > 1)
+          OR (KONTOPOT STARTING WITH P3 AND POSITION('/' || P4 IN KONTOPOT) > 1)))) THEN
+      SUSPEND;
+END^
+SET TERM ; ^

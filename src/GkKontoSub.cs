@@ -353,7 +353,7 @@ namespace Altetro
 				skupina = "1";
 				// The filter is built from the raw text, so the field must hold a number the
 				// DataView expression accepts.
-				kupac.RowFilter = "PARTICA = " + txtPart.Text;
+				kupac.RowFilter = "Sifra = " + txtPart.Text;
 				// If the filter finds nothing, the search dialog is shown, but the view keeps the
 				// old filter, so row 0 is read from an empty view when the new code is not
 				// re-applied.
@@ -363,7 +363,7 @@ namespace Altetro
 			else
 			{
 				skupina = "2";
-				dobav.RowFilter = "dobavljac = " + txtPart.Text;
+				dobav.RowFilter = "Sifra = " + txtPart.Text;
 				if(dobav.Count == 0) txtPart.Text = DobTrazi.Run(Dobav);
 	  			NAZIV.Text = dobav[0]["NAZIV"].ToString();
 			}

@@ -23,8 +23,18 @@ namespace Altetro
    Data.AddTableColumns(Table, Polje);
    Table.Columns[NalStavka.Duguje].DefaultValue = 0.0;
    Table.Columns[NalStavka.Potrazuje].DefaultValue = 0.0;
-   // The amount of a line, whichever side it stands on; a line without one is dropped on print.
-   Table.Columns.Add(Gk.Iznos, typeof(double), "ISNULL(" + NalStavka.Duguje + ",0)+ISNULL(" + NalStavka.Potrazuje + ",0)");
+   // The amount of a line, whichever side it stands on (a line without one is dropped on print).
+   // Editing a side sets it; a line given only its amount (IZNOS) takes it on the debit side; a
+   // query may bring it as it is.
+   Table.Columns.Add(Gk.Iznos, typeof(double)).DefaultValue = 0.0;
+   Table.ColumnChanged += (s, e) =>
+   {
+    double d = Num(e.Row[NalStavka.Duguje]), p = Num(e.Row[NalStavka.Potrazuje]);
+    if (e.Column.ColumnName == NalStavka.Duguje || e.Column.ColumnName == NalStavka.Potrazuje)
+     e.Row[Gk.Iznos] = d + p;
+    else if (e.Column.ColumnName == Gk.Iznos && d == 0 && p == 0 && Num(e.Row[Gk.Iznos]) != 0)
+     e.Row[NalStavka.Duguje] = e.Row[Gk.Iznos];
+   };
 
    SelectCmnd.CommandText = "SELECT " + string.Join(", ", Polje) + " FROM GK";
    InsertCmnd.CommandText = "INSERT INTO GK(RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, OPIS, KONTO, KONTO2, DUGUJE, POTRAZUJE, " +
@@ -41,6 +51,8 @@ namespace Altetro
    DeleteCmnd.CommandText = "DELETE FROM GK WHERE ID=@Original_ID";
    DeleteCmnd.Parameters.Add(new FbParameter("@Original_ID", FbDbType.Integer, 4, ParameterDirection.Input, false, 0, 0, "ID", DataRowVersion.Original, null));
   }
+
+  static double Num(object o) { double v; return o is double ? (double)o : double.TryParse(Convert.ToString(o), out v) ? v : 0; }
 
   static void AddParams(FbCommand cmd)
   {

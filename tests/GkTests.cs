@@ -355,6 +355,31 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void Podracuni_list_a_suppliers_postings_on_its_accounts_with_running_totals()
+        {
+            TestDb.Sql("DELETE FROM DOBAV");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('7', 'Dobavljač')");
+            foreach (string k in new[] { "2200/7", "2210/7" }) TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k + "', 'Obveze')");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + God + "-02-01', 'GK', '4100', '2200/7', 500, 0)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + God + "-03-01', 'GK', '1000', '2210/7', 0, 200)");
+            Line(new DateTime(God, 3, 2), "3", 1, "4100", 80, 0);
+            Open(Menu("Podračuni"), f =>
+            {
+                GkKontoSub g = (GkKontoSub)f;
+                ((ComboBox)Fld(f, "cboVrPar")).SelectedIndex = 1;   // suppliers
+                ((TextBox)Fld(f, "txtPart")).Text = "7";
+                Handler(f, "txtPart_Leave");
+                Assert.Equal("Dobavljač", g.NAZIV.Text);
+                Assert.Equal(0, g.KontoId.SelectedIndex);   // all of its accounts
+                g.ZaDat.Value = new DateTime(God, 12, 31);
+                Handler(f, "Panel1_Leave");
+                Assert.Equal(2, g.Gk.Count);
+                Assert.Equal(new[] { 0.0, 500.0 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[0][c])).ToArray());
+                Assert.Equal(new[] { 200.0, 500.0 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[1][c])).ToArray());
+            });
+        }
+
+        [Fact]
         public void Prihodi_i_rashodi_sums_a_groups_revenue_into_its_redistribution_entry()
         {
             // The group accounts are the firm's own (hidden here), so the row's stand-in name is
