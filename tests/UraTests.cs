@@ -39,7 +39,160 @@ namespace Opcina.Tests
 
         static object Polje(object o, string ime)
         {
-            return o.GetType().GetField(ime, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                var f = t.GetField(ime, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
+        }
+
+        static object Zovi(object o, string metoda, params object[] args)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                var m = t.GetMethod(metoda, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+                if (m != null) return m.Invoke(o, args);
+            }
+        }
+
+        static object Skalar(string sql)
+        {
+            using (var c = new MyConn().Conn)
+            {
+                c.Open();
+                return new FirebirdSql.Data.FirebirdClient.FbCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void UfkUpis_enters_an_invoice_with_its_ledger_line_and_payment_order()
+        {
+            Cisto();
+            TestDb.Sql("DELETE FROM VIR");
+            TestDb.Sql("DELETE FROM KONTO");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV, IBAN, ROK) VALUES ('7', 'Drvo d.o.o.', 'HR1210010051863000160', 15)");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('4221', 'Uredska oprema')");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('2321', 'Obveze prema dobavljacima')");
+            User.IspisVirmana = 0;
+            UfkUpis f = new UfkUpis();
+            f.Show();
+            Application.DoEvents();
+            string broj = ((TextBox)Polje(f, "Broj")).Text;
+            ((TextBox)Polje(f, "txtSifraDobavljaca")).Text = "7";
+            Zovi(f, "txtSifraDobavljaca_Leave", f, EventArgs.Empty);
+            ((TextBox)Polje(f, "txtRacun")).Text = "R-15";
+            Zovi(f, "txtRacun_Leave", f, EventArgs.Empty);
+            ((DateEdit)Polje(f, "dateDatum")).Value = new DateTime(2026, 3, 1);
+            Zovi(f, "dateDatum_Leave", f, EventArgs.Empty);
+            ((NumEdit)Polje(f, "numIznos")).Value = 1250;
+            ((TextBox)Polje(f, "txtZaduzuje")).Text = "4221";
+            Zovi(f, "txtZaduzuje_Leave", f, EventArgs.Empty);
+            ((TextBox)Polje(f, "txtKontiranje")).Text = "2321";
+            Zovi(f, "txtKontiranje_Leave", f, EventArgs.Empty);
+            foreach (Control c in new Control[] { (Control)Polje(f, "numIznos"), (Control)Polje(f, "dateDatum"), (Control)Polje(f, "dateValuta"), (Control)Polje(f, "txtOpis"), (Control)Polje(f, "txtRacun") })
+                foreach (Binding b in c.DataBindings) b.WriteValue();
+            ((SaveBtn)Polje(f, "btnSpremi")).PerformClick();
+            f.Close();
+
+            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT IZNOS FROM URA WHERE BROJ = '" + broj + "'")));
+            Assert.Equal("7", Skalar("SELECT DOB_ID FROM URA").ToString().Trim());
+            Assert.Equal("2321-7", Skalar("SELECT KONTO2 FROM GK WHERE KONTO = '4221'").ToString());
+            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT DUGUJE FROM GK")));
+            Assert.NotNull(Skalar("SELECT KONTO FROM KONTO WHERE KONTO = '2321-7'"));
+            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT IZNOS FROM VIR")));
+            // model 05 reference: the account with its control digit, the supplier, the number
+            Assert.Equal("23213-7-" + broj.Trim(), Skalar("SELECT POZIVNA2 FROM VIR").ToString());
+        }
+
+        [Fact]
+        public void UfkUpis_saves_nothing_without_an_amount()
+        {
+            Cisto();
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV, ROK) VALUES ('7', 'Drvo d.o.o.', 15)");
+            UfkUpis f = new UfkUpis();
+            f.Show();
+            Application.DoEvents();
+            ((TextBox)Polje(f, "txtSifraDobavljaca")).Text = "7";
+            Zovi(f, "txtSifraDobavljaca_Leave", f, EventArgs.Empty);
+            ((NumEdit)Polje(f, "numIznos")).DataBindings[0].WriteValue();   // passed over, left at 0
+            TestDb.Poruke.Clear();
+            ((SaveBtn)Polje(f, "btnSpremi")).PerformClick();
+            f.Close();
+            Assert.Equal(new[] { "ZA UPIS je potreban IZNOS !" }, TestDb.Poruke);
+            Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM URA")));
+            Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM GK")));
+        }
+
+        [Fact]
+        public void UraUpis_new_supplier_and_tax_of_the_bases_go_to_the_invoice_ledger_and_payment_order()
+        {
+            Cisto();
+            TestDb.Sql("DELETE FROM VIR");
+            User.IspisVirmana = 0;
+            UraUpis f = new UraUpis();
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal(1, ((BrojEdit)Polje(f, "Broj")).Value);   // first number of the book
+
+            ((TextBox)Polje(f, "DobId")).Text = "9";
+            Zovi(f, "DobId_Leave", f, EventArgs.Empty);   // unknown code: a new supplier
+            Assert.Contains(TestDb.Poruke, p => p.StartsWith("Novi dobavljač 9"));
+            ((TextBox)Polje(f, "DobNaziv")).Text = "Novi d.o.o.";
+            ((TextBox)Polje(f, "DobNaziv")).DataBindings[0].WriteValue();   // as on leaving the field
+            ((TextBox)Polje(f, "ExBroj")).Text = "R-44";
+            ((TextBox)Polje(f, "Konto1")).Text = "4221";
+            ((NumEdit)Polje(f, "OSNOVA")).Value = 1000;
+            ((NumEdit)Polje(f, "OSNOVA13")).Value = 100;
+            Zovi(f, "Osnova_Leave", f, EventArgs.Empty);
+            Assert.Equal(263, ((NumEdit)Polje(f, "PdPorez")).Value);   // 250 + 13
+            Assert.Equal(1363, ((NumEdit)Polje(f, "Iznos")).Value);
+            ((SaveBtn)Polje(f, "Upisat")).PerformClick();
+            f.Close();
+
+            Assert.Equal("Novi d.o.o.", Skalar("SELECT NAZIV FROM DOBAV WHERE SIFRA = '9'"));
+            Assert.Equal(1363, Convert.ToDouble(Skalar("SELECT IZNOS FROM URA WHERE DOB_ID = '9'")));
+            Assert.Equal(263, Convert.ToDouble(Skalar("SELECT POR10 FROM URA")));   // the rate of the last base
+            Assert.Equal(1363 + 263, Convert.ToDouble(Skalar("SELECT SUM(DUGUJE) FROM GK")));
+            Assert.Equal("9-1", Skalar("SELECT POZIVNA2 FROM VIR").ToString());
+        }
+
+        [Fact]
+        public void DobList_lists_the_suppliers_by_name()
+        {
+            Cisto();
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('1', 'Zidar j.d.o.o.')");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('2', 'Asfalt d.d.')");
+            DobList f = new DobList();
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal(new[] { "Asfalt d.d.", "Zidar j.d.o.o." }, f.Grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["NAZIV"].Value.ToString()));
+            f.Close();
+        }
+
+        [Fact]
+        public void UraOtv_lists_open_invoices_by_partner_and_closes_one_when_paid()
+        {
+            Cisto();
+            TestDb.Sql("INSERT INTO PARTN (PIDPAR, NAZIVPAR, MJESTOPAR) VALUES ('7', 'Drvo d.o.o.', 'Split')");
+            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 1, '2026-03-01', '2026-03-01', 1000, 200, '7', 0)");
+            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 2, '2026-03-02', '2026-03-02', 500, 0, '7', 0)");
+            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 3, '2026-03-03', '2026-03-03', 300, 300, '7', 1)");
+
+            UraOtv f = new UraOtv();
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal(2, f.Racuni.Count);   // the paid one is not open
+            Assert.Equal(1300, f.TotRAZLIKA.Value);
+            Assert.Equal(new[] { "Svi", "Drvo d.o.o." }, f.CBox.Items.Cast<string>());
+
+            Zovi(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(800, ((NumEdit)Polje(f, "PLACENO")).Value);   // what is left to pay
+            ((ProcesBtn)Polje(f, "Vrati")).PerformClick();
+            Assert.Equal(1, f.Racuni.Count);
+            Assert.Equal(500, f.TotRAZLIKA.Value);
+            Assert.Equal(1, Convert.ToInt32(Skalar("SELECT ISPLACENO FROM ULAZ WHERE BROJ = 1")));
+            Assert.Equal(1000, Convert.ToDouble(Skalar("SELECT PLACENO FROM ULAZ WHERE BROJ = 1")));
+            f.Close();
         }
 
         [Fact]
