@@ -380,6 +380,33 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void Zakljucni_popis_posts_its_document_to_the_ledger_under_its_own_type()
+        {
+            foreach (string t in new[] { "DOBAV", "URA", "VIR" }) TestDb.Sql("DELETE FROM " + t);
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV, IBAN, ROK) VALUES ('7', 'Drvo d.o.o.', 'HR1210010051863000160', 15)");
+            User.IspisVirmana = 0;
+            string dok = null, broj = null;
+            Open(Menu("Zaključni popis"), f =>
+            {
+                dok = (string)Fld(f, "mDok");
+                broj = ((TextBox)Fld(f, "Broj")).Text;
+                ((TextBox)Fld(f, "txtSifraDobavljaca")).Text = "7";
+                Handler(f, "txtSifraDobavljaca_Leave");
+                ((DateEdit)Fld(f, "dateDatum")).Value = new DateTime(God, 3, 1);
+                Handler(f, "dateDatum_Leave");
+                ((NumEdit)Fld(f, "numIznos")).Value = 300;
+                ((TextBox)Fld(f, "txtZaduzuje")).Text = "4100";
+                ((TextBox)Fld(f, "txtKontiranje")).Text = "2300";
+                Handler(f, "txtKontiranje_Leave");
+                foreach (Binding b in ((Control)Fld(f, "numIznos")).DataBindings) b.WriteValue();
+                Handler(f, "Spremi_Click");
+            });
+            DataRow r = Query("SELECT KODKNJIZ, BR, KONTO, KONTO2, DUGUJE, DATUM FROM GK").Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { dok, broj.Trim(), "4100", "2300-7", 300.0 }, new[] { "KODKNJIZ", "BR", "KONTO", "KONTO2", "DUGUJE" }.Select(c => c == "DUGUJE" ? (object)Convert.ToDouble(r[c]) : r[c].ToString().Trim()).ToArray());
+            Assert.Equal(new DateTime(God, 3, 1), Convert.ToDateTime(r["DATUM"]));
+        }
+
+        [Fact]
         public void Prihodi_i_rashodi_sums_a_groups_revenue_into_its_redistribution_entry()
         {
             // The group accounts are the firm's own (hidden here), so the row's stand-in name is
