@@ -12,7 +12,7 @@ namespace Opcina.Tests
     /// The ledger's jobs, each opened from its menu item as the program does (the modal dialog is
     /// driven from a timer and then closed), against the test database.
     /// </summary>
-    public class GkTests
+    public class GkTests : IDisposable
     {
         static readonly int God = User.Godina;
 
@@ -28,6 +28,15 @@ namespace Opcina.Tests
                 TestDb.Sql("DELETE FROM " + t);
             foreach (string k in new[] { "1000|Žiro račun", "2300|Obveze", "6300|Prihodi", "4100|Rashodi" })
                 TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k.Split('|')[0] + "', '" + k.Split('|')[1] + "')");
+        }
+
+        /// <summary>The rows these tests wrote go and the answer to questions goes back to Yes,
+        /// for the tests that follow.</summary>
+        public void Dispose()
+        {
+            TestDb.Odgovor = DialogResult.Yes;
+            foreach (string t in new[] { "GK", "BILANCA", "KONTO", "GKKNJ", "TPLAN", "BILSALDA", "DOBAV", "URA", "VIR" })
+                TestDb.Sql("DELETE FROM " + t);
         }
 
         // ------------------------------------------------------------------ helpers
@@ -355,10 +364,11 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void Podracuni_list_a_suppliers_postings_on_its_accounts_with_running_totals()
+        public void Podracuni_list_a_suppliers_postings_on_its_accounts_with_running_totals_and_refuse_one_without_accounts()
         {
             TestDb.Sql("DELETE FROM DOBAV");
             TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('7', 'Dobavljač')");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('8', 'Bez konta')");
             foreach (string k in new[] { "2200/7", "2210/7" }) TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k + "', 'Obveze')");
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + God + "-02-01', 'GK', '4100', '2200/7', 500, 0)");
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + God + "-03-01', 'GK', '1000', '2210/7', 0, 200)");
@@ -367,6 +377,9 @@ namespace Opcina.Tests
             {
                 GkKontoSub g = (GkKontoSub)f;
                 ((ComboBox)Fld(f, "cboVrPar")).SelectedIndex = 1;   // suppliers
+                ((TextBox)Fld(f, "txtPart")).Text = "8";   // one without accounts
+                Handler(f, "txtPart_Leave");
+                Assert.Contains("Partner nema konta !", TestDb.Poruke);
                 ((TextBox)Fld(f, "txtPart")).Text = "7";
                 Handler(f, "txtPart_Leave");
                 Assert.Equal("Dobavljač", g.NAZIV.Text);
