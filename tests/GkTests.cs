@@ -96,9 +96,9 @@ namespace Opcina.Tests
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                if (Application.OpenForms.Count == 0) return;
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);   // the dialog the click opened
+                if (f == null) return;
                 t.Stop();
-                Form f = Application.OpenForms[Application.OpenForms.Count - 1];
                 try { NoNewRow(f); drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
             };
             t.Start();
