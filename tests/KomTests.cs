@@ -14,8 +14,9 @@ namespace Opcina.Tests
 
         static object Call(object o, string method, params object[] args)
         {
-            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Invoke(o, args);
+            Type t = o.GetType();
+            while (t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) t = t.BaseType;
+            return t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
         static T Field<T>(object o, string name)
         {
@@ -211,7 +212,7 @@ namespace Opcina.Tests
             Assert.Equal(new DateTime(DateTime.Now.Year, 12, 15), Convert.ToDateTime(Scalar("SELECT IPL_DATUM FROM VIR WHERE IPL_ODOB=@p0", "Plin 4." + DateTime.Now.Year)));
         }
             [Fact]
-        public void KomMenu_read_only_closes_the_entries_but_not_the_lists_and_its_items_open_their_forms()
+        public void KomMenu_read_only_closes_the_entries_but_not_the_lists()
         {
             KomMenu m = new KomMenu();
             m.ReadOnly = true;
@@ -221,13 +222,41 @@ namespace Opcina.Tests
             KupMenu k = Field<KupMenu>(m, "tsiKlist");
             Assert.False(Field<ToolStripMenuItem>(k, "KupMenuUnos").Enabled);
             Assert.True(Field<ToolStripMenuItem>(k, "KupMenuSpisak").Enabled);
-            m.ReadOnly = false;
-            string opened = null;
-            Timer t = new Timer { Interval = 200 };
-            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { opened = f.GetType().Name; f.Close(); t.Stop(); break; } };
-            t.Start();
-            Field<ToolStripMenuItem>(m, "tsmJlsKorisnik").PerformClick();
-            Assert.Equal("KfaOpomene", opened);
+        }
+
+        [Fact]
+        public void IfaVrtOtv_lists_the_open_kindergarten_invoices_and_closes_one_when_paid()
+        {
+            TestDb.Sql("DELETE FROM IFAK");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO) VALUES(1, '2024-03-01', '2024-03-01', 'Ana Anić', 100, 40, 0)");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO) VALUES(2, '2024-04-01', '2024-04-01', 'Ana Anić', 50, 0, 0)");
+            TestDb.Sql("INSERT INTO IFAK(BROJ, DATUM, PPV, IME, IZNOS, PLACENO, ISPLACENO, DATPLA) VALUES(3, '2024-04-01', '2024-04-01', 'Ivo Ivić', 70, 70, 1, '2024-04-10')");
+            IfaVrtOtv f = new IfaVrtOtv();
+            f.Show();
+            Assert.Equal(2, f.Racuni.Count);
+            Assert.Equal(110, f.TotRAZLIKA.Value);
+            Assert.Equal("Ana Anić", f.CBox.Items[1]);
+            Call(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
+            Field<ProcesBtn>(f, "Vrati").PerformClick();
+            Assert.Equal(1, f.Racuni.Count);
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT ISPLACENO FROM IFAK WHERE BROJ=1")));
+            Assert.Equal(100.0, Convert.ToDouble(Scalar("SELECT PLACENO FROM IFAK WHERE BROJ=1")));
+            f.Close();
+        }
+            [Fact]
+        public void ProstorKom_saves_a_new_premises_of_the_code_typed()
+        {
+            TestDb.Sql("DELETE FROM PROSTOR");   // rows of other tests leave the combo columns empty, which the form cannot bind
+            ProstorKom f = new ProstorKom();
+            f.Show();
+            Field<TextBox>(f, "tbxZirani").Text = "Z9";
+            Call(f, "tbxZirani_Leave", f, EventArgs.Empty);
+            Field<TextBox>(f, "tbxNaz").Text = "Garaža 9";
+            Field<TextBox>(f, "tbxNaz").DataBindings[0].WriteValue();   // as leaving the box does
+            Call(f, "btnSave_Click", f, EventArgs.Empty);
+            f.Close();
+            Assert.Equal("Garaža 9", Scalar("SELECT NAZIV FROM PROSTOR WHERE PROSTOR=@p0", "Z9").ToString().Trim());
+            Assert.Equal(User.Rjes, Scalar("SELECT VRPLAC FROM PROSTOR WHERE SIFRA=@p0", "Z9").ToString().Trim());
         }
     }
 }

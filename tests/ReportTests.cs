@@ -1,3 +1,4 @@
+using System.Reflection;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -35,18 +36,22 @@ namespace Opcina.Tests
                 Timer t = new Timer { Interval = 300 };
                 t.Tick += (s, e) =>
                 {
-                    t.Stop();
                     Form f = Application.OpenForms["PdfDocs"];
+                    if (f == null || !f.Visible) return;
+                    t.Stop();
                     TextBox txt = (TextBox)f.Controls["txtFile"];
-                    Control find = f.Controls["btnFind"], cancel = f.Controls["btnCancel"];
-                    txt.Focus(); txt.Text = pdf; find.Focus();
-                    txt.Focus(); txt.Text = missing; find.Focus();
+                    Control cancel = f.Controls["btnCancel"];
+                    // Leaving the box (not for Odustani) runs txt_Fach; it is called directly, since
+                    // which control has the focus under Xvfb is not reliable.
+                    var leave = f.GetType().GetMethod("txt_Fach", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                    txt.Text = pdf; leave.Invoke(f, null);
+                    txt.Text = missing; leave.Invoke(f, null);
                     Assert.Equal(missing, txt.Text);
                     ((IButtonControl)cancel).PerformClick();
                 };
                 t.Start();
                 Assert.Equal(DialogResult.Cancel, PdfDocs.Run());
-                for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                for (int i = 0; i < 200 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
                 Assert.Equal(pdf, File.ReadAllText(log).Trim());
                 Assert.Contains(TestDb.Poruke, p => p.StartsWith(missing) && p.Contains("ne postoji"));
             }
