@@ -23,17 +23,13 @@ namespace Altetro
    Data.AddTableColumns(Table, Polje);
    Table.Columns[NalStavka.Duguje].DefaultValue = 0.0;
    Table.Columns[NalStavka.Potrazuje].DefaultValue = 0.0;
-   // The amount of a line, whichever side it stands on (a line without one is dropped on print).
-   // Editing a side sets it; a line given only its amount (IZNOS) takes it on the debit side; a
-   // query may bring it as it is.
+   // The amount of a line, whichever side it stands on (a line without one is dropped on print):
+   // editing a side sets it; a query may bring it as it is (GkKontoSub's postings).
    Table.Columns.Add(Gk.Iznos, typeof(double)).DefaultValue = 0.0;
    Table.ColumnChanged += (s, e) =>
    {
-    double d = Num(e.Row[NalStavka.Duguje]), p = Num(e.Row[NalStavka.Potrazuje]);
     if (e.Column.ColumnName == NalStavka.Duguje || e.Column.ColumnName == NalStavka.Potrazuje)
-     e.Row[Gk.Iznos] = d + p;
-    else if (e.Column.ColumnName == Gk.Iznos && d == 0 && p == 0 && Num(e.Row[Gk.Iznos]) != 0)
-     e.Row[NalStavka.Duguje] = e.Row[Gk.Iznos];
+     e.Row[Gk.Iznos] = Num(e.Row[NalStavka.Duguje]) + Num(e.Row[NalStavka.Potrazuje]);
    };
 
    SelectCmnd.CommandText = "SELECT " + string.Join(", ", Polje) + " FROM GK";
