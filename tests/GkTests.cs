@@ -12,7 +12,7 @@ namespace Opcina.Tests
     /// The ledger's jobs, each opened from its menu item as the program does (the modal dialog is
     /// driven from a timer and then closed), against the test database.
     /// </summary>
-    public class GkTests
+    public class GkTests : IDisposable
     {
         static readonly int God = User.Godina;
 
@@ -28,6 +28,15 @@ namespace Opcina.Tests
                 TestDb.Sql("DELETE FROM " + t);
             foreach (string k in new[] { "1000|Žiro račun", "2300|Obveze", "6300|Prihodi", "4100|Rashodi" })
                 TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k.Split('|')[0] + "', '" + k.Split('|')[1] + "')");
+        }
+
+        /// <summary>The rows these tests wrote go and the answer to questions goes back to Yes,
+        /// for the tests that follow.</summary>
+        public void Dispose()
+        {
+            TestDb.Odgovor = DialogResult.Yes;
+            foreach (string t in new[] { "GK", "BILANCA", "KONTO", "GKKNJ", "TPLAN", "BILSALDA", "DOBAV", "URA", "VIR" })
+                TestDb.Sql("DELETE FROM " + t);
         }
 
         // ------------------------------------------------------------------ helpers
@@ -77,9 +86,8 @@ namespace Opcina.Tests
             throw new ArgumentException(text);
         }
 
-        /// <summary>A menu item that opens a job as GkMenu's item does (GkMenu itself waits on
-        /// ZakPog and GkPrijeboj, which are not in the build yet).</summary>
-        static ToolStripMenuItem Menu(Action run) { return new ToolStripMenuItem("", null, (s, e) => run()); }
+        /// <summary>GkMenu's item of that text.</summary>
+        static ToolStripMenuItem Menu(string text) { return Item(new GkMenu(), text); }
 
         /// <summary>Clicks the menu item; once its dialog is up, drives it and closes it.</summary>
         static void Open(ToolStripItem item, Action<Form> drive)
@@ -88,9 +96,9 @@ namespace Opcina.Tests
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                if (Application.OpenForms.Count == 0) return;
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);   // the dialog the click opened
+                if (f == null) return;
                 t.Stop();
-                Form f = Application.OpenForms[Application.OpenForms.Count - 1];
                 try { NoNewRow(f); drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
             };
             t.Start();
@@ -117,7 +125,7 @@ namespace Opcina.Tests
         [Fact]
         public void Temeljnica_numbers_and_dates_new_lines_and_drops_empty_ones()
         {
-            Open(Menu(() => GkTem.Run()), f =>
+            Open(Menu("Temeljnica"), f =>
             {
                 ((DateEdit)Fld(f, "dateEdit1")).Value = new DateTime(God, 3, 15);
                 BrojEdit broj = (BrojEdit)Fld(f, "brojEdit1");
@@ -149,7 +157,7 @@ namespace Opcina.Tests
         public void Temeljnica_asks_about_an_unknown_account_and_names_a_known_one()
         {
             TestDb.Odgovor = DialogResult.No;
-            Open(Menu(() => GkTem.Run()), f =>
+            Open(Menu("Temeljnica"), f =>
             {
                 BindingManagerBase bm = TemHeader(f);
                 bm.AddNew();
@@ -235,7 +243,7 @@ namespace Opcina.Tests
         static GkBil Bilanca(string datum)
         {
             GkBil bil = null;
-            Open(Menu(() => GkBil.Run()), f =>
+            Open(Item(new KonsoMenu(), "Proračun - bilješke"), f =>
             {
                 bil = (GkBil)f;
                 bil.Datum.Text = datum;
@@ -300,12 +308,115 @@ namespace Opcina.Tests
             Line(new DateTime(God, 4, 1), "1", 2, "1000", 0, 120);
             Line(new DateTime(God, 5, 1), "2", 1, "1000", 50, 0);
             Line(new DateTime(God, 5, 1), "2", 2, "6300", 0, 50);
-            Open(Menu(() => PrebojList.Run()), f =>
+            Open(Menu("Konsolidirani promet"), f =>
             {
                 Handler(f, "lGodina_Leave");
                 DataRowView r = ((PrebojList)f).Promet.Cast<DataRowView>().Single(x => x["KONTO"].ToString() == "1000");
                 Assert.Equal(new[] { 50.0, 120.0, -70.0 }, new[] { "DUGUJE", "POTRAZUJE", "SALDO" }.Select(c => Convert.ToDouble(r[c])).ToArray());
             });
+        }
+
+        [Fact]
+        public void Blagajna_carries_the_balance_before_the_period_and_sums_its_receipts_and_payments()
+        {
+            User.KontniPlan();   // nothing in the program calls it yet; the cash account is Kpl[6]
+            string k = User.Kpl[6];
+            foreach (string t in new[] { "GKKNJ", "TPLAN", "BILSALDA" }) TestDb.Sql("DELETE FROM " + t);
+            foreach (string s in new[] { k, "6300", "4100" }) TestDb.Sql("INSERT INTO TPLAN (SIF) VALUES ('" + s + "')");
+            TestDb.Sql("INSERT INTO BILSALDA (KONTO, KOL, P_DUGUJE, P_POTRAZUJE) VALUES ('" + k + "', 1, 100, '')");
+            foreach (string l in new[] { "1|02-01|" + k + "|500|6300", "2|03-10|" + k + "|200|6300", "3|03-12|4100|80|" + k, "4|04-02|4100|999|" + k })
+            {
+                string[] v = l.Split('|');
+                TestDb.Sql("INSERT INTO GKKNJ (ZAP, DATUM, ID_DOK, ID_KNJ, EXTKEY, OPIS, P_DUGUJE, P_POTRAZUJE) VALUES (" + v[0] + ", '" + God + "-" + v[1] + "', 1, 'B', '" + v[2] + "', 'x', " + v[3] + ", '" + v[4] + "')");
+            }
+            Open(Menu("Blagajna"), f =>
+            {
+                GkBlagIzvest b = (GkBlagIzvest)f;
+                b.PoDat.Value = new DateTime(God, 3, 1);
+                b.ZaDat.Value = new DateTime(God, 3, 31);
+                b.Glava_Leave(b, EventArgs.Empty);
+                Assert.Equal(600.0, b.Donos);
+                Assert.Equal(new[] { 200.0, 80.0 }, new[] { b.Primitak.Value, b.Izdatak.Value });
+                Assert.Equal(2, b.Gk.Count);
+            });
+        }
+
+        [Fact]
+        public void Prekontiranje_moves_the_postings_from_the_date_on_and_refuses_a_used_account()
+        {
+            foreach (string t in new[] { "GKKNJ", "TPLAN" }) TestDb.Sql("DELETE FROM " + t);
+            foreach (string l in new[] { "01-10|1200", "06-10|1200", "06-11|1300" })
+                TestDb.Sql("INSERT INTO GKKNJ (ZAP, DATUM, ID_DOK, EXTKEY, P_DUGUJE) VALUES (1, '" + God + "-" + l.Split('|')[0] + "', 1, '" + l.Split('|')[1] + "', 10)");
+            TestDb.Sql("INSERT INTO TPLAN (SIF, TIP, DATUM) VALUES ('1200', 'A', '" + God + "-12-31')");
+            User.Nivo = 0;
+            Open(new KontoMenu().DropDownItems[2], f =>
+            {
+                ((DateEdit)Fld(f, "deMinDatum")).Value = new DateTime(God, 6, 1);
+                ((TextBox)Fld(f, "eKonto")).Text = "1200";
+                ((TextBox)Fld(f, "eKontoNovi")).Text = "1300";   // already posted to from that date
+                Handler(f, "ProcesBtn_Click");
+                Assert.Contains("1300 je postojeći konto!", TestDb.Poruke);
+                ((TextBox)Fld(f, "eKontoNovi")).Text = "1210";
+                Handler(f, "ProcesBtn_Click");
+            });
+            Assert.Equal(new[] { "1200", "1210", "1300" }, Query("SELECT EXTKEY FROM GKKNJ ORDER BY DATUM").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
+            Assert.Equal("1210", Data.ReadStringValue("SELECT SIF FROM TPLAN"));
+        }
+
+        [Fact]
+        public void Podracuni_list_a_suppliers_postings_on_its_accounts_with_running_totals_and_refuse_one_without_accounts()
+        {
+            TestDb.Sql("DELETE FROM DOBAV");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('7', 'Dobavljač')");
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('8', 'Bez konta')");
+            foreach (string k in new[] { "2200/7", "2210/7" }) TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k + "', 'Obveze')");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + God + "-02-01', 'GK', '4100', '2200/7', 500, 0)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + God + "-03-01', 'GK', '1000', '2210/7', 0, 200)");
+            Line(new DateTime(God, 3, 2), "3", 1, "4100", 80, 0);
+            Open(Menu("Podračuni"), f =>
+            {
+                GkKontoSub g = (GkKontoSub)f;
+                ((ComboBox)Fld(f, "cboVrPar")).SelectedIndex = 1;   // suppliers
+                ((TextBox)Fld(f, "txtPart")).Text = "8";   // one without accounts
+                Handler(f, "txtPart_Leave");
+                Assert.Contains("Partner nema konta !", TestDb.Poruke);
+                ((TextBox)Fld(f, "txtPart")).Text = "7";
+                Handler(f, "txtPart_Leave");
+                Assert.Equal("Dobavljač", g.NAZIV.Text);
+                Assert.Equal(0, g.KontoId.SelectedIndex);   // all of its accounts
+                g.ZaDat.Value = new DateTime(God, 12, 31);
+                Handler(f, "Panel1_Leave");
+                Assert.Equal(2, g.Gk.Count);
+                Assert.Equal(new[] { 0.0, 500.0 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[0][c])).ToArray());
+                Assert.Equal(new[] { 200.0, 500.0 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[1][c])).ToArray());
+            });
+        }
+
+        [Fact]
+        public void Zakljucni_popis_posts_its_document_to_the_ledger_under_its_own_type()
+        {
+            foreach (string t in new[] { "DOBAV", "URA", "VIR" }) TestDb.Sql("DELETE FROM " + t);
+            TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV, IBAN, ROK) VALUES ('7', 'Drvo d.o.o.', 'HR1210010051863000160', 15)");
+            User.IspisVirmana = 0;
+            string dok = null, broj = null;
+            Open(Menu("Zaključni popis"), f =>
+            {
+                dok = (string)Fld(f, "mDok");
+                broj = ((TextBox)Fld(f, "Broj")).Text;
+                ((TextBox)Fld(f, "txtSifraDobavljaca")).Text = "7";
+                Handler(f, "txtSifraDobavljaca_Leave");
+                ((DateEdit)Fld(f, "dateDatum")).Value = new DateTime(God, 3, 1);
+                Handler(f, "dateDatum_Leave");
+                ((NumEdit)Fld(f, "numIznos")).Value = 300;
+                ((TextBox)Fld(f, "txtZaduzuje")).Text = "4100";
+                ((TextBox)Fld(f, "txtKontiranje")).Text = "2300";
+                Handler(f, "txtKontiranje_Leave");
+                foreach (Binding b in ((Control)Fld(f, "numIznos")).DataBindings) b.WriteValue();
+                Handler(f, "Spremi_Click");
+            });
+            DataRow r = Query("SELECT KODKNJIZ, BR, KONTO, KONTO2, DUGUJE, DATUM FROM GK").Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { dok, broj.Trim(), "4100", "2300-7", 300.0 }, new[] { "KODKNJIZ", "BR", "KONTO", "KONTO2", "DUGUJE" }.Select(c => c == "DUGUJE" ? (object)Convert.ToDouble(r[c]) : r[c].ToString().Trim()).ToArray());
+            Assert.Equal(new DateTime(God, 3, 1), Convert.ToDateTime(r["DATUM"]));
         }
 
         [Fact]
@@ -316,7 +427,7 @@ namespace Opcina.Tests
             Line(new DateTime(God, 2, 10), "1", 1, Str.Row7Account(), 0, 500);
             Line(new DateTime(God, 3, 10), "2", 1, Str.Row7Account(), 0, 250);
             Line(new DateTime(God + 1, 1, 10), "3", 1, Str.Row7Account(), 0, 999);
-            Open(Menu(() => GkPrihodOp.Run()), f =>
+            Open(Menu("Prihodi i rashodi"), f =>
             {
                 ((DateEdit)Fld(f, "dateFrom")).Value = new DateTime(God, 1, 1);
                 ((DateEdit)Fld(f, "dateTo")).Value = new DateTime(God, 12, 31);
