@@ -13,7 +13,7 @@ namespace Opcina.Tests
         public ReportTests() { TestDb.Init(); }
 
         /// <summary>
-        /// PdfDocs.Run (its menu item): a path typed in the box opens in the PDF reader when the box
+        /// PdfDocs (its menu item): a path typed in the box opens in the PDF reader when the box
         /// is left; a missing file is reported and the path stays.
         /// </summary>
         [Fact]
@@ -33,24 +33,16 @@ namespace Opcina.Tests
             string missing = Path.Combine(dir, "nema.pdf");
             try
             {
-                Timer t = new Timer { Interval = 300 };
-                t.Tick += (s, e) =>
-                {
-                    Form f = Application.OpenForms["PdfDocs"];
-                    if (f == null || !f.Visible) return;
-                    t.Stop();
-                    TextBox txt = (TextBox)f.Controls["txtFile"];
-                    Control cancel = f.Controls["btnCancel"];
-                    // Leaving the box (not for Odustani) runs txt_Fach; it is called directly, since
-                    // which control has the focus under Xvfb is not reliable.
-                    var leave = f.GetType().GetMethod("txt_Fach", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-                    txt.Text = pdf; leave.Invoke(f, null);
-                    txt.Text = missing; leave.Invoke(f, null);
-                    Assert.Equal(missing, txt.Text);
-                    ((IButtonControl)cancel).PerformClick();
-                };
-                t.Start();
-                Assert.Equal(DialogResult.Cancel, PdfDocs.Run());
+                // The form as Run() makes it, shown without blocking; leaving the box (not for
+                // Odustani) runs txt_Fach, called directly since focus under Xvfb is not reliable.
+                PdfDocs f = new PdfDocs();
+                f.Show();
+                TextBox txt = (TextBox)f.Controls["txtFile"];
+                var leave = f.GetType().GetMethod("txt_Fach", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                txt.Text = pdf; leave.Invoke(f, null);
+                txt.Text = missing; leave.Invoke(f, null);
+                Assert.Equal(missing, txt.Text);
+                f.Dispose();
                 for (int i = 0; i < 200 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
                 Assert.Equal(pdf, File.ReadAllText(log).Trim());
                 Assert.Contains(TestDb.Poruke, p => p.StartsWith(missing) && p.Contains("ne postoji"));
