@@ -382,7 +382,7 @@ namespace Altetro
             double Iznos = 0.0;
 
             string sqlTxt = "SELECT * FROM gk WHERE Plezt = @pla and Vrvez <> '*' "
-                          + "and dokum between " + User.PrviPrvi + " and " + User.KrajGodine + " ORDER by dokum";
+                          + "and dokum between '" + User.PrviPrvi + "' and '" + User.KrajGodine + "' ORDER by dokum";
 
            FbConnection conn = new MyConn().Conn;
             var cmd = new FbCommand(sqlTxt, conn);

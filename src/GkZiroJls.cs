@@ -11,7 +11,7 @@ namespace Altetro
     public GkZiroJls()
     {
       tKfa = new TKfa();
-      tKfa.Da.SelectCommand.CommandText = tKfa.Da.SelectCommand.CommandText + " AND 1=1 ORDER BY GKG_KYR.GKG_DATUM DESC";
+      tKfa.Da.SelectCommand.CommandText = tKfa.Da.SelectCommand.CommandText + " WHERE 1=1 ORDER BY GKG_KYR.GKG_DATUM DESC";
       tKfa.Da.Fill(tKfa.Table);
       Ifa = new System.Data.DataView(tKfa.Table);
       Ifa.Sort = "IFA_SIF";

@@ -13,7 +13,7 @@ namespace Altetro
             Table.TableName = "Dobav";
             Polje = new string[] { "Sifra", "Naziv", "Adresa", "Posta", "Mjesto", "Drzava", "Oznaka", "Oib", "Iban",
                 "Telefon", "Telefon2", "Fax", "Email", "Kontakt", "Osoba", "Rok", "Dodatno", "Namjena",
-                "Pozivna", "Schema", "Model", "PozivnaOdob" };
+                "Pozivna", "Schema", "Model", "PozivnaOdob", "Konto" };
             Data.TableCommands(this, "DOBAV", "Sifra");
         }
     }

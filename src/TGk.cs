@@ -19,7 +19,7 @@ namespace Altetro
    Table.TableName = "Gk";
    Polje = new string[] { "ID", Gk.RedniBroj, Gk.Br, Gk.Datum, "GODINA", "MJESEC", Gk.KodKnjiz, TKgk.Opis,
     Gk.Konto, Gk.Konto2, NalStavka.Duguje, NalStavka.Potrazuje, NalStavka.Partner, NalStavka.Kolicina,
-    NalStavka.Jedinica, Gk.OpUnos, "KPL", "POZICIJA" };
+    NalStavka.Jedinica, Gk.OpUnos, "KPL", "POZICIJA", "VRVEZ" };
    Data.AddTableColumns(Table, Polje);
    Table.Columns[NalStavka.Duguje].DefaultValue = 0.0;
    Table.Columns[NalStavka.Potrazuje].DefaultValue = 0.0;

@@ -13,7 +13,7 @@ namespace Altetro
         {
             Table.TableName = "Ura";
             Polje = new string[] { "BROJ", "KNJIJ", "VRSTAEU", "DOB_ID", "EX_BROJ", "DATUM", "VALUTA", "OPIS", "IZNOS",
-                "PDPOR", "POR23", "ODB23", "POR10", "ODB10", "POR5", "ODB5", "ODBITAK", "KUPLACENO", "DPLACEN", "ZATVOREN", "STATUS" };
+                "PDPOR", "POR23", "ODB23", "POR10", "ODB10", "POR5", "ODB5", "ODBITAK", "KUPLACENO", "DPLACEN", "ZATVOREN", "STATUS", "URA", "IDK", "DUCAT", "UPLATA" };
             Data.TableCommands(this, "URA", "BROJ");
         }
     }

@@ -420,6 +420,26 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void Izvod_opens_on_the_bank_accounts_balance_with_the_next_statement_number_and_day()
+        {
+            User.KontniPlan();
+            string b = User.Kpl[5];   // the bank account
+            foreach (string l in new[] { "3|03-01|" + b + "|6300|500|", "4|03-05|4100|" + b + "|120|", "9|03-09|" + b + "|6300|999|*" })
+            {
+                string[] v = l.Split('|');
+                TestDb.Sql("INSERT INTO GK (BR, DATUM, KONTO, KONTO2, DUGUJE, PLEZT, VRVEZ) VALUES ('" + v[0] + "', '" + God + "-" + v[1] + "', '"
+                    + v[2] + "', '" + v[3] + "', " + v[4] + ", '" + b + "', '" + v[5] + "')");
+            }
+            TestDb.Sql("INSERT INTO GK (BR, DATUM, KONTO, DUGUJE, PLEZT) VALUES ('8', '" + (God - 1) + "-12-30', '" + b + "', 70, '" + b + "')");
+            Open(Menu("Kontrola grupiranja"), f =>
+            {
+                Assert.Equal(380.0, ((NumEdit)Fld(f, "Stanje")).Value);
+                Assert.Equal(5, ((BrojEdit)Fld(f, "ZapTbl")).Value);
+                Assert.Equal(new DateTime(God, 3, 6), ((DateEdit)Fld(f, "Datum")).Value.Date);
+            });
+        }
+
+        [Fact]
         public void Prihodi_i_rashodi_sums_a_groups_revenue_into_its_redistribution_entry()
         {
             // The group accounts are the firm's own (hidden here), so the row's stand-in name is
