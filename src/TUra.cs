@@ -13,7 +13,8 @@ namespace Altetro
         {
             Table.TableName = "Ura";
             Polje = new string[] { "BROJ", "KNJIJ", "VRSTAEU", "DOB_ID", "EX_BROJ", "DATUM", "VALUTA", "OPIS", "IZNOS",
-                "PDPOR", "POR23", "ODB23", "POR10", "ODB10", "POR5", "ODB5", "ODBITAK", "KUPLACENO", "DPLACEN", "ZATVOREN", "STATUS", "URA", "IDK", "DUCAT", "UPLATA" };
+                "PDPOR", "POR23", "ODB23", "POR10", "ODB10", "POR5", "ODB5", "ODBITAK", "KUPLACENO", "DPLACEN", "ZATVOREN", "STATUS", "URA", "IDK", "DUCAT", "UPLATA",
+                "SALDO", "IDDOK", "IDDOK1", "DATDOK", "POTRAZUJE", "SALDOST" };
             Data.TableCommands(this, "URA", "BROJ");
         }
     }
