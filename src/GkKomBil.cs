@@ -13,6 +13,9 @@ namespace Altetro
     {
       Grupa6.Visible = true;
       Analitika.Text = "Bilanca";
+      // The partner's balances come with the balance rows; a subtotal row has none of its own.
+      foreach (string c in new string[] { "S_RA_P", "S_TG_P", "S_RA_D", "S_TG_D" }) QryT.Columns.Add(c, typeof(double)).DefaultValue = 0.0;
+      Data.AddTableColumns(QryT, "Rang_RTG", "InternaStavka", "EksternaStavka");
     }
 
     [STAThread]

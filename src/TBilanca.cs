@@ -18,12 +18,12 @@ namespace Altetro
   public TBilanca()
   {
    Table.TableName = "Bilanca";
-   Polje = new string[] { "ID", "POCETNO", "POTRAZUJE", "DUGUJE", "SALDO_D", "KPL", "SALDO_P", "NEIZISPISA", "DATUM", "KONTO", "NAZIV" };
+   Polje = new string[] { "ID", "POCETNO", "POTRAZUJE", "DUGUJE", "SALDO_D", "KPL", "SALDO_P", "NEIZISPISA", "DATUM", "KONTO", "NAZIV", "S_RA_P", "S_TG_P", "S_RA_D", "S_TG_D" };
    Data.AddTableColumns(Table, Polje);
    foreach (string c in new string[] { "POCETNO", "POTRAZUJE", "DUGUJE", "SALDO_D", "SALDO_P", "NEIZISPISA" })
     Table.Columns[c].DefaultValue = 0.0;
 
-   SelectCmnd.CommandText = "SELECT ID, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA, DATUM, KONTO, NAZIV FROM BILANCA WHERE ID > 0";
+   SelectCmnd.CommandText = "SELECT ID, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA, DATUM, KONTO, NAZIV, S_RA_P, S_TG_P, S_RA_D, S_TG_D FROM BILANCA WHERE ID > 0";
    InsertCmnd.CommandText = "INSERT INTO BILANCA(DATUM, KONTO, NAZIV, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA) " +
     "VALUES(@DATUM, @KONTO, @NAZIV, @POCETNO, @POTRAZUJE, @DUGUJE, @SALDO_D, @SALDO_P, @NEIZISPISA)";
    AddParams(InsertCmnd);

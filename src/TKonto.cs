@@ -11,7 +11,7 @@ namespace Altetro
         public TKonto()
         {
             Table.TableName = "Konto";
-            Polje = new string[] { "Konto", "Naziv" };
+            Polje = new string[] { "Konto", "Naziv", "Rang_RTG" };
             Data.TableCommands(this, "KONTO", "Konto");
         }
     }

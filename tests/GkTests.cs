@@ -276,6 +276,24 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void Komitent_nets_the_partners_credit_against_its_debit_on_each_account()
+        {
+            User.KontniPlan();
+            string d = "31.12." + God;
+            TestDb.Sql("UPDATE KONTO SET RANG_RTG = 'A1' WHERE KONTO = '1000'");
+            TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, S_RA_P, S_TG_P, S_RA_D) VALUES ('" + d + "', '1000', 100, 50, 30)");
+            TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, S_RA_D, S_TG_D) VALUES ('" + d + "', '2300', 25, 15)");
+            Open(Menu("Komitent"), f =>
+            {
+                ((GkBil)f).Datum.Text = d;
+                Handler(f, "Datum_Leave");
+                DataRowView[] k = new[] { "1000", "2300" }.Select(x => ((GkBil)f).Qry.Cast<DataRowView>().Single(r => r["KONTO"].ToString().Trim() == x)).ToArray();
+                Assert.Equal(new[] { 120.0, 0.0, 0.0, 40.0 }, k.SelectMany(r => new[] { r["InternaStavka"], r["EksternaStavka"] }).Select(Convert.ToDouble).ToArray());
+                Assert.Equal("A1", k[0]["Rang_RTG"]);
+            });
+        }
+
+        [Fact]
         public void Zatvaranje_klasa_books_each_account_of_the_class_against_the_closing_account()
         {
             Line(new DateTime(God, 4, 1), "1", 1, "4100", 120, 0);
