@@ -54,9 +54,9 @@ namespace Opcina.Tests
         public void KontoTrazi_lists_the_accounts_narrows_them_and_returns_the_chosen_one()
         {
             TestDb.Sql("DELETE FROM KONTO");
-            TestDb.Sql("INSERT INTO KONTO VALUES ('1000', 'Blagajna')");
-            TestDb.Sql("INSERT INTO KONTO VALUES ('1010', 'Žiro-račun')");
-            TestDb.Sql("INSERT INTO KONTO VALUES ('2200', 'Dobavljači')");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('1000', 'Blagajna')");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('1010', 'Žiro-račun')");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('2200', 'Dobavljači')");
             TKonto tKonto = new TKonto();
             tKonto.Da.Fill(tKonto.Table);
             int svi = 0, dva = 0, jedan = 0;
