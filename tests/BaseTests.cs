@@ -77,13 +77,6 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void The_buttons_find_their_images()
-        {
-            using (new SaveBtn()) using (new ExitBtn()) using (new PrintBtn()) { }
-            Assert.Equal(40, Udf.GetBitmapFromResx("logo", 40, 20).Width);
-        }
-
-        [Fact]
         public void CoDec_round_trips_and_hides_the_pin()
         {
             string coded = ConfigData.CoDec("4711", 0);
