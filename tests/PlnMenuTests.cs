@@ -33,8 +33,7 @@ namespace Opcina.Tests
                 o.Close();
             };
             t.Start();
-            run();
-            t.Stop();
+            try { run(); } finally { t.Dispose(); }
         }
 
         /// <summary>

@@ -32,6 +32,7 @@ namespace Opcina.Tests
             // Forms an earlier test left open would be taken for this test's dialog.
             foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
                 f.Dispose();
+            Application.DoEvents();   // and what they left queued goes now, not into this test's dialog
             if (ready) return;
             User.CfgFile = WriteCfg(Path);
             Assert.Equal(0, ConfigData.GetCfgData());
