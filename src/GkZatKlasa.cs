@@ -29,6 +29,7 @@ namespace Altetro {
     private TextBox tRed;
     private TextBox tPros;
     private TextBox tPozicija;
+    private bool puni;
     /// <summary>
     /// Gets an extra Pozicija column on the balance table and the ledger table before the views are
     /// built, so the grid and the fill code can address it.
@@ -270,8 +271,10 @@ namespace Altetro {
     //
     private void zatClick(object sender, EventArgs e) {
       // This runs when focus leaves the header panel. The early return keeps the query from
-      // running when the user is only moving to Povratak to exit.
-      if (btnZadnji.Focused) return;
+      // running when the user is only moving to Povratak to exit, and while the entries are
+      // filled: the grid takes the focus for the first one, which leaves the panel again.
+      if (btnZadnji.Focused || puni) return;
+      puni = true;
       Cursor.Current = Cursors.WaitCursor;
       gk_naz = "31.12." + User.Godina;
       StringBuilder strSQL = new StringBuilder(@"SELECT kon.KONTO_BROJ AS Konto,");
@@ -313,6 +316,7 @@ namespace Altetro {
         myDrv.EndEdit();
       }
       PopuniStavke();
+      puni = false;
       Cursor.Current = Cursors.Default;
     }
     // ***** PopuniStavke() *****

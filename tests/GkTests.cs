@@ -111,7 +111,8 @@ namespace Opcina.Tests
         static void Line(DateTime datum, string br, int rb, string konto, double dug, double pot)
         {
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (" + rb + ", '" + br + "', '"
-                + datum.ToString("yyyy-MM-dd") + "', " + datum.Year + ", " + datum.Month + ", 'GK', '" + konto + "', " + dug + ", " + pot + ")");
+                + datum.ToString("yyyy-MM-dd") + "', " + datum.Year + ", " + datum.Month + ", 'GK', '" + konto + "', " + dug.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", "
+                + pot.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")");
         }
 
         static DataTable Query(string sql)
@@ -197,13 +198,13 @@ namespace Opcina.Tests
             Assert.Contains("Ukupno ima 0 stranica A4 ?", TestDb.Poruke);
         }
 
-        /// <summary>Last year's ledger: 1000 +300 (contra 6300 on the same line), 4100 +120, 1000 -120.</summary>
+        /// <summary>Last year's ledger: 1000 +300.75 (contra 6300 on the same line), 4100 +120.20, 1000 -120.20.</summary>
         static void LastYear()
         {
             int y = God - 1;
-            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + y + "-02-01', " + y + ", 2, 'GK', '1000', '6300', 300, 0)");
-            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + y + "-06-01', " + y + ", 6, 'GK', '4100', 120, 0)");
-            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (2, '2', '" + y + "-06-01', " + y + ", 6, 'GK', '1000', 0, 120)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + y + "-02-01', " + y + ", 2, 'GK', '1000', '6300', 300.75, 0)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + y + "-06-01', " + y + ", 6, 'GK', '4100', 120.20, 0)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (2, '2', '" + y + "-06-01', " + y + ", 6, 'GK', '1000', 0, 120.20)");
         }
 
         /// <summary>Carries last year's balances into this year through GkPrenos, all but the
@@ -229,8 +230,8 @@ namespace Opcina.Tests
             Prenos();
             DataTable gk = Query("SELECT KONTO, DUGUJE, POTRAZUJE, MJESEC, DATUM FROM GK WHERE GODINA=" + God + " ORDER BY KONTO");
             Assert.Equal(new[] { "1000", "4100", "6300" }, gk.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
-            Assert.Equal(new[] { 180.0, 120.0, 0.0 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["DUGUJE"])).ToArray());
-            Assert.Equal(new[] { 0.0, 0.0, 300.0 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POTRAZUJE"])).ToArray());
+            Assert.Equal(new[] { 180.55, 120.20, 0.0 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["DUGUJE"])).ToArray());
+            Assert.Equal(new[] { 0.0, 0.0, 300.75 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POTRAZUJE"])).ToArray());
             Assert.All(gk.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["MJESEC"])));
             Assert.Equal(new DateTime(God, 1, 1), Convert.ToDateTime(gk.Rows[0]["DATUM"]));
             // Done once: a second run finds every balance carried over and closes.
@@ -296,10 +297,13 @@ namespace Opcina.Tests
         [Fact]
         public void Zatvaranje_klasa_books_each_account_of_the_class_against_the_closing_account()
         {
-            Line(new DateTime(God, 4, 1), "1", 1, "4100", 120, 0);
-            Line(new DateTime(God, 4, 1), "1", 2, "1000", 0, 120);
-            Line(new DateTime(God, 5, 1), "2", 1, "6300", 20, 0);
-            Line(new DateTime(God, 5, 1), "2", 2, "4100", 0, 20);
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('4200', 'Materijal')");
+            Line(new DateTime(God, 4, 1), "1", 1, "4100", 120.55, 0);
+            Line(new DateTime(God, 4, 1), "1", 2, "1000", 0, 120.55);
+            Line(new DateTime(God, 5, 1), "2", 1, "6300", 20.10, 0);
+            Line(new DateTime(God, 5, 1), "2", 2, "4100", 0, 20.10);
+            Line(new DateTime(God, 6, 1), "3", 1, "1000", 75.30, 0);
+            Line(new DateTime(God, 6, 1), "3", 2, "4200", 0, 75.30);
             Open(Item(new GkGodMenu(), "Zatvaranje klasa"), f =>
             {
                 ((TextBox)Fld(f, "tPros")).Text = "4";
@@ -308,15 +312,16 @@ namespace Opcina.Tests
                 Handler(f, "zatClick");
                 Handler(f, "btnSpremi_Click");
             });
-            DataTable gk = Query("SELECT KONTO, KONTO2, DUGUJE, DATUM, POZICIJA FROM GK WHERE KONTO2 <> ''");
-            Assert.Single(gk.Rows);
-            // 4100 stands at 100 on the debit side, so the closing account takes it.
-            Assert.Equal("5000", gk.Rows[0]["KONTO"].ToString());
-            Assert.Equal("4100", gk.Rows[0]["KONTO2"].ToString());
-            Assert.Equal(100.0, Convert.ToDouble(gk.Rows[0]["DUGUJE"]));
+            DataTable gk = Query("SELECT KONTO, KONTO2, DUGUJE, DATUM, POZICIJA FROM GK WHERE KONTO2 <> '' ORDER BY KONTO2");
+            Assert.Equal(2, gk.Rows.Count);
+            // 4100 stands at 100.45 on the debit side, so the closing account takes it; 4200 at
+            // 75.30 on the credit side takes the closing account as its contra.
+            Assert.Equal(new[] { "5000|4100", "4200|5000" }, gk.Rows.Cast<DataRow>().Select(r => r["KONTO"] + "|" + r["KONTO2"]).ToArray());
+            Assert.Equal(new[] { 100.45, 75.30 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["DUGUJE"])).ToArray());
             Assert.Equal(new DateTime(God, 12, 31), Convert.ToDateTime(gk.Rows[0]["DATUM"]));
-            // Account 4100 is now closed in the journal.
-            Assert.Equal(0.0, Data.ReadAsDouble("SELECT SUM(DBU_IZN - PTU_IZN) FROM STAVKA_GLAVNE_KNJIGE WHERE KONTO='4100'"));
+            // The class's accounts are now closed in the journal.
+            Assert.Equal(0.0, Data.ReadAsDouble("SELECT SUM(DBU_IZN - PTU_IZN) FROM STAVKA_GLAVNE_KNJIGE WHERE KONTO='4100'"), 6);
+            Assert.Equal(0.0, Data.ReadAsDouble("SELECT SUM(DBU_IZN - PTU_IZN) FROM STAVKA_GLAVNE_KNJIGE WHERE KONTO='4200'"), 6);
         }
 
         [Fact]

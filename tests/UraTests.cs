@@ -84,7 +84,7 @@ namespace Opcina.Tests
             Zovi(f, "txtRacun_Leave", f, EventArgs.Empty);
             ((DateEdit)Polje(f, "dateDatum")).Value = new DateTime(2026, 3, 1);
             Zovi(f, "dateDatum_Leave", f, EventArgs.Empty);
-            ((NumEdit)Polje(f, "numIznos")).Value = 1250;
+            ((NumEdit)Polje(f, "numIznos")).Value = 3875.60;
             ((TextBox)Polje(f, "txtZaduzuje")).Text = "4221";
             Zovi(f, "txtZaduzuje_Leave", f, EventArgs.Empty);
             ((TextBox)Polje(f, "txtKontiranje")).Text = "2321";
@@ -94,12 +94,12 @@ namespace Opcina.Tests
             ((SaveBtn)Polje(f, "btnSpremi")).PerformClick();
             f.Close();
 
-            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT IZNOS FROM URA WHERE BROJ = '" + broj + "'")));
+            Assert.Equal(3875.60, Convert.ToDouble(Skalar("SELECT IZNOS FROM URA WHERE BROJ = '" + broj + "'")));
             Assert.Equal("7", Skalar("SELECT DOB_ID FROM URA").ToString().Trim());
             Assert.Equal("2321-7", Skalar("SELECT KONTO2 FROM GK WHERE KONTO = '4221'").ToString());
-            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT DUGUJE FROM GK")));
+            Assert.Equal(3875.60, Convert.ToDouble(Skalar("SELECT DUGUJE FROM GK")));
             Assert.NotNull(Skalar("SELECT KONTO FROM KONTO WHERE KONTO = '2321-7'"));
-            Assert.Equal(1250, Convert.ToDouble(Skalar("SELECT IZNOS FROM VIR")));
+            Assert.Equal(3875.60, Convert.ToDouble(Skalar("SELECT IZNOS FROM VIR")));
             // model 05 reference: the account with its control digit, the supplier, the number
             Assert.Equal("23213-7-" + broj.Trim(), Skalar("SELECT POZIVNA2 FROM VIR").ToString());
         }
