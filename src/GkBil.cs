@@ -520,15 +520,14 @@ namespace Altetro {
 					{
 						if (Grupa.Checked) MinusRowValue( mGrupa );
 						if (PoKlasama.Checked) MinusRowValue( mKlasa );
-						// Consumes consecutive rows containing the same marker; it reads
-						// Bilanca[I] after incrementing, so it relies on a non-matching row
-						// following the block.
+						// Consumes consecutive rows containing the same marker; past the last
+						// row the account is empty, so the block ends there.
 						while (mKonto.IndexOf(User.Kpl[1])>-1)
 						{
 							row=Bilanca[I];
 							AddRowValue(rAna);
 							I=I+1;
-							mKonto= Bilanca[I]["KONTO"].ToString();
+							mKonto= I < Bilanca.Count ? Bilanca[I]["KONTO"].ToString() : "";
 						}
 						AddAnalitika(rAna);
 						AddRow(13, ""+"UKUP"+"NO"+" "+""+User.Kpl[1]+"",rAna);
@@ -546,7 +545,7 @@ namespace Altetro {
 							row=Bilanca[I];
 							AddRowValue(cAna);
 							I=I+1;
-							mKonto= Bilanca[I]["KONTO"].ToString();
+							mKonto= I < Bilanca.Count ? Bilanca[I]["KONTO"].ToString() : "";
 						}
 						AddAnalitika(cAna);
 						AddRow(13, ""+"UKUP"+"NO"+" "+""+User.Kpl[2]+"",cAna);
@@ -707,7 +706,7 @@ namespace Altetro {
 			sql = new StringBuilder("SE"+"LE"+"CT"+" "+"K"+"O"+"NT"+"O"+",S"+"UM"+"("+"IP_"+"OSNOV"+"ICA+IP"+"_"+"PD"+"V"+"+"+"P"+"DV"+")" + " " + "AS" + " " + "SA" + "LD" + "O");
 			sql.Append(" FROM GK");
 			sql.Append(" WHERE GODINA=" + yy + " AND DATUM<='" + mDatum.ToString("dd.MM.yyyy"));
-			sql.Append("' AND (SUBSTRING(KONTO,1,2)='13' OR SUBSTRING(KONTO,1,2)='77')");
+			sql.Append("' AND (SUBSTRING(KONTO FROM 1 FOR 2)='13' OR SUBSTRING(KONTO FROM 1 FOR 2)='77')");
 			if (!bpo) {
 				sql.Append(" AND MJESEC>0");
 			}
@@ -724,7 +723,7 @@ namespace Altetro {
 			sql = new StringBuilder("SE"+"LE"+"CT"+" "+"K"+"P"+"L"+",S"+"UM"+"("+"IZ_"+"POR"+"EZ"+"+IZ_"+"PD"+"V"+")" + " " + "AS" + " " + "SA" + "LD" + "O");
 			sql.Append(" FROM GK");
 			sql.Append(" WHERE GODINA=" + yy + " AND DATUM<='" + mDatum.ToString("dd.MM.yyyy"));
-			sql.Append("' AND (SUBSTRING(KONTO,1,2)='23' OR SUBSTRING(KONTO,1,2)='76')");
+			sql.Append("' AND (SUBSTRING(KONTO FROM 1 FOR 2)='23' OR SUBSTRING(KONTO FROM 1 FOR 2)='76')");
 			if (!bpo) {
 				sql.Append(" AND MJESEC>0");
 			}

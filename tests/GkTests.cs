@@ -257,7 +257,7 @@ namespace Opcina.Tests
         public void Bilanca_shows_the_stored_balance_and_flags_one_that_does_not_balance()
         {
             string d = "31.12." + God;
-            foreach (string r in new[] { "1000|180|0", "6300|0|180", "4100|120|120" })
+            foreach (string r in new[] { "1000|180.55|0", "2300|120.20|120.20", "23120-1|0|100.25", "23120-2|0|80.30" })
             {
                 string[] v = r.Split('|');
                 TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, POCETNO, POTRAZUJE) VALUES ('" + d + "', '" + v[0] + "', " + v[1] + ", " + v[2] + ")");
@@ -265,15 +265,49 @@ namespace Opcina.Tests
             GkBil bil = Bilanca(d);
             DataRowView k = bil.Qry.Cast<DataRowView>().Single(x => x["KONTO"].ToString().Trim() == "1000");
             Assert.Equal("Žiro račun", k["NAZIV"].ToString());
-            Assert.Equal(180.0, Convert.ToDouble(k["SALDO_D"]));
-            Assert.Equal(180.0, Convert.ToDouble(bil.Qry.Cast<DataRowView>().Single(x => x["KONTO"].ToString().Trim() == "6300")["SALDO_P"]));
-            Assert.Equal(new[] { 300.0, 300.0 }, new[] { bil.Suma[0], bil.Suma[1] });
+            Assert.Equal(180.55, Convert.ToDouble(k["SALDO_D"]));
+            Assert.Equal(80.30, Convert.ToDouble(bil.Qry.Cast<DataRowView>().Single(x => x["KONTO"].ToString().Trim() == "23120-2")["SALDO_P"]));
+            Assert.Equal(300.75, bil.Suma[0], 6);
+            Assert.Equal(300.75, bil.Suma[1], 6);
             Assert.DoesNotContain(TestDb.Poruke, p => p.StartsWith("Neispravna bilanca"));
 
+            // The supplier accounts (User.Kpl[2], as MMenu.PostaviPolja sets it) end the balance:
+            // shown analytically, their block ends at the last row and is totalled once.
+            User.Kpl[1] = "1018";
+            User.Kpl[2] = "23120";
+            ((CheckBox)Fld(bil, "Analitika")).Checked = true;
+            Handler(bil, "CheckBox_Click");
+            DataRowView blok = bil.Qry.Cast<DataRowView>().Single(x => x["NAZIV"].ToString() == "UKUPNO 23120");
+            Assert.Equal(180.55, Convert.ToDouble(blok["POTRAZUJE"]), 6);
+
             // Opening balances that do not match the credit side do not balance.
-            TestDb.Sql("UPDATE BILANCA SET POTRAZUJE = 0 WHERE KONTO = '6300'");
+            TestDb.Sql("UPDATE BILANCA SET POTRAZUJE = 0 WHERE KONTO = '23120-2'");
             Bilanca(d);
             Assert.Contains(TestDb.Poruke, p => p.StartsWith("Neispravna bilanca - greška na PoceTNO"));
+        }
+
+        [Fact]
+        public void Bilanca_builds_a_new_balance_from_the_ledger_with_its_group_and_class_totals()
+        {
+            string d = "31.12." + God;
+            // Opening balances (month 0), a receivable's invoiced base and VAT, a liability's tax.
+            foreach (string r in new[] { "0|1000|180.55|0", "0|1001|20.20|0", "0|6300|0|200.75" })
+            {
+                string[] v = r.Split('|');
+                TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (1, 'PS', '" + God + "-01-01', " + God + ", " + v[0] + ", 'PS', '" + v[1] + "', " + v[2] + ", " + v[3] + ")");
+            }
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, IP_OSNOVICA, IP_PDV) VALUES (1, '5', '" + God + "-05-01', " + God + ", 5, 'GK', '1310', 125.31, 100.25, 25.06)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, KPL, POTRAZUJE, IZ_POREZ, IZ_PDV) VALUES (2, '5', '" + God + "-05-01', " + God + ", 5, 'GK', '2300', '23120', 50.12, 40.10, 10.02)");
+            GkBil bil = Bilanca(d);
+            DataTable b = Query("SELECT KONTO, POCETNO, DUGUJE, NEIZISPISA FROM BILANCA WHERE DATUM = '" + d + "' ORDER BY KONTO");
+            Assert.Equal(new[] { "1000", "1001", "1310", "23120", "6300" }, b.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
+            Assert.Equal(new[] { 180.55, 20.20, 0, 0, -200.75 }, b.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POCETNO"])).ToArray());
+            Assert.Equal(125.31, Convert.ToDouble(b.Rows[2]["DUGUJE"]), 6);
+            Assert.Equal(50.12, Convert.ToDouble(b.Rows[3]["NEIZISPISA"]), 6);
+            DataRowView grupa = bil.Qry.Cast<DataRowView>().Single(x => x["NAZIV"].ToString() == "UKUPNO GRUPA 100");
+            Assert.Equal(200.75, Convert.ToDouble(grupa["POCETNO"]), 6);
+            DataRowView klasa = bil.Qry.Cast<DataRowView>().Single(x => x["NAZIV"].ToString() == "UKUPNO KLASA 1");
+            Assert.Equal(new[] { 200.75, 125.31 }, new[] { Convert.ToDouble(klasa["POCETNO"]), Convert.ToDouble(klasa["DUGUJE"]) });
         }
 
         [Fact]
