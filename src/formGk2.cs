@@ -251,8 +251,8 @@ namespace Altetro {
       Gk_.Da.SelectCommand.Parameters.Clear();
       Gk_.Da.SelectCommand.Parameters.AddWithValue("@Pocetak", Convert.ToDateTime(Pocetak.Text));
       Gk_.Da.SelectCommand.Parameters.AddWithValue("@Kraj", Convert.ToDateTime(Kraj.Text));
-      // Fill appends to the table, so rerunning the query adds these rows to the ones already
-      // loaded.
+      // Fill appends to the table, so the rows of an earlier period go first.
+      Gk_.Table.Clear();
       Gk_.Da.Fill(Gk_.Table);
 
       pBar.Maximum = Gk.Count;
@@ -264,9 +264,8 @@ namespace Altetro {
         Gk[i]["Broj_stavke"] = i + 1;
         Gk[i].EndEdit();
       }
-      // Integer division at 63 rows a page: 130 rows give 2, and a last partial page is not
-      // counted.
-      int straneUkupno = Gk.Count / 63;
+      // 63 rows a page, a last partial page counted: 130 rows give 3.
+      int straneUkupno = (Gk.Count + 62) / 63;
       if(Gk.Count > 0)
         Javi.Poruka("Ukupno ima " + straneUkupno + " stranica A4 ?");
       prnPreview.Focus();

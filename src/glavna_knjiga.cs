@@ -32,6 +32,7 @@ namespace Altetro
 
 		TGk dsGk;
 		DataView GkView;
+		String gkSelect;
 		
 		String broj;
 		int pGodiste;
@@ -49,6 +50,7 @@ namespace Altetro
 			Bilanca = new DataView(dsBilanca.Table);
 
 			dsGk = new TGk();
+			gkSelect = dsGk.Da.SelectCommand.CommandText;
 			GkView = new DataView(dsGk.Table);
 
 			InitializeComponent();
@@ -265,9 +267,8 @@ namespace Altetro
 			if (Bilanca.Count > 0) dsBilanca.Table.Clear ();
 			dsBilanca.Da.Fill(dsBilanca.Table);
 
-			string GkSelect = ((FbCommand)dsGk.Da.SelectCommand).CommandText;
-			// The filter is appended to the command text on every leave. A second leave adds a
-			// second WHERE to a text that already has one.
+			// The filter goes on the text the constructor set, so a second leave has one WHERE.
+			string GkSelect = gkSelect;
 			GkSelect = GkSelect + " WHERE DATUM>='01.01." + lGodina.Value + "'";
 			((FbCommand)dsGk.Da.SelectCommand).CommandText = GkSelect;
 

@@ -176,10 +176,12 @@ namespace Opcina.Tests
         [Fact]
         public void Dnevnik_lists_the_posted_journal_in_date_order()
         {
-            Line(new DateTime(God, 5, 2), "2", 1, "4100", 80, 0);
-            Line(new DateTime(God, 5, 2), "2", 2, "1000", 0, 80);
-            Line(new DateTime(God, 2, 1), "1", 1, "1000", 300, 0);
-            Line(new DateTime(God, 2, 1), "1", 2, "6300", 0, 300);
+            Line(new DateTime(God, 5, 2), "2", 1, "4100", 80.40, 0);
+            Line(new DateTime(God, 5, 2), "2", 2, "1000", 0, 80.40);
+            Line(new DateTime(God, 2, 1), "1", 1, "1000", 300.25, 0);
+            Line(new DateTime(God, 2, 1), "1", 2, "6300", 0, 300.25);
+            Line(new DateTime(God, 1, 15), "0", 1, "1000", 45.10, 0);
+            Line(new DateTime(God, 1, 15), "0", 2, "6300", 0, 45.10);
             TestDb.Poruke.Clear();
             Open(Item(new GkGodMenu(), "Dnevnik"), f =>
             {
@@ -189,13 +191,20 @@ namespace Opcina.Tests
                 Assert.Equal(0, ((GkDnevnik)f).Gk.Count);
                 ((Control)Fld(f, "prnPreview")).Focus();   // leaving the period panel loads it
                 Application.DoEvents();
+                Assert.Equal(6, ((GkDnevnik)f).Gk.Count);
+                // Narrowed to February on and left again, the list holds that period's lines alone.
+                ((DateEdit)Fld(f, "Pocetak")).Text = "01.02." + God;
+                ((Control)Fld(f, "Pocetak")).Focus();
+                Application.DoEvents();
+                ((Control)Fld(f, "prnPreview")).Focus();
+                Application.DoEvents();
                 DataView gk = ((GkDnevnik)f).Gk;
                 Assert.Equal(4, gk.Count);
                 Assert.Equal(new[] { "1000", "6300", "4100", "1000" }, new[] { 0, 1, 2, 3 }.Select(i => gk[i]["KONTO"].ToString().Trim()).ToArray());
                 Assert.Equal(4, Convert.ToInt32(gk[3]["Broj_stavke"]));
-                Assert.Equal(300.0, Convert.ToDouble(gk[0]["RACUN"]));
+                Assert.Equal(761.30, gk.Cast<DataRowView>().Sum(r => Convert.ToDouble(r["RACUN"])), 6);
             });
-            Assert.Contains("Ukupno ima 0 stranica A4 ?", TestDb.Poruke);
+            Assert.Equal(new[] { "Ukupno ima 1 stranica A4 ?", "Ukupno ima 1 stranica A4 ?" }, TestDb.Poruke);
         }
 
         /// <summary>Last year's ledger: 1000 +300.75 (contra 6300 on the same line), 4100 +120.20, 1000 -120.20.</summary>
@@ -216,6 +225,7 @@ namespace Opcina.Tests
                 GkPrenos p = (GkPrenos)f;
                 p.lGodina.Value = God;
                 Handler(f, "panel1_Leave");
+                Handler(f, "panel1_Leave");   // left again, as going back to the year does
                 foreach (DataRowView r in p.Bilanca)
                     r["SeqNo"] = Array.IndexOf(bez, r["Sifra"].ToString().Trim()) < 0 ? 1 : 0;
                 p.Bilanca.RowFilter = "SeqNo=1";   // as leaving the grid does
