@@ -179,3 +179,25 @@ ALTER TABLE BILANCA ADD S_TG_P DOUBLE PRECISION DEFAULT 0;
 ALTER TABLE BILANCA ADD S_RA_D DOUBLE PRECISION DEFAULT 0;
 ALTER TABLE BILANCA ADD S_TG_D DOUBLE PRECISION DEFAULT 0;
 ALTER TABLE KONTO ADD RANG_RTG VARCHAR(20);
+
+/* The ledger of one year as GkSubKonto reads it (CD<year>, the year of its date): each line of
+   GK posted in that year (GODINA) as one amount (IZNOS) from the account debited (DUGUJE) to the
+   account credited (POTRAZUJE), as GETGKKONTO gives them, with its document (NBROJ, DATUMD), its
+   partner (SIFRAKTO, also under SIFRADOB and SIFRAKUF), link (IDVEZE) and operator (IDOP). The
+   working year is the year the program starts in or one chosen before it (SetYear), so each year
+   from 2000 to 2099 has its view (made once GK is committed). */
+COMMIT;
+SET TERM ^ ;
+EXECUTE BLOCK AS
+  DECLARE Y INTEGER = 2000;
+BEGIN
+  WHILE (Y < 2100) DO
+  BEGIN
+    EXECUTE STATEMENT 'CREATE VIEW CD' || Y || ' (EVIDBR, NBROJ, DATUMD, SIFRADOB, SIFRAKUF, IDVEZE, DUGUJE, POTRAZUJE, OPIS, IDOP, IZNOS, SIFRAKTO) AS '
+      || 'SELECT ID, BR, DATUM, PARTNER, PARTNER, VRVEZ, IIF(DUGUJE <> 0, KONTO, KONTO2), IIF(DUGUJE <> 0, KONTO2, KONTO), OPIS, OPUNOS, '
+      || 'DUGUJE + POTRAZUJE, PARTNER FROM GK WHERE GODINA = ' || Y;
+    Y = Y + 1;
+  END
+END^
+SET TERM ; ^
+COMMIT;

@@ -81,8 +81,7 @@ namespace Altetro
         if (Analitika.Checked)
         {
           // A matching analytic run is summed and skipped as one block, and the returned index is
-          // the first row past it. The loop's own i++ then steps over that row, so the row that
-          // ends a run is neither copied nor totalled.
+          // its last row, so the loop's own i++ goes on with the row that ends the run.
           if (kont.IndexOf(User.Kpl[40]) > -1) { i = SumAnalitika("A-koto", User.Kpl[40], i); continue; }
           if (kont.IndexOf(User.Kpl[41]) > -1) { i = SumAnalitika("P-koto", User.Kpl[41], i); continue; }
           if (kont.IndexOf(User.Kpl[42]) > -1) { i = SumAnalitika("Računi", User.Kpl[42], i); continue; }
@@ -137,11 +136,13 @@ namespace Altetro
 
     /// <summary>
     /// This sums the consecutive rows whose Konto contains aKonto, beginning at poz, and returns
-    /// the index just past the run. The current row was already added to the group and class totals
-    /// before this call, so it is subtracted first and comes back through AddAnalitika.
+    /// the index of the run's last row. The current row was already added to the subgroup, group
+    /// and class totals before this call, so it is subtracted first and comes back through
+    /// AddAnalitika.
     /// </summary>
     public int SumAnalitika(string Naziv, string aKonto, int poz)
     {
+      if (Grupa6.Checked) MinusRowValue(mAnalitika);
       if (Grupa.Checked) MinusRowValue(mGrupa);
       if (PoKlasama.Checked) MinusRowValue(mKlasa);
       string kont = Bilanca[poz]["Konto"].ToString();
@@ -159,16 +160,16 @@ namespace Altetro
       }
       AddAnalitika(analitikaSuma);
       AddRow(6, Naziv + aKonto, analitikaSuma);
-      return poz;
+      return poz - 1;
     }
 
     /// <summary>
-    /// Only the first four sums are carried into the running subtotals. Any further entries in the
-    /// analytic sum appear on its own row but do not reach the subgroup, group or class totals.
+    /// The six sums of the analytic run are carried into the running subgroup, group and class
+    /// totals.
     /// </summary>
     public override void AddAnalitika(double[] Analitika)
     {
-      for (int i = 0; i < 4; i++)
+      for (int i = 0; i < 6; i++)
       {
         if (Grupa.Checked) mGrupa[i] += Analitika[i];
         if (Grupa6.Checked) mAnalitika[i] += Analitika[i];

@@ -354,17 +354,16 @@ namespace Altetro
 				// The filter is built from the raw text, so the field must hold a number the
 				// DataView expression accepts.
 				kupac.RowFilter = "Sifra = " + txtPart.Text;
-				// If the filter finds nothing, the search dialog is shown, but the view keeps the
-				// old filter, so row 0 is read from an empty view when the new code is not
-				// re-applied.
-				if(kupac.Count == 0) txtPart.Text = KupTrazi.Run(Kupac);
+				// If the filter finds nothing, the search dialog is shown and the view is filtered
+				// on the code chosen there.
+				if(kupac.Count == 0) kupac.RowFilter = "Sifra = " + (txtPart.Text = KupTrazi.Run(Kupac));
 				NAZIV.Text = kupac[0]["NAZIV"].ToString();
 			}
 			else
 			{
 				skupina = "2";
 				dobav.RowFilter = "Sifra = " + txtPart.Text;
-				if(dobav.Count == 0) txtPart.Text = DobTrazi.Run(Dobav);
+				if(dobav.Count == 0) dobav.RowFilter = "Sifra = " + (txtPart.Text = DobTrazi.Run(Dobav));
 	  			NAZIV.Text = dobav[0]["NAZIV"].ToString();
 			}
 

@@ -79,11 +79,11 @@ namespace Altetro
 			Konto = "";
 
 			ZaDat.Value = DateTime.Now;
-			// A date past the working year falls back to the first of January of that year, so the
-			// query reads the table of the year being worked on.
+			// A date past the working year falls back to the last day of that year, so the
+			// query reads the whole table of the year being worked on.
 			if (ZaDat.Value.Year > User.Godina)
 			{
-				ZaDat.Text = "01.01."+User.Godina;
+				ZaDat.Text = "31.12."+User.Godina;
 			}
 		}
 

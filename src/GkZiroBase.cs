@@ -64,6 +64,8 @@ namespace Altetro
 
             string[] polja = { "rbr", "placa", "uplata", "dUra", "Ura", "dKonto", "Konto" };
             Data.AddTableColumns(tGk.Table, polja);
+            // A row's receipt or payment left empty is 0, as the balance sums them.
+            tGk.Table.Columns["placa"].DefaultValue = tGk.Table.Columns["uplata"].DefaultValue = 0.0;
 
             tKonto = new TKonto();
             tKonto.Da.Fill(tKonto.Table);
@@ -484,9 +486,8 @@ namespace Altetro
             }
             Isplaceno.Value = U;
             Uplaceno.Value = I;
-            // This adds the row totals to the balance already shown, so every move between rows
-            // changes Stanje again. Grid_Leave recomputes it from PredhodnoStanje.
-            Stanje.Value    = Stanje.Value + I - U;
+            // The balance is the previous balance plus the receipts less the payments.
+            Stanje.Value    = PredhodnoStanje.Value + I - U;
             row = Gk[bmb1.Position];
             // Defaults are written only into a row being added. Its Ura starts as the statement
             // number and its Konto as the account code.
@@ -725,8 +726,7 @@ namespace Altetro
             }
             Isplaceno.Value = U;
             Uplaceno.Value = I;
-            // The balance is recomputed from the opening balance so that the running additions in
-            // bmb1_Position do not stack.
+            // The balance is recomputed from the opening balance.
             Stanje.Value = PredhodnoStanje.Value + I - U;
 
             BtnSave.Focus();

@@ -15,6 +15,7 @@ namespace Altetro
                 "Telefon", "Telefon2", "Fax", "Email", "Kontakt", "Osoba", "Rok", "Dodatno", "Namjena",
                 "Pozivna", "Schema", "Model", "PozivnaOdob", "Konto" };
             Data.TableCommands(this, "DOBAV", "Sifra");
+            Table.Columns.Add("Naslov", typeof(object), "Naziv");   // the name as GkSubKonto reads it
         }
     }
 }

@@ -26,10 +26,15 @@ namespace Altetro
    // The amount of a line, whichever side it stands on (a line without one is dropped on print):
    // editing a side sets it; a query may bring it as it is (GkKontoSub's postings).
    Table.Columns.Add(Gk.Iznos, typeof(double)).DefaultValue = 0.0;
+   // GkSubKonto's running totals of a line and the balance they leave (SALDO, which a query
+   // such as PrebojList's may bring as it is).
+   foreach (string c in new[] { "UkDuguje", "UkPotrazuje", "SALDO" }) Table.Columns.Add(c, typeof(double)).DefaultValue = 0.0;
    Table.ColumnChanged += (s, e) =>
    {
     if (e.Column.ColumnName == NalStavka.Duguje || e.Column.ColumnName == NalStavka.Potrazuje)
      e.Row[Gk.Iznos] = Num(e.Row[NalStavka.Duguje]) + Num(e.Row[NalStavka.Potrazuje]);
+    if (e.Column.ColumnName == "UkDuguje" || e.Column.ColumnName == "UkPotrazuje")
+     e.Row["SALDO"] = Num(e.Row["UkDuguje"]) - Num(e.Row["UkPotrazuje"]);
    };
 
    SelectCmnd.CommandText = "SELECT " + string.Join(", ", Polje) + " FROM GK";

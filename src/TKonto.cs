@@ -13,6 +13,9 @@ namespace Altetro
             Table.TableName = "Konto";
             Polje = new string[] { "Konto", "Naziv", "Rang_RTG" };
             Data.TableCommands(this, "KONTO", "Konto");
+            // The account's code and name as GkSubKonto reads them.
+            Table.Columns.Add("Sifra", typeof(object), "Konto");
+            Table.Columns.Add("Naslov", typeof(object), "Naziv");
         }
     }
 }

@@ -21,6 +21,7 @@ namespace Altetro
             Polje = new string[] { "Sifra", "ID_Kupca", "Naziv", "Ulica", "Mjesto", "Email", "OIB", "T_Dostave",
                 "Adresa_Dostave", "Grad", "IBAN", "Opcina", "Mobitel", "Telefon" };
             Data.TableCommands(this, "KUPCI", "Sifra");
+            Table.Columns.Add("Naslov", typeof(object), "Naziv");   // the name as GkSubKonto reads it
         }
     }
 }

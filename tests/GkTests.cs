@@ -278,18 +278,34 @@ namespace Opcina.Tests
         [Fact]
         public void Komitent_nets_the_partners_credit_against_its_debit_on_each_account()
         {
-            User.KontniPlan();
+            // The account codes as the main window sets them: an account holding 170 is in an analytic run.
+            object m = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MMenu));
+            GC.SuppressFinalize(m);
+            Call(m, "PostaviPolja");
             string d = "31.12." + God;
-            TestDb.Sql("UPDATE KONTO SET RANG_RTG = 'A1' WHERE KONTO = '1000'");
-            TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, S_RA_P, S_TG_P, S_RA_D) VALUES ('" + d + "', '1000', 100, 50, 30)");
-            TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, S_RA_D, S_TG_D) VALUES ('" + d + "', '2300', 25, 15)");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV, RANG_RTG) VALUES ('117100', 'Potraživanja', 'A1')");
+            foreach (string r in new[] { "117001|10.25|0|0|0", "117002|0|4.5|0|0", "117100|7.1|0|100.25|30.05", "230000|0|0|0|40.4" })
+            {
+                string[] v = r.Split('|');
+                TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, DUGUJE, POTRAZUJE, S_RA_P, S_RA_D) VALUES ('" + d + "', '" + string.Join("', '", v.Take(2)) + "', " + string.Join(", ", v.Skip(2)) + ")");
+            }
             Open(Menu("Komitent"), f =>
             {
-                ((GkBil)f).Datum.Text = d;
+                GkBil b = (GkBil)f;
+                b.Datum.Text = d;
                 Handler(f, "Datum_Leave");
-                DataRowView[] k = new[] { "1000", "2300" }.Select(x => ((GkBil)f).Qry.Cast<DataRowView>().Single(r => r["KONTO"].ToString().Trim() == x)).ToArray();
-                Assert.Equal(new[] { 120.0, 0.0, 0.0, 40.0 }, k.SelectMany(r => new[] { r["InternaStavka"], r["EksternaStavka"] }).Select(Convert.ToDouble).ToArray());
+                foreach (string c in new[] { "Analitika", "Grupa6" }) ((CheckBox)Fld(f, c)).Checked = true;
+                Handler(f, "CheckBox_Click");
+                DataRowView[] k = new[] { "117100", "230000" }.Select(x => b.Qry.Cast<DataRowView>().Single(r => r["KONTO"].ToString().Trim() == x)).ToArray();
+                Assert.Equal(new[] { 70.2, 0.0, 0.0, 40.4 }, k.SelectMany(r => new[] { r["InternaStavka"], r["EksternaStavka"] }).Select(x => Math.Round(Convert.ToDouble(x), 2)).ToArray());
                 Assert.Equal("A1", k[0]["Rang_RTG"]);
+                // The run 117001-117002 has its row; 117100 after it is listed above and totalled,
+                // and each subtotal takes both balances of the run once.
+                foreach (string t in new[] { "A-koto170|10.25|4.5", "Podgrupa 117001|10.25|4.5", "Podgrupa 117|17.35|4.5" })
+                {
+                    DataRowView r = b.Qry.Cast<DataRowView>().Single(x => x["NAZIV"].ToString() == t.Split('|')[0]);
+                    Assert.Equal(t.Split('|').Skip(1).Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)), new[] { r["SALDO_D"], r["SALDO_P"] }.Select(x => Math.Round(Convert.ToDouble(x), 2)));
+                }
             });
         }
 
@@ -388,8 +404,8 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('7', 'Dobavljač')");
             TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('8', 'Bez konta')");
             foreach (string k in new[] { "2200/7", "2210/7" }) TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k + "', 'Obveze')");
-            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + God + "-02-01', 'GK', '4100', '2200/7', 500, 0)");
-            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + God + "-03-01', 'GK', '1000', '2210/7', 0, 200)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + God + "-02-01', 'GK', '4100', '2200/7', 500.25, 0)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + God + "-03-01', 'GK', '1000', '2210/7', 0, 200.1)");
             Line(new DateTime(God, 3, 2), "3", 1, "4100", 80, 0);
             Open(Menu("Podračuni"), f =>
             {
@@ -398,16 +414,65 @@ namespace Opcina.Tests
                 ((TextBox)Fld(f, "txtPart")).Text = "8";   // one without accounts
                 Handler(f, "txtPart_Leave");
                 Assert.Contains("Partner nema konta !", TestDb.Poruke);
-                ((TextBox)Fld(f, "txtPart")).Text = "7";
+                // An unknown code opens the search, where 7 is chosen.
+                Timer t = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    DobTrazi d = Application.OpenForms.OfType<DobTrazi>().FirstOrDefault();
+                    if (d == null || !d.Visible) return;
+                    t.Stop();
+                    d.Controls["Trazi"].Text = "7";
+                    ((Button)d.Controls["btnOk"]).PerformClick();
+                };
+                t.Start();
+                ((TextBox)Fld(f, "txtPart")).Text = "9";
                 Handler(f, "txtPart_Leave");
+                t.Dispose();
+                Assert.Equal("7", ((TextBox)Fld(f, "txtPart")).Text);
                 Assert.Equal("Dobavljač", g.NAZIV.Text);
                 Assert.Equal(0, g.KontoId.SelectedIndex);   // all of its accounts
                 g.ZaDat.Value = new DateTime(God, 12, 31);
                 Handler(f, "Panel1_Leave");
                 Assert.Equal(2, g.Gk.Count);
-                Assert.Equal(new[] { 0.0, 500.0 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[0][c])).ToArray());
-                Assert.Equal(new[] { 200.0, 500.0 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[1][c])).ToArray());
+                Assert.Equal(new[] { 0.0, 500.25 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[0][c])).ToArray());
+                Assert.Equal(new[] { 200.1, 500.25 }, new[] { "DugUk", "PotUk" }.Select(c => Math.Round(Convert.ToDouble(g.Gk[1][c]), 2)).ToArray());
             });
+        }
+
+        [Fact]
+        public void Glavna_knjiga_po_podkontima_lists_a_partners_lines_on_an_account_to_the_working_years_end_with_running_totals()
+        {
+            int g = God - 1;
+            User.Godina = g;   // last year chosen as the working year
+            try
+            {
+                TestDb.Sql("DELETE FROM DOBAV");
+                TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('7', 'Dobavljač')");
+                // The year's lines of partner 7 on 2300 (by either side); another partner's and a line of the year before are not.
+                foreach (string l in new[] { g + "-01-01|1|4100|'2300'|500.25|7", g + "-03-15|2|2300|NULL|200.1|7", g + "-06-20|3|2300|'1000'|50.05|7",
+                    g + "-06-20|4|2300|NULL|70|8", (g - 1) + "-12-31|5|2300|NULL|999|7" })
+                {
+                    string[] v = l.Split('|');
+                    TestDb.Sql("INSERT INTO GK (DATUM, GODINA, BR, KONTO, KONTO2, DUGUJE, PARTNER) VALUES ('" + v[0] + "', " + v[0].Substring(0, 4) + ", '"
+                        + v[1] + "', '" + v[2] + "', " + v[3] + ", " + v[4] + ", '" + v[5] + "')");
+                }
+                Open(Item(new OstaloMenu(), "Glavna knjiga po podkontima"), f =>
+                {
+                    GkSubKonto k = (GkSubKonto)f;
+                    Assert.Equal(new DateTime(g, 12, 31), k.ZaDat.Value);
+                    k.KontoId.Text = "2300";
+                    Handler(f, "textBox1_Leave");
+                    k.Kto.Text = "7";
+                    Handler(f, "Kto_Leave");
+                    Handler(f, "panel1_Leave");
+                    Assert.Equal(new[] { "Obveze", "5500Dobavljač" }, new[] { k.Naslov.Text, k.pNaslov.Text });
+                    Assert.Equal(new[] { 0, 500.25, 200.1, 500.25, 250.15, 500.25 },
+                        k.Gk.Cast<DataRowView>().SelectMany(r => new[] { r["UkDuguje"], r["UkPotrazuje"] }).Select(x => Math.Round(Convert.ToDouble(x), 2)));
+                    Assert.Equal(-250.1, Math.Round(Convert.ToDouble(k.Gk[2]["SALDO"]), 2));
+                    Assert.Equal(-250.1, Math.Round(((NumEdit)Fld(f, "nSuma")).Value, 2));
+                });
+            }
+            finally { User.Godina = God; }
         }
 
         [Fact]
@@ -454,6 +519,18 @@ namespace Opcina.Tests
                 Assert.Equal(380.0, ((NumEdit)Fld(f, "Stanje")).Value);
                 Assert.Equal(5, ((BrojEdit)Fld(f, "ZapTbl")).Value);
                 Assert.Equal(new DateTime(God, 3, 6), ((DateEdit)Fld(f, "Datum")).Value.Date);
+                // A receipt and a payment, each with the other side empty: however the rows are
+                // gone through, the balance is the one before plus the receipt less the payment.
+                DataTable gk = ((DataView)Fld(f, "Gk")).Table;
+                foreach (string c in new[] { "placa|100.55", "uplata|30.2" })
+                {
+                    DataRow r = gk.NewRow();
+                    r[c.Split('|')[0]] = double.Parse(c.Split('|')[1], System.Globalization.CultureInfo.InvariantCulture);
+                    gk.Rows.Add(r);
+                }
+                BindingManagerBase bm = (BindingManagerBase)Fld(f, "bmb1");
+                foreach (int p in new[] { 1, 0, 1 }) bm.Position = p;
+                Assert.Equal(450.35, Math.Round(((NumEdit)Fld(f, "Stanje")).Value, 2));
             });
         }
 
