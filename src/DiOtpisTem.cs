@@ -239,11 +239,13 @@ namespace Altetro
          sb.Append(@"Inventar.SifraPodgrK");
 
          totpis.Da.SelectCommand.CommandText = sb.ToString();
-         // Old rows are cleared before the refill, so results from a previous year do not pile up.
+         // Old rows and the ledger lines made from them are cleared before the refill, so results
+         // from a previous year do not pile up.
          if (totpis.Table.Rows.Count > 0)
          {
             totpis.Table.Clear();
          }
+         Tgk.Table.Clear();
          totpis.Da.Fill(totpis.Table);
 
          GernirajGK();

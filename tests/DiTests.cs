@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -152,24 +153,48 @@ namespace Opcina.Tests
             f.Close();
         }
 
+        /// <summary>Clicks DiMenu's item (its texts are hidden, so it is taken by its field) and
+        /// drives the dialog it opens.</summary>
+        static void Meni(string stavka, Action<Form> drive)
+        {
+            Exception err = null;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                if (f == null) return;
+                t.Stop();
+                try { drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
+            };
+            t.Start();
+            try { Field<ToolStripMenuItem>(new DiMenu(), stavka).PerformClick(); } finally { t.Stop(); t.Dispose(); }
+            if (err != null) throw new Exception("driving the dialog failed", err);
+        }
+
+        /// <summary>DiOtpisTem (DiMenu) makes the ledger lines of the year's write-offs; leaving the
+        /// year again makes them anew. (Its print, which posts them, builds GkTemRep first, whose
+        /// preview dialog stops at hidden strings.)</summary>
         [Fact]
-        public void DiOtpisTem_makes_a_ledger_line_for_each_write_off_of_the_year()
+        public void DiOtpisTem_makes_a_ledger_line_for_each_write_off_of_the_year_once()
         {
             Prazno();
             TestDb.Sql("INSERT INTO INVENTAR(INVENTURNI, SIFRAPODGR, SIFRAPODGRK, DATUMOBRA) VALUES('9301', '11', '1', '" + User.Godina + "-03-01')");
             TestDb.Sql("INSERT INTO INVENTAR(INVENTURNI, SIFRAPODGR, SIFRAPODGRK, DATUMOBRA) VALUES('9302', '11', '2', '" + (User.Godina - 1) + "-03-01')");
-            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT) VALUES('9301', '" + User.Godina + "-03-01')");
-            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT) VALUES('9302', '" + User.Godina + "-03-01')");
-            DiOtpisTem f = new DiOtpisTem();
-            f.Show();
-            Call(f, "CmdFilter", null, EventArgs.Empty);
-            DataView gk = Field<DataView>(f, "Gk");
-            Assert.Equal(1, gk.Count);
-            Assert.Equal("Otpisano sredstvo 9301", gk[0]["OPIS"]);
-            Assert.Equal(new DateTime(User.Godina, 12, 30), gk[0]["DATUM"]);
-            Assert.Equal(1, gk[0]["RB"]);
-            Assert.Equal(User.Op, gk[0]["OPUNOS"]);
-            f.Close();
+            TestDb.Sql("INSERT INTO INVENTAR(INVENTURNI, SIFRAPODGR, DATUMOBRA) VALUES('9303', '12', '" + User.Godina + "-06-30')");
+            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('9301', '" + User.Godina + "-03-01', 120.45)");
+            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('9302', '" + User.Godina + "-03-01', 99.99)");
+            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT) VALUES('9303', '" + User.Godina + "-06-30')");
+            Meni("mi5", f =>
+            {
+                Field<DataGridView>(f, "dgPregled").AllowUserToAddRows = false;   // Mono's grid loses its own new row on a refill
+                Call(f, "CmdFilter", null, EventArgs.Empty);
+                Call(f, "CmdFilter", null, EventArgs.Empty);   // the year left a second time
+                DataView gk = Field<DataView>(f, "Gk");
+                Assert.Equal(2, gk.Count);
+                Assert.Equal(new object[] { 1, "Otpisano sredstvo 9301", new DateTime(User.Godina, 12, 30), User.Op },
+                    new[] { gk[0]["RB"], gk[0]["OPIS"], gk[0]["DATUM"], gk[0]["OPUNOS"] });
+                Assert.Equal(new object[] { 2, "Otpisano sredstvo 9303", "12", DBNull.Value }, new[] { gk[1]["RB"], gk[1]["OPIS"], gk[1]["Primka"], gk[1]["PrimkaK"] });
+            });
         }
     }
 }
