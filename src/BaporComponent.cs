@@ -484,22 +484,21 @@ namespace Altetro
     }
     private void ComboFindItem_KeyUp(object sender, KeyEventArgs e)
     {
-      // Both conditions can never be true at once, so this never returns, and every key release
-      // runs the search.
-      if ((int) e.KeyCode < 65 && (int) e.KeyCode > 90) return;
+      // Only a letter key (A-Z) runs the search; Backspace, the arrows and the rest leave the text
+      // as the key left it.
+      if ((int) e.KeyCode < 65 || (int) e.KeyCode > 90) return;
       string txt = Text;
-      // The last item is never checked, because the bound is Count - 1. Items before StartIt are
-      // skipped as well.
-      for (int i = startIt; i < Items.Count - 1; i++)
+      // Items before StartIt are skipped; an item is compared by the text the box shows for it.
+      for (int i = startIt; i < Items.Count; i++)
       {
-        string currentItem = Items[i].ToString();
+        string currentItem = GetItemText(Items[i]);
         // The match is a case-insensitive prefix match. The typed text replaces the item's first
         // characters, and the whole string is compared in upper case.
         if (txt.Length <= currentItem.Length &&
             (string.Concat(txt, currentItem.Substring(txt.Length)).ToUpper() == currentItem.ToUpper()))
         {
           SelectedIndex = i;
-          Text = Items[i].ToString();
+          Text = currentItem;
           // The completed tail is selected so that the next keystroke overwrites it. For example,
           // typing "ab" against "Abcd" selects "cd".
           SelectionStart = txt.Length;

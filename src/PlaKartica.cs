@@ -46,7 +46,7 @@ namespace Altetro
         private void InitializeComponent()
         {
             lblRadnik = new Label { Text = "Radnik", Location = new Point(12, 12), Size = new Size(80, 20) };
-            CbRadnik = new ComboFindItem { Name = "CbRadnik", Location = new Point(100, 12), Size = new Size(250, 21) };
+            CbRadnik = new ComboFindItem { Name = "CbRadnik", StartIt = 0, Location = new Point(100, 12), Size = new Size(250, 21) };
             lblGodina = new Label { Text = "Godina", Location = new Point(370, 12), Size = new Size(60, 20) };
             Godina = new TextBox { Name = "Godina", Location = new Point(430, 12), Size = new Size(50, 20) };
             grid = new DataGridView { Name = "grid", Location = new Point(12, 45), Size = new Size(660, 260), ReadOnly = true, AllowUserToAddRows = false };

@@ -77,7 +77,7 @@ namespace Altetro
             lblMjesec = new Label { Text = "Mjesec (MM.GG)", Location = new Point(12, 12), Size = new Size(110, 20) };
             Mjesec = new TextBox { Name = "Mjesec", Location = new Point(130, 12), Size = new Size(60, 20) };
             lblRadnik = new Label { Text = "Radnik", Location = new Point(12, 40), Size = new Size(110, 20) };
-            CbRadnik = new ComboFindItem { Name = "CbRadnik", Location = new Point(130, 40), Size = new Size(250, 21) };
+            CbRadnik = new ComboFindItem { Name = "CbRadnik", StartIt = 0, Location = new Point(130, 40), Size = new Size(250, 21) };
             OIB = new TextBox { Name = "OIB", Location = new Point(390, 40), Size = new Size(100, 20), ReadOnly = true };
             ULICA = new TextBox { Name = "ULICA", Location = new Point(130, 68), Size = new Size(200, 20), ReadOnly = true };
             GRAD = new TextBox { Name = "GRAD", Location = new Point(340, 68), Size = new Size(150, 20), ReadOnly = true };

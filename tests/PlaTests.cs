@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Altetro;
@@ -140,22 +141,55 @@ namespace Opcina.Tests
             Assert.Equal(936.0, form.Neto, 2);
         }
 
+        /// <summary>Clicks the menu item; once its dialog is up, drives it and closes it.</summary>
+        static void Open(ToolStripMenuItem menu, string text, Action<Form> drive)
+        {
+            Exception err = null;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                if (f == null) return;
+                t.Stop();
+                try { drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
+            };
+            t.Start();
+            try { menu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == text).PerformClick(); }
+            finally { t.Stop(); t.Dispose(); }
+            if (err != null) throw new Exception("driving the dialog failed", err);
+        }
+
+        /// <summary>The box's text as typing left it, then the release of the key.</summary>
+        static void Key(ComboBox box, string text, Keys key)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(key) });
+        }
+
         [Fact]
-        public void PlaRadnik_shows_the_payout_of_the_employee_and_month()
+        public void PlaRadnik_shows_the_payout_of_the_employee_typed_and_month()
         {
             Payouts();
-            PlaRadnik form = new PlaRadnik();
-            form.Show();
-            form.Mjesec.Text = "03.26";
-            form.CbRadnik.SelectedIndex = 1;   // BARIĆ BORIS
-            Call(form, "Odaberi");
-            Assert.Equal("0326", form.Broj);
-            Assert.Equal(2000.0, form.BRUTO.Value);
-            Assert.Equal(1608.0, form.NETO.Value, 2);
-            Assert.Equal("10.03.2026", form.ValutaPlace);
-            form.Mjesec.Text = "04.26";
-            Call(form, "Odaberi");
-            Assert.Null(form.row);
+            TestDb.Sql("UPDATE ISPLATE SET BRUTO = 2000.55, PRIREZ = NULL WHERE RADNIK = '002'");
+            Open(new PlaMenu(), "&RADNICI...", f =>
+            {
+                PlaRadnik form = (PlaRadnik)f;
+                form.Mjesec.Text = "03.26";
+                Key(form.CbRadnik, "b", Keys.B);   // the last employee
+                Assert.Equal("BARIĆ BORIS", form.CbRadnik.Text);
+                Assert.Equal("0326", form.Broj);
+                Assert.Equal(2000.55, form.BRUTO.Value);
+                Assert.Equal(1608.55, form.NETO.Value, 2);
+                Assert.Equal("10.03.2026", form.ValutaPlace);
+                Key(form.CbRadnik, "B", Keys.Back);   // no completion: the text stays as the key left it
+                Assert.Equal("B", form.CbRadnik.Text);
+                Key(form.CbRadnik, "a", Keys.A);   // the first employee
+                Assert.Equal("ANIĆ ANA", form.CbRadnik.Text);
+                Assert.Equal("001", form.rowR[TRadnik.KOD].ToString().Trim());
+                form.Mjesec.Text = "04.26";
+                Call(form, "Odaberi");
+                Assert.Null(form.row);
+            });
         }
     }
 }
