@@ -48,3 +48,5 @@ CREATE TABLE SALDAKONTI (
   POTRAZUJE DOUBLE PRECISION DEFAULT 0,
   SALDOPOT DOUBLE PRECISION DEFAULT 0
 );
+-- The balance item (sklop) of a balance row, for which the balance-sheet export lists its lines.
+ALTER TABLE BILANCA ADD ISKLRBR VARCHAR(10);

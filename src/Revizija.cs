@@ -283,8 +283,8 @@ public class Revizija : Form {
 
       StringBuilder sb = new StringBuilder();
       sb.Append("select                                      ");
-      sb.Append("   Rbr                 ,sklop as Skl       ,grupa as Gru        ,");
-      sb.Append("   sklop || grupa as Aop  ,r1.nazivai as Opis1 ,r2.nazivai as Opis2 ,r3.nazivai as Opis3 ");
+      sb.Append("   Rbr                 ,"+saldakontiTablica+".sklop as Skl       ,grupa as Gru        ,");
+      sb.Append("   "+saldakontiTablica+".sklop || grupa as Aop  ,r1.nazivai as Opis1 ,r2.nazivai as Opis2 ,r3.nazivai as Opis3 ");
       sb.Append("   from "+bilancaTablica+"  left join bilopis r1 on(sklop = r1.tag1) , "+saldakontiTablica+" left join bilopis r2 on(sklop||Lpad(grupa,2,0)= r2.tag1) left join bilopis r3 on(sklop||Lpad(grupa,2,0)     = r3.tag1 )");
       // A null konsoopis fails these tests. So a row whose left join found no description is
       // dropped, as an inner join would drop it.
@@ -327,11 +327,11 @@ public class Revizija : Form {
       
          StringBuilder sb = new StringBuilder();
          sb.Append("select                                      ");
-         sb.Append("   Rbr                 ,sklop as Skl       ,grupa as Gru        ,");
-         sb.Append("   sklop || grupa as Aop  ,r1.nazivai as Opis1 ,r2.nazivai as Opis2 ,r3.nazivai as Opis3 ");
+         sb.Append("   Rbr                 ,"+saldakontiTablica+".sklop as Skl       ,grupa as Gru        ,");
+         sb.Append("   "+saldakontiTablica+".sklop || grupa as Aop  ,r1.nazivai as Opis1 ,r2.nazivai as Opis2 ,r3.nazivai as Opis3 ");
          sb.Append("   from "+bilancaTablica+"  left join bilopis r1 on(sklop = r1.tag1) , "+saldakontiTablica+" left join bilopis r2 on(sklop||Lpad(grupa,2,0)= r2.tag1) left join bilopis r3 on(sklop||Lpad(grupa,2,0)= r3.tag1 ) ");
          // A row belongs to the current value if either its sklop or its grupa equals it.
-         sb.Append("   where r1.konsoopis = 0 and r2.konsoopis = 0 and r3.konsoopis = 0 and (sklop = '" + sklopSql + "' or grupa = '" + sklopSql + "') ");
+         sb.Append("   where r1.konsoopis = 0 and r2.konsoopis = 0 and r3.konsoopis = 0 and ("+saldakontiTablica+".sklop = '" + sklopSql + "' or grupa = '" + sklopSql + "') ");
          sb.Append(" order by rbr");
 
          string fullDbPath = sb.ToString();
@@ -388,7 +388,7 @@ public class Revizija : Form {
       sb.Append("   Konto                 ,    ");
       sb.Append("   saldosn, duguje, potrazuje, saldopot,    ");
       sb.Append("   (saldosn + duguje) - (potrazuje + saldopot)  AS Saldos       ");
-      sb.Append("   FROM saldakonti");
+      sb.Append("   FROM " + saldakontiTablica);
       string fullDbPath = sb.ToString();
       Data.FillTable(dt, fullDbPath);
 

@@ -10,7 +10,8 @@ namespace Altetro
  /// credit, the part not yet shown (NEIZISPISA) and the two balances. The amounts start at 0,
  /// since GkBil sums rows that only some of them are given. The select ends in a WHERE, so
  /// callers add their filter with AND. The six amounts follow the key (GkBil sums them by
- /// position); KPL (index 5) is a working column that is not stored.
+ /// position); KPL (index 5) is a working column that is not stored. ISKLRBR is the balance item
+ /// (sklop) of the row, as the balance audit (Revizija) reads it.
  /// </summary>
  [Obfuscation(Exclude = true)]
  public class TBilanca : BaseDAL
@@ -18,12 +19,12 @@ namespace Altetro
   public TBilanca()
   {
    Table.TableName = "Bilanca";
-   Polje = new string[] { "ID", "POCETNO", "POTRAZUJE", "DUGUJE", "SALDO_D", "KPL", "SALDO_P", "NEIZISPISA", "DATUM", "KONTO", "NAZIV", "S_RA_P", "S_TG_P", "S_RA_D", "S_TG_D" };
+   Polje = new string[] { "ID", "POCETNO", "POTRAZUJE", "DUGUJE", "SALDO_D", "KPL", "SALDO_P", "NEIZISPISA", "DATUM", "KONTO", "NAZIV", "S_RA_P", "S_TG_P", "S_RA_D", "S_TG_D", "ISKLRBR" };
    Data.AddTableColumns(Table, Polje);
    foreach (string c in new string[] { "POCETNO", "POTRAZUJE", "DUGUJE", "SALDO_D", "SALDO_P", "NEIZISPISA" })
     Table.Columns[c].DefaultValue = 0.0;
 
-   SelectCmnd.CommandText = "SELECT ID, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA, DATUM, KONTO, NAZIV, S_RA_P, S_TG_P, S_RA_D, S_TG_D FROM BILANCA WHERE ID > 0";
+   SelectCmnd.CommandText = "SELECT ID, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA, DATUM, KONTO, NAZIV, S_RA_P, S_TG_P, S_RA_D, S_TG_D, ISKLRBR FROM BILANCA WHERE ID > 0";
    InsertCmnd.CommandText = "INSERT INTO BILANCA(DATUM, KONTO, NAZIV, POCETNO, POTRAZUJE, DUGUJE, SALDO_D, SALDO_P, NEIZISPISA) " +
     "VALUES(@DATUM, @KONTO, @NAZIV, @POCETNO, @POTRAZUJE, @DUGUJE, @SALDO_D, @SALDO_P, @NEIZISPISA)";
    AddParams(InsertCmnd);

@@ -194,12 +194,65 @@ namespace Opcina.Tests
             Assert.Equal(1, i.Mod);
             Assert.Equal(2, i.Tablica.Rows.Count);
         }
-            [Fact]
-        public void The_menus_open_Revizija_and_PlnPrihvat()
+        /// <summary>
+        /// Revizija for a closed year: the account balances from that year's SALDAKONTI<year> as
+        /// debit or credit, and the balance sheet: for each balance row's item, its lines.
+        /// </summary>
+        [Fact]
+        public void Revizija_exports_the_chosen_years_account_balances_and_balance_sheet()
+        {
+            string g = (DateTime.Now.Year - 1).ToString();
+            TestDb.Sql("DELETE FROM SALDAKONTI"); TestDb.Sql("DELETE FROM BILOPIS"); TestDb.Sql("DELETE FROM BILANCA");
+            TestDb.Sql("INSERT INTO SALDAKONTI (SKLOP, GRUPA, KONTO, SALDOSN) VALUES ('1', '01', '0111', 999)");   // this year's
+            TestDb.Sql("RECREATE TABLE BILANA" + g + " (RBR INTEGER, SKLOP VARCHAR(10))");
+            TestDb.Sql("RECREATE TABLE SALDAKONTI" + g + " (SKLOP VARCHAR(10), GRUPA VARCHAR(10), KONTO VARCHAR(20), " +
+                "SALDOSN DOUBLE PRECISION, DUGUJE DOUBLE PRECISION, POTRAZUJE DOUBLE PRECISION, SALDOPOT DOUBLE PRECISION)");
+            TestDb.Sql("INSERT INTO BILANA" + g + " VALUES (1, '1')");
+            TestDb.Sql("INSERT INTO SALDAKONTI" + g + " VALUES ('1', '01', '0111', 100.25, 50.5, 30.1, 200)");
+            TestDb.Sql("INSERT INTO SALDAKONTI" + g + " VALUES ('1', '02', '0121', 10, 90.05, 0, 0)");
+            TestDb.Sql("INSERT INTO SALDAKONTI" + g + " VALUES ('2', NULL, '0211', 5.5, 0, 0, 0)");
+            TestDb.Sql("INSERT INTO BILOPIS (TAG1, NAZIVAI) VALUES ('1', 'Aktiva')");
+            TestDb.Sql("INSERT INTO BILOPIS (TAG1, NAZIVAI) VALUES ('101', 'Zemljište')");
+            TestDb.Sql("INSERT INTO BILOPIS (TAG1, NAZIVAI) VALUES ('102', 'Zgrade')");
+            TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, POCETNO, ISKLRBR) VALUES ('" + g + "-12-31', '0111', 100.25, '1')");
+            TestDb.Sql("INSERT INTO BILANCA (DATUM, KONTO, POCETNO) VALUES ('" + g + "-12-31', '0211', 5.5)");
+            string arhiva = User.Earhiva;
+            User.Earhiva = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "opcina-pln-" + Guid.NewGuid().ToString("N")) + "/";
+            try
+            {
+                Otvori<Revizija>(Meni(new IzvestMenu(), "Revizija Bilansa"), f =>
+                {
+                    Polje<TextBox>(f, "txtGodina").Text = g;
+                    f.GetType().GetMethod("pnlGodina_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+                    Polje<ProcesBtn>(f, "btnSaldakonti").PerformClick();
+                    Polje<ProcesBtn>(f, "btnBilancaStanja").PerformClick();
+                });
+                DataRow[] saldo = Xml("SALDAKON" + g, "xsaldak").Select("", "konto");
+                Assert.Equal(3, saldo.Length);
+                Assert.Equal(new[] { 0, 79.35, 100.05, 0, 5.5, 0 }, saldo.SelectMany(r => new[] { Broj(r["saldoduge"]), Broj(r["saldopotr"]) }));
+                DataRow[] stanje = Xml("BILANCAST" + g, "xbilst").Select("", "Aop");
+                Assert.Equal(new[] { "1 101 Aktiva Zemljište", "1 102 Aktiva Zgrade" }, stanje.Select(r => r["iSklRbr"] + " " + r["Aop"] + " " + r["Opis2"] + " " + r["Opis3"]));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(User.Earhiva, true);
+                User.Earhiva = arhiva;
+            }
+        }
+
+        static double Broj(object o) { return Math.Round(double.Parse(o.ToString(), System.Globalization.CultureInfo.InvariantCulture), 2); }
+
+        static DataTable Xml(string datoteka, string tablica)
+        {
+            DataSet ds = new DataSet();
+            ds.ReadXml(System.IO.Directory.GetFiles(User.Earhiva, "*" + datoteka + ".XML", System.IO.SearchOption.AllDirectories).Single());
+            return ds.Tables[tablica];
+        }
+
+        [Fact]
+        public void The_plan_menu_opens_PlnPrihvat()
         {
             Form otvoren = null;
-            Otvori<Form>(Meni(new IzvestMenu(), "Revizija Bilansa"), f => otvoren = f);
-            Assert.IsType<Revizija>(otvoren);
             TestDb.Sql("DELETE FROM FINPLAN");
             TestDb.Sql("INSERT INTO FINPLAN (DATUM, KLASIFIKACIJA) VALUES ('2026-01-15', '3111')");
             Otvori<Form>(Meni(new PlanMenu(), "Prihvati"), f => otvoren = f);

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -16,42 +15,6 @@ namespace Opcina.Tests
         static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-        }
-
-        static void Handler(object form, string name)
-        {
-            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
-        [Fact]
-        public void Revizija_writes_the_account_balances_as_debit_or_credit()
-        {
-            TestDb.Sql("DELETE FROM SALDAKONTI");
-            TestDb.Sql("INSERT INTO SALDAKONTI (SKLOP, KONTO, SALDOSN, DUGUJE, POTRAZUJE, SALDOPOT) VALUES ('1', '1111', 100, 50, 30, 200)");
-            TestDb.Sql("INSERT INTO SALDAKONTI (SKLOP, KONTO, SALDOSN, DUGUJE, POTRAZUJE, SALDOPOT) VALUES ('2', '2222', 10, 90, 0, 0)");
-            string arhiva = User.Earhiva;
-            User.Earhiva = Path.Combine(Path.GetTempPath(), "opcina-pln-" + Guid.NewGuid().ToString("N")) + "/";
-            try
-            {
-                Revizija form = new Revizija();
-                form.Show();
-                Field<TextBox>(form, "txtGodina").Text = "2025";
-                Handler(form, "pnlGodina_Leave");
-                Field<ProcesBtn>(form, "btnSaldakonti").PerformClick();
-
-                string file = Directory.GetFiles(User.Earhiva, "*SALDAKON2025.XML", SearchOption.AllDirectories).Single();
-                DataSet ds = new DataSet();
-                using (Stream xml = File.OpenRead(file)) ds.ReadXml(xml);
-                DataRow[] rows = ds.Tables["xsaldak"].Select("", "konto");
-                Assert.Equal(new[] { "0", "80" }, new[] { rows[0]["saldoduge"].ToString(), rows[0]["saldopotr"].ToString() });
-                Assert.Equal(new[] { "100", "0" }, new[] { rows[1]["saldoduge"].ToString(), rows[1]["saldopotr"].ToString() });
-                form.Close();
-            }
-            finally
-            {
-                Directory.Delete(User.Earhiva, true);
-                User.Earhiva = arhiva;
-            }
         }
 
         [Fact]
