@@ -24,18 +24,18 @@ namespace Altetro
         public const string Condition3 = "veće ili jednako";
         public const string Condition4 = "veće";
         public const string Condition5 = "manje";
-        public const string Condition6 = "veće (tekst i dalje)";
+        public const string Condition6 = "počinje s";
         public const string Condition7 = "sadrži";
         public const string Condition8 = "završava s";
         // The parts of a filter: the operator opens the quoted value, the end closes it, as in
-        // NAZIV = 'x', NAZIV LIKE '%x%', NAZIV LIKE '%x'.
+        // NAZIV = 'x', NAZIV LIKE 'x%', NAZIV LIKE '%x%', NAZIV LIKE '%x'.
         public const string Like = " = '";
         public const string Startset = " <> '";
         public const string Char_LE = " <= '";
         public const string Char_GE = " >= '";
         public const string Obrlomka = " > '";
         public const string Char_LT = " < '";
-        public const string Char_GT = " > '";
+        public const string Char_GT = " LIKE '";
         public const string Needed = " LIKE '%";
         public const string Char_Space = "'";
         public const string TrueorFalse = "%'";

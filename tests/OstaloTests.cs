@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Altetro;
@@ -29,30 +30,52 @@ namespace Opcina.Tests
             return -1;
         }
 
-        [Fact]
-        public void DataBws_opens_a_table_filters_it_and_saves_an_edit_on_closing()
+        /// <summary>Clicks OstaloMenu's item; once its dialog is up, drives it and closes it.</summary>
+        static void Open(string text, Action<Form> drive)
         {
-            TestDb.Sql("DELETE FROM KONTO WHERE KONTO IN ('99901', '99902')");
-            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('99901', 'Prvi')");
-            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('99902', 'Drugi')");
-            int konto = Katalog("KONTO");
-            DataBws f = new DataBws();
-            f.Show();
-            Field<ComboBox>(f, "lstTables").SelectedIndex = konto;
-            DataView dv = Field<DataView>(f, "dataView");
-            Assert.True(dv.Count >= 2);
+            Exception err = null;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                if (f == null) return;
+                t.Stop();
+                try { drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
+            };
+            t.Start();
+            try { new OstaloMenu().DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == text).PerformClick(); }
+            finally { t.Stop(); t.Dispose(); }
+            if (err != null) throw new Exception("driving the dialog failed", err);
+        }
 
-            ComboBox stupac = Field<ComboBox>(f, "cboGColumn");
-            stupac.SelectedIndex = dv.Table.Columns.IndexOf("Konto");
-            Field<ComboBox>(f, "cboGCondition").SelectedIndex = 0;
-            Field<TextBox>(f, "txtGValue").Text = "99902";
-            Call(f, "pnlGmtrLE_Leave");
-            Assert.Equal(1, dv.Count);
-            Assert.Equal("Drugi", dv[0]["Naziv"]);
-
-            dv[0]["Naziv"] = "Drugi konto";
-            f.Close();
-            Assert.Equal("Drugi konto", Data.ReadStringValue("SELECT NAZIV FROM KONTO WHERE KONTO='99902'"));
+        [Fact]
+        public void DataBws_opens_a_table_filters_a_name_by_part_and_saves_an_edit_on_closing()
+        {
+            TestDb.Sql("DELETE FROM IMOVINA");
+            TestDb.Sql("INSERT INTO IMOVINA (INVENTURNI, NAZIV, DATUM, NABAVNA) VALUES ('9901', 'Stolno računalo', '2025-03-01', 1234.56)");
+            TestDb.Sql("INSERT INTO IMOVINA (INVENTURNI, NAZIV) VALUES ('9902', 'Prijenosno računalo')");
+            TestDb.Sql("INSERT INTO IMOVINA (INVENTURNI, NAZIV, NABAVNA) VALUES ('9903', 'Pisač', 99.99)");
+            int imovina = Katalog("IMOVINA");
+            Open("Pregled podataka", f =>
+            {
+                Field<ComboBox>(f, "lstTables").SelectedIndex = imovina;
+                DataView dv = Field<DataView>(f, "dataView");
+                Field<ComboBox>(f, "cboGColumn").SelectedIndex = dv.Table.Columns.IndexOf("Naziv");
+                ComboBox uvjet = Field<ComboBox>(f, "cboGCondition");
+                uvjet.SelectedIndex = uvjet.Items.IndexOf(Resa.Condition7);   // contains
+                Field<TextBox>(f, "txtGValue").Text = "računalo";
+                Call(f, "pnlGmtrLE_Leave");
+                dv.Sort = "Inventurni";
+                Assert.Equal(new[] { "9901", "9902" }, dv.Cast<DataRowView>().Select(r => r["Inventurni"].ToString()));
+                Assert.Equal(1234.56, dv[0]["Nabavna"]);
+                Assert.Equal(DBNull.Value, dv[1]["Nabavna"]);
+                uvjet.SelectedIndex = uvjet.Items.IndexOf(Resa.Condition6);   // begins with
+                Field<TextBox>(f, "txtGValue").Text = "prijenosno";
+                Call(f, "pnlGmtrLE_Leave");
+                Assert.Equal("9902", dv.Cast<DataRowView>().Single()["Inventurni"]);
+                dv[0]["Naziv"] = "Prijenosno računalo HP";
+            });
+            Assert.Equal("Prijenosno računalo HP", Data.ReadStringValue("SELECT NAZIV FROM IMOVINA WHERE INVENTURNI='9902'"));
         }
 
         [Fact]
