@@ -471,11 +471,9 @@ Grid.DataSource = Racuni;
 // Rekompozicija sumarnih ukupnih vrijednosti za sve partnere prema filterskim definicijama
 protected void SumaryFieldFill()
 {
-if ( Racuni.Count == 0 ) return; // Ispražnjen Racuni DataView na ShowDialog-u
-
 double ukIznos = 0, ukPlaceno = 0, ukRazlika = 0;
 double naziv = 0, naziva = 0, naziva2 = 0;
-string pos = Racuni[0]["Naziv"].ToString();
+string pos = Racuni.Count == 0 ? "" : Racuni[0]["Naziv"].ToString();
 
 foreach ( DataRowView row in Racuni )
   {
@@ -544,7 +542,7 @@ int zatvoren = 0;
 
 if ( Convert.ToDouble(row["IZNOS"]) - pl1 <= 0.01 ) zatvoren = 1;
 
-string xdat = Convert.ToDateTime(row["Datum"]).ToString("yyyy-MM-dd");
+string xdat = Convert.ToDateTime(row["PPV"]).ToString("yyyy-MM-dd");
 
 // Update tekuceg zapisa u vrtnim zaduzenjima
 Data.ExecuteCommand("UPDATE " + tabla + " SET PLACENO = " + pl1.ToString().Replace(",", ".") + ", DATPLA = '" + datum + "', ISPLACENO = " + zatvoren + " WHERE BROJ = " + row["BROJ"].ToString() + " AND PPV = '" + xdat + "'");

@@ -262,8 +262,8 @@ namespace Altetro
 			rvGrid.DataSource = parent.Gk;
 			rvGrid.ColArray = new string[]{a.q.큶킒(), a.q.큶킣(), a.q.큶큥(), a.q.큶킭(), a.q.큶킐(), a.q.큶킴()};
 			Ostalo.Value = parent.Saldo;
-			// Moves the cursor to the last posting; an empty Gk gives row -1 here.
-			rvGrid.CurrentCell =  rvGrid[ 0, parent.Gk.Count-1];
+			// Moves the cursor to the last posting, where there is one.
+			if ( parent.Gk.Count > 0 ) rvGrid.CurrentCell =  rvGrid[ 0, parent.Gk.Count-1];
 
 			Grid3DF.DataSource = parent.dtView;
 			Grid3DF.ColArray = new string[]{a.q.큶큢() + cName, a.q.큶킿(), a.q.큶킧() + cName2, a.q.탁탖(), a.q.큶킾(), a.q.큶탅(),a.q.큶킄()};

@@ -217,24 +217,30 @@ namespace Opcina.Tests
         {
             Cisto();
             TestDb.Sql("INSERT INTO PARTN (PIDPAR, NAZIVPAR, MJESTOPAR) VALUES ('7', 'Drvo d.o.o.', 'Split')");
-            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 1, '2026-03-01', '2026-03-01', 1000, 200, '7', 0)");
-            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 2, '2026-03-02', '2026-03-02', 500, 0, '7', 0)");
+            // due (PPV) after the invoice date; the key is BROJ and PPV
+            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 1, '2026-03-01', '2026-03-16', 1000.45, 200.20, '7', 0)");
+            TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 2, '2026-03-02', '2026-03-17', 500.30, 0, '7', 0)");
             TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 3, '2026-03-03', '2026-03-03', 300, 300, '7', 1)");
 
             UraOtv f = new UraOtv();
             f.Show();
             Application.DoEvents();
             Assert.Equal(2, f.Racuni.Count);   // the paid one is not open
-            Assert.Equal(1300, f.TotRAZLIKA.Value);
+            Assert.Equal(1300.55, f.TotRAZLIKA.Value, 2);
             Assert.Equal(new[] { "Svi", "Drvo d.o.o." }, f.CBox.Items.Cast<string>());
 
             Zovi(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
-            Assert.Equal(800, ((NumEdit)Polje(f, "PLACENO")).Value);   // what is left to pay
+            Assert.Equal(800.25, ((NumEdit)Polje(f, "PLACENO")).Value, 2);   // what is left to pay
             ((ProcesBtn)Polje(f, "Vrati")).PerformClick();
             Assert.Equal(1, f.Racuni.Count);
-            Assert.Equal(500, f.TotRAZLIKA.Value);
+            Assert.Equal(500.30, f.TotRAZLIKA.Value, 2);
             Assert.Equal(1, Convert.ToInt32(Skalar("SELECT ISPLACENO FROM ULAZ WHERE BROJ = 1")));
-            Assert.Equal(1000, Convert.ToDouble(Skalar("SELECT PLACENO FROM ULAZ WHERE BROJ = 1")));
+            Assert.Equal(1000.45, Convert.ToDouble(Skalar("SELECT PLACENO FROM ULAZ WHERE BROJ = 1")), 2);
+
+            ((DateEdit)Polje(f, "Datum")).Value = new DateTime(2026, 2, 1);   // a date with nothing open
+            Zovi(f, "Datum_Validated", f, EventArgs.Empty);
+            Assert.Equal(0, f.Racuni.Count);
+            Assert.Equal(0, f.TotRAZLIKA.Value);
             f.Close();
         }
 
@@ -247,6 +253,7 @@ namespace Opcina.Tests
             Ura("1", "7", 1000, 200, 0);
             Ura("2", "7", 500, 0, 0);
             Ura("3", "8", 300, 300, 1);
+            TestDb.Sql("INSERT INTO URA (BROJ, KNJIJ, DOB_ID, DATUM, IZNOS) VALUES ('4', 0, '8', '2026-03-04', 120.35)");   // not posted
             TestDb.Sql("INSERT INTO GK (BR, DATUM, KONTO, DUGUJE, POTRAZUJE, PARTNER) VALUES ('1', '2026-03-01', '2310', 0, 1500, '7')");
             TestDb.Sql("INSERT INTO GK (BR, DATUM, KONTO, DUGUJE, POTRAZUJE, PARTNER) VALUES ('2', '2026-03-05', '2310', 200, 0, '7')");
 
@@ -254,11 +261,21 @@ namespace Opcina.Tests
             f.Show();
             Application.DoEvents();
             DataTable partneri = (DataTable)Polje(f, "Partneri");
-            Assert.Single(partneri.Rows);   // supplier 8 has nothing open
+            Assert.Equal(2, partneri.Rows.Count);
             Assert.Equal(1300, Convert.ToDouble(partneri.Rows[0]["OTVORENO"]));
 
             int stavke = -1, knjizenja = -1;
             double ostalo = 0;
+            KadSeOtvori<RacRevOtvZat>(z =>   // supplier 8: an open invoice, no ledger postings
+            {
+                knjizenja = ((DataGridView)Polje(z, "rvGrid")).Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+                ostalo = ((NumEdit)Polje(z, "OtvSaldo")).Value;
+                ((ProcesBtn)Polje(z, "Storno")).PerformClick();
+            });
+            f.Pregled(1);
+            Assert.Equal(0, knjizenja);
+            Assert.Equal(120.35, ostalo, 2);
+
             KadSeOtvori<RacRevOtvZat>(z =>
             {
                 stavke = ((DataGridView)Polje(z, "Grid3DF")).Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
