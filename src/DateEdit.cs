@@ -30,7 +30,8 @@ namespace Altetro
     /// for the year of the current value; a time after a space, h:mm..., is passed over) and then shown in
     /// the format. Leaving the box
     /// with text that is no date, or, under ValidDate.Range, a date outside RangeMin..RangeMax,
-    /// warns and brings the last good date back. Empty text is left empty.
+    /// warns and brings the last good date back. Empty text is left empty; DateTime.MinValue, as a
+    /// bound NULL date comes in, shows as empty.
     /// </summary>
     [ToolboxBitmap(typeof(Label))]
     public class DateEdit : TextBox
@@ -49,12 +50,39 @@ namespace Altetro
             Leave += new EventHandler(OnLeave);
         }
 
+        private EventHandler _ValueChanged;
+
+        /// <summary>
+        /// Raised when the Value is set. A Binding of the Value subscribes to it as it binds, before
+        /// it first shows the column; from then on a NULL date (DBNull) shows as an empty box and an
+        /// empty box gives DBNull back.
+        /// </summary>
+        public event EventHandler ValueChanged
+        {
+            add
+            {
+                Binding b = value.Target as Binding;
+                if (b != null)
+                {
+                    b.Format += (o, a) => { if (a.Value == DBNull.Value) a.Value = DateTime.MinValue; };
+                    b.Parse += (o, a) => { if (Text.Trim() == Txt.Prazno()) a.Value = DBNull.Value; };
+                }
+                _ValueChanged += value;
+            }
+            remove { _ValueChanged -= value; }
+        }
+
         [Category("Appearance")]
         [Description("Izražava datumsku vrijednost text propertya.")]
         public DateTime Value
         {
             get { return _Value; }
-            set { _Value = value; base.Text = _Value.ToString(Txt.DatumFormat()); }
+            set
+            {
+                _Value = value;
+                base.Text = value == DateTime.MinValue ? Txt.Prazno() : _Value.ToString(Txt.DatumFormat());
+                if (_ValueChanged != null) _ValueChanged(this, EventArgs.Empty);
+            }
         }
 
         public int Day

@@ -21,6 +21,10 @@ namespace Altetro
             // and the kinds of premises (ProstorKom).
             Table.Columns["Ocitovati"].ExtendedProperties.Add("Lista", new string[] { "Ne", "Mjesečno", "Tromjesečno", "Godišnje" });
             Table.Columns["TipPr"].ExtendedProperties.Add("opis", new string[] { "Ugostiteljstvo", "Trgovina", "Uredi", "Proizvodnja", "Skladište", "Obrt", "Ostalo" });
+            // A new premises (ProstorKom's too) starts with its amounts and its billing ("Ne") at 0,
+            // which Prostor's boxes bind.
+            foreach (string c in new[] { "Povrsina", "Place", "Koef_Posta", "Iznajm_Stari", "Odgodjeno_Placanje", "Ocitovati" })
+                Table.Columns[c].DefaultValue = 0;
         }
     }
 }

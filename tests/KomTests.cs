@@ -84,12 +84,28 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void Prostor_saves_a_new_premises_and_its_account()
+        public void Prostor_opens_on_a_premises_that_ProstorKom_saved_and_saves_a_new_one()
         {
-            TestDb.Sql("DELETE FROM PROSTOR WHERE SIFRA='P55'");
+            TestDb.Sql("DELETE FROM PROSTOR");
+            ProstorKom k = new ProstorKom();   // saves 0 with no amounts or contract dates typed
+            k.Show();
+            Field<TextBox>(k, "tbxZirani").Text = "0";
+            Call(k, "tbxZirani_Leave", k, EventArgs.Empty);
+            Call(k, "btnSave_Click", k, EventArgs.Empty);
+            k.Close();
             Prostor f = new Prostor();
             f.Show();
             TextBox code = Field<TextBox>(f, "textBox4");
+            code.Text = "0";
+            Call(f, "KupLeave", f, EventArgs.Empty);
+            DateEdit cjenik = Field<DateEdit>(f, "dateEdit1");
+            Assert.Equal("", cjenik.Text);   // DCJENIK is NULL
+            Field<NumEdit>(f, "numEdit2").Value = 45.75;
+            Field<NumEdit>(f, "numEdit2").DataBindings[0].WriteValue();
+            cjenik.DataBindings[0].WriteValue();
+            Call(f, "button2_Click", f, EventArgs.Empty);
+            Assert.Equal(45.75, Convert.ToDouble(Scalar("SELECT POVRSINA FROM PROSTOR WHERE SIFRA='0'")));
+            Assert.Equal(DBNull.Value, Scalar("SELECT DCJENIK FROM PROSTOR WHERE SIFRA='0'"));
             code.Text = "P55";
             Call(f, "KupLeave", f, EventArgs.Empty);
             Field<TextBox>(f, "textBox1").Text = "Dvorana";
