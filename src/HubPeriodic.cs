@@ -1229,7 +1229,7 @@ namespace Altetro
 
             paymentRow = paymentView.AddNew();
             paymentRow.BeginEdit();
-            paymentRow["IPL_DATUM"] = datum;
+            paymentRow["IPL_DATUM"] = datum.AddMonths(i * brMj);
             paymentRow["MJ"] = row["MJ"];
             paymentRow["MJ_NAZIV"] = row["MJ_NAZIV"];
             paymentRow["IPL_NAMJENA"] = row["IPL_NAMJENA"];
@@ -1245,10 +1245,6 @@ namespace Altetro
             paymentRow["IPL_ID"] = paymentId;
             paymentRow["IPL_STATUS"] = 0;
             paymentRow.EndEdit();
-
-            // Each next payment moves by brMj months. AddMonths clamps the day, so a 31.01 start
-            // gives 28.02 or 29.02, and from there every later date keeps the clamped day.
-            datum = datum.AddMonths(brMj);
             
          }
      
@@ -1264,8 +1260,6 @@ namespace Altetro
          if (printBtn.Mod == 0)
          {
             hub3Rep.Print();
-            // In print mode Update runs here and again after the branch. The second call has no
-            // pending changes, because the first call accepted them.
             paymentTable.Da.Update(paymentTable.Table);
          }
          // Preview 
@@ -1273,10 +1267,6 @@ namespace Altetro
          {
             hub3Rep.Preview();
          }
-
-         // In preview mode this is the only Update, so the payments are stored even when they are
-         // only previewed.
-         paymentTable.Da.Update(paymentTable.Table);
 
          exitBtn.Focus();
       }

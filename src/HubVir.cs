@@ -330,6 +330,7 @@ namespace Altetro
 			this.grid.Location = new System.Drawing.Point(0, 36);
 			this.grid.Name = "myGridView";
 			this.grid.ReadOnly = true;
+			this.grid.AllowUserToAddRows = false;
 			this.grid.Size = new System.Drawing.Size(608, 495);
 			this.grid.TabIndex = 5;
 			this.grid.TabStop = false;
@@ -662,7 +663,7 @@ namespace Altetro
 			// of "yyyyMMdd" 26 Aug. DANAG is compared as text, so it must use the same format.
 			d=d.AddDays(-this.opozDG.Value);
 			str=d.ToString("yyyyMMdd");
-			ret=Data.ExecuteCommand("DELETE FROM VIR_.DB WHERE "+ColumnName.FIL+"=2 and DANAG <='"+str +"' and "+ColumnName.F2+"='"+prikaziFIL.SelectedIndex+"'");
+			ret=Data.ExecuteCommand("DELETE FROM VIR WHERE "+ColumnName.FIL+"=2 and DANAG <='"+str +"' and "+ColumnName.F2+"='"+Filtr2.SelectedIndex+"'");
 			Javi.Poruka("Brisao stavki-> "+ret+"\n  Moguće izvorni dokument nije trajno izbrisan !!!");
 
 			// The table is cleared and refilled so deleted rows do not linger in memory. Selecting

@@ -633,16 +633,15 @@ namespace Altetro
             return Greska;
         }
         /// <summary>
-        /// Checks allowed characters on the raw text, then removes spaces and dashes, so a value
-        /// with spaces already fails the character check.
+        /// Removes spaces and dashes, then checks the allowed characters, so an IBAN typed in its
+        /// printed groups passes.
         /// </summary>
         public static bool ValidIban(string ibanValue)
         {
             bool flag = true;  // success
-            flag = System.Text.RegularExpressions.Regex.IsMatch(ibanValue, "^[A-Z0-9.]*$");
-
             ibanValue = ibanValue.Replace(" ", string.Empty);
             ibanValue = ibanValue.Replace("-", string.Empty);
+            flag = System.Text.RegularExpressions.Regex.IsMatch(ibanValue, "^[A-Z0-9.]*$");
             if (ibanValue.Length < 5)
             {
                 flag = false;
@@ -725,7 +724,7 @@ namespace Altetro
         public static string IbanFromZiro(string ziro)
         {
             string ibanVal = ziro.Replace("-", string.Empty);
-            string beginning = ibanVal + "HR00";
+            string beginning = ibanVal + "172700";   // HR00, H = 17 and R = 27
             int i = int.Parse(beginning.Substring(0, 1));   // izračun kontrole iz pretvorenog ziro računa i oznake zemlje
             for (int idx = 1; idx < beginning.Length; idx++)
             {
