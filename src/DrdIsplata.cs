@@ -752,11 +752,11 @@ namespace Altetro
 			FirebirdSql.Data.FirebirdClient.FbConnection conn = new MyConn().Conn;
 			conn.Open();
 			FirebirdSql.Data.FirebirdClient.FbDataReader fbDataReader = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn).ExecuteReader();
-			int number = 1;
+			int number = 0;
 			while (fbDataReader.Read())
 			{
 				// Only the last row read is kept, and it is read as Int16. If nothing is returned,
-				// the next number is 2.
+				// the next number is 1.
 				number = fbDataReader.GetInt16(0);
 			}
 			fbDataReader.Close();

@@ -49,7 +49,7 @@ namespace Altetro
             Tabela = new DataTable();
             Tablica = new DataView(Tabela);
             // Column order here is the order the grid labels in ColArray below are matched to.
-            string[] ColumnsT = { "Rbr", "KncProlaz", "Radnik", "Pol01", "Pol02", "uPlata", "Prijevoz", "Prehrana", "Bolovanje", "Ukupno" };
+            string[] ColumnsT = { "Rbr", "KncProlaz", "Radnik", "Pol01", "Pol02", "uPlata", "Prijevoz", "Prehrana", "Bolovanje", "Ukupno", "Iznos" };
             Data.AddTableColumns(Tabela, ColumnsT);
             Ispl = new TIsplate();
             vIsplaT02 = new DataView(Ispl.Table);

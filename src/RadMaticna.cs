@@ -303,11 +303,11 @@ namespace Altetro
      #region Filter_Data
 
      /// <summary>
-     /// Rebuilds the rows each time the panel is validated. Maticna is never cleared here, so
-     /// validating again appends a second copy of the rows.
+     /// Rebuilds the rows each time the panel is validated, from the employee entered.
      /// </summary>
      private void Check_Key(Object sender, CancelEventArgs e)
      {
+        dtMaticna.Clear();
         string radnik = fRadnik.Text.ToString();
         if (radnik == String.Empty)
           Radnik.RowFilter = "Id = '@'";

@@ -30,8 +30,9 @@ namespace Altetro
         {
             Table.TableName = "Korisnik";
             Polje = new string[] { KOR.ZIRO, KOR.SIFVRS, KOR.TIPSIF, KOR.NAZIV, KOR.ADRESA, KOR.POZIV, KOR.TEL, "OIB",
-                KOR.KORSIF, KOR.TIP, "IZNOS", KOR.DATUM, "OPIS" };
+                KOR.KORSIF, KOR.TIP, "IZNOS", KOR.DATUM, "OPIS", "MJESTO", "ZIROP", "ZASTUPNIK", "MEMO", "TR", "VRDOK", "MB" };
             Data.TableCommands(this, "KORISNIK", KOR.ZIRO, KOR.SIFVRS);
+            Table.Columns["IZNOS"].DefaultValue = 0.0;   // UdrugaUgovor binds it to a NumEdit, which takes no NULL
         }
     }
 }

@@ -79,7 +79,7 @@ namespace Opcina.Tests
             foreach (Control k in c.Controls) NoNewRow(k);
         }
 
-        static ToolStripMenuItem Item(ToolStripMenuItem menu, string text)
+        internal static ToolStripMenuItem Item(ToolStripMenuItem menu, string text)
         {
             foreach (ToolStripItem i in menu.DropDownItems)
                 if (i.Text == text) return (ToolStripMenuItem)i;
@@ -90,7 +90,7 @@ namespace Opcina.Tests
         static ToolStripMenuItem Menu(string text) { return Item(new GkMenu(), text); }
 
         /// <summary>Clicks the menu item; once its dialog is up, drives it and closes it.</summary>
-        static void Open(ToolStripItem item, Action<Form> drive)
+        internal static void Open(ToolStripItem item, Action<Form> drive)
         {
             Exception err = null;
             Timer t = new Timer { Interval = 50 };

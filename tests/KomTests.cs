@@ -111,6 +111,32 @@ namespace Opcina.Tests
             f.Close();
             Assert.Equal("Udruga B", Scalar("SELECT NAZIV FROM KORISNIK WHERE ZIRO=991").ToString().Trim());
         }
+
+        [Fact]
+        public void UdrugaUgovor_fills_the_contract_of_the_association_up_to_the_Word_step()
+        {
+            TestDb.Sql("DELETE FROM KORISNIK WHERE MB IN (101, 102)");
+            TestDb.Sql("INSERT INTO KORISNIK(ZIRO, SIFVRS, NAZIV, ADRESA, MJESTO, ZIROP, ZASTUPNIK, MEMO, TR, VRDOK, MB, IZNOS) VALUES('981', 8, 'Udruga A', 'Ulica 1', 'Split', '21000', 'Ivo Ivić', 'Sport', 'HR1210010051863000160', 0, 101, 1500.55)");
+            TestDb.Sql("INSERT INTO KORISNIK(ZIRO, SIFVRS, NAZIV, TR, VRDOK, MB) VALUES('982', 8, 'Udruga B', 'HR1210010051863000161', 0, 102)");
+            UdrugaUgovor u = null;
+            GkTests.Open(GkTests.Item(GkTests.Item(new KomMenu(), "Dotacije"), "Udruge - ugovori"), f =>
+            {
+                u = (UdrugaUgovor)f;
+                TextBox sifra = Field<TextBox>(u, "txtDBCode");
+                sifra.Text = "101";
+                Call(sifra, "OnLeave", EventArgs.Empty);   // leaving the box
+                Assert.Equal(1500.55, u.IZNOS.Value);
+                sifra.Text = "102";
+                Call(sifra, "OnEnter", EventArgs.Empty);
+                Call(sifra, "OnLeave", EventArgs.Empty);   // leaving the box
+                Assert.Equal("Udruga B", Field<TextBox>(u, "txtNazivKorisnika").Text);
+                Assert.Equal("HR1210010051863000161", u.IBAN.Text);
+                Assert.Equal(0, u.IZNOS.Value);
+                Assert.Equal("", u.ZASTUPNIK.Text);
+                Call(u, "PrintWord");   // Mono activates no COM class: it ends in its own catch
+            });
+            Assert.EndsWith("Udruga B", Field<string>(u, "d2"));
+        }
             [Fact]
         public void JlsUplatnica_fills_the_slip_with_the_open_amount_and_its_PDF417_carries_it()
         {

@@ -67,6 +67,85 @@ namespace Opcina.Tests
             Assert.Equal(2, Data.ExecuteReader("SELECT * FROM PLAKOEF"));
         }
     
+        static ToolStripMenuItem PlaGod(string text) =>
+            GkTests.Item(GkTests.Item(new PlaMenu(), "OBRAČUN MJESEČNOG POREZA I DOPRINOSA"), text);
+
+        [Fact]
+        public void DrdIsplata_numbers_the_first_payout_of_the_year_1()
+        {
+            TestDb.Sql("DELETE FROM ISPLATE"); TestDb.Sql("DELETE FROM PLADEF");
+            TestDb.Sql("INSERT INTO ISPLATE (VRSTA, BROJ, DATUM, BRUTO) VALUES ('000', 7, '" + (User.Godina - 1) + "-12-10', 100.5)");
+            string prvi = User.PrviPrvi;
+            User.PrviPrvi = "01.01." + User.Godina;   // as SetYear sets it at sign-in
+            int broj = 0;
+            try { GkTests.Open(GkTests.Item(new PlaMenu(), "&ISPLATA YU NAKNADE..."), f => broj = F<BrojEdit>(f, "numBroj").Value); }
+            finally { User.PrviPrvi = prvi; }
+            Assert.Equal(1, broj);
+        }
+
+        [Fact]
+        public void PlaVolonter_works_out_a_volunteers_contributions_from_the_rates()
+        {
+            TestDb.Sql("DELETE FROM RADNIK"); TestDb.Sql("DELETE FROM PLADEF");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, DJ_ID, PREZIME, IME, ADRESA, MJESTO, STATUS) VALUES ('001', '11', 'Anić', 'Ana', 'Ulica 1', 'Split', 'V')");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, DJ_ID, PREZIME, STATUS) VALUES ('002', '12', 'Barić', 'V')");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME) VALUES ('003', 'Cvitić')");
+            TestDb.Sql("INSERT INTO PLADEF (PERIOD, DATUM, OPPAYS, POREZ, PIOL2, PIOVOL) VALUES ('0226', '2026-02-28', 2, 10.5, 16.5, 25.25)");
+            PlaVolonter v = null;
+            GkTests.Open(GkTests.Item(new PlaMenu(), "V&OLONTERI..."), f =>
+            {
+                v = (PlaVolonter)f;
+                ComboBox volonteri = F<ComboFindItem>(v, "cmboDjelatnici");
+                Assert.Equal(2, volonteri.Items.Count);
+                volonteri.SelectedIndex = 1;   // Barić
+                Call(v, "cmboDjelatnici_Leave", v, EventArgs.Empty);
+            });
+            Assert.Equal(2753.45, F<NumEdit>(v, "txtNetoVol").Value);
+            Assert.Equal(289.11, F<NumEdit>(v, "txtPorez").Value);      // 10.5 %
+            Assert.Equal(454.32, F<NumEdit>(v, "txtZdravVol").Value);   // 16.5 %
+            Assert.Equal(557.57, F<NumEdit>(v, "txtPioVol").Value);     // 25.25 % less 5
+            Assert.Equal("12", F<DataRowView>(v, "row")["Dj_ID"]);
+        }
+
+        [Fact]
+        public void RadMaticna_lists_the_entered_employees_data_once()
+        {
+            TestDb.Sql("DELETE FROM RADNIK");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, ID, PREZIME, IME, MJESTO, DD_DJETETU1, DDMJESEC_DJETETU1, DDGODINA_DJETETU1) VALUES ('001', '1', 'Anić', 'Ana', 'Split', 0.7, 3, 2020)");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, ID, PREZIME) VALUES ('002', '2', 'Barić')");
+            // Not from its menu item: under Mono its grid fails as its window is made and the dialog ends.
+            RadMaticna r = new RadMaticna();
+            r.Show();
+            r.fRadnik.Text = "1";
+            Call(r, "Check_Key", r, new System.ComponentModel.CancelEventArgs());
+            Call(r, "Check_Key", r, new System.ComponentModel.CancelEventArgs());   // validated again
+            Assert.Equal(30, r.Maticna.Count);
+            r.fRadnik.Text = "2";
+            Call(r, "Check_Key", r, new System.ComponentModel.CancelEventArgs());
+            Assert.Equal(30, r.Maticna.Count);
+            Assert.Equal("2", r.Maticna[0]["Radnik"]);
+        }
+
+        [Fact]
+        public void PlaT0110_lists_the_years_payments_by_employee()
+        {
+            TestDb.Sql("DELETE FROM PLAAGREGPP");
+            TestDb.Sql("INSERT INTO PLAAGREGPP (RECTYPE, RADNIK, NAZIV, NACIN, ZIRORN2, KUMULATIV, PARTNERID1, PARTNERID4, IZNOSLIP) VALUES (1, '0001', 'Plaća', 'R', 'HR11', '01/26', 1, 1, 100.25)");
+            TestDb.Sql("INSERT INTO PLAAGREGPP (RECTYPE, RADNIK, ZIRORN2, KUMULATIV, PARTNERID1, PARTNERID4, IZNOSLIP) VALUES (1, '0001', 'HR11', '03/26', 2, 2, 50.10)");
+            TestDb.Sql("INSERT INTO PLAAGREGPP (RECTYPE, RADNIK, ZIRORN2, KUMULATIV, PARTNERID1, PARTNERID4, IZNOSLIP) VALUES (1, '0002', 'HR22', '02/26', 1, 1, 200.05)");
+            PlaT0110 t = null;
+            GkTests.Open(PlaGod("T0110 GODIŠNJI OBRAČUN ZA RADNIKA"), f =>
+            {
+                t = (PlaT0110)f;
+                t.fGodina.Value = 2026;
+                Call(t, "fGodina_Leave", t, EventArgs.Empty);
+            });
+            Assert.Equal(2, t.Tablica.Count);
+            Assert.Equal(150.35, (double)t.Tablica[0]["Iznos"], 2);
+            Assert.Equal(2, t.Tablica[0]["Ukupno"]);
+            Assert.Equal(200.05, (double)t.Tablica[1]["Iznos"], 2);
+        }
+
         [Fact]
         public void JoppdBroj_is_the_year_and_the_day_of_the_year()
         {
