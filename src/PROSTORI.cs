@@ -685,9 +685,10 @@ namespace Altetro {
           // switching kind shows the most recent entry of that kind, not the first.
           drvProstor = dvProstor[dvProstor.Count - 1];
           textBox4.Text = drvProstor["Sifra"].ToString();
-          // The customer view is filtered by the space's ID_Prostor value; single quotes are
-          // doubled so a quote in the value cannot end the filter literal.
-          dvKupci.RowFilter = "ID_Kupac = '" + drvProstor["ID_Prostor"].ToString().Replace("'", "''") + "'";
+          // The customer view is filtered by the space's ID_Prostor value, the customer's code
+          // (Sifra) that the search returns; single quotes are doubled so a quote in the value
+          // cannot end the filter literal.
+          dvKupci.RowFilter = "Sifra = '" + drvProstor["ID_Prostor"].ToString().Replace("'", "''") + "'";
        }
        textBox4.Focus();
     }
@@ -734,7 +735,7 @@ namespace Altetro {
     }
 
     private void textBox3_Leave(object sender, System.EventArgs e) {
-       dvKupci.RowFilter = "ID_Kupac = '" + textBox3.Text.Replace("'", "''") + "'";
+       dvKupci.RowFilter = "Sifra = '" + textBox3.Text.Replace("'", "''") + "'";
        // An ID with no matching customer reopens the search instead of keeping the typed value.
        if (dvKupci.Count == 0) {
           textBox3.Text = KupTrazi.Run(dvKupci);

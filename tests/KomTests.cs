@@ -84,34 +84,42 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void Prostor_opens_on_a_premises_that_ProstorKom_saved_and_saves_a_new_one()
+        public void Prostor_opens_on_a_premises_that_ProstorKom_saved_and_saves_it_with_its_customer()
         {
             TestDb.Sql("DELETE FROM PROSTOR");
-            ProstorKom k = new ProstorKom();   // saves 0 with no amounts or contract dates typed
-            k.Show();
-            Field<TextBox>(k, "tbxZirani").Text = "0";
-            Call(k, "tbxZirani_Leave", k, EventArgs.Empty);
-            Call(k, "btnSave_Click", k, EventArgs.Empty);
-            k.Close();
-            Prostor f = new Prostor();
-            f.Show();
-            TextBox code = Field<TextBox>(f, "textBox4");
-            code.Text = "0";
-            Call(f, "KupLeave", f, EventArgs.Empty);
-            DateEdit cjenik = Field<DateEdit>(f, "dateEdit1");
-            Assert.Equal("", cjenik.Text);   // DCJENIK is NULL
-            Field<NumEdit>(f, "numEdit2").Value = 45.75;
-            Field<NumEdit>(f, "numEdit2").DataBindings[0].WriteValue();
-            cjenik.DataBindings[0].WriteValue();
-            Call(f, "button2_Click", f, EventArgs.Empty);
-            Assert.Equal(45.75, Convert.ToDouble(Scalar("SELECT POVRSINA FROM PROSTOR WHERE SIFRA='0'")));
-            Assert.Equal(DBNull.Value, Scalar("SELECT DCJENIK FROM PROSTOR WHERE SIFRA='0'"));
-            code.Text = "P55";
-            Call(f, "KupLeave", f, EventArgs.Empty);
-            Field<TextBox>(f, "textBox1").Text = "Dvorana";
-            Call(f, "button2_Click", f, EventArgs.Empty);
-            f.Close();
+            TestDb.Sql("DELETE FROM KUPCI WHERE SIFRA='15'");
+            TestDb.Sql("INSERT INTO KUPCI (SIFRA, NAZIV) VALUES ('15', 'Obrt Lipa')");
+            ToolStripMenuItem prigoni = GkTests.Item(new KomMenu(), "Prigoni");
+            // ProstorKom saves premises 1 (kind 1) with no amounts or contract dates typed.
+            GkTests.Open(GkTests.Item(prigoni, "Prigoni - unos"), k =>
+            {
+                Field<TextBox>(k, "tbxZirani").Text = "1";
+                Call(k, "tbxZirani_Leave", k, EventArgs.Empty);
+                Call(k, "btnSave_Click", k, EventArgs.Empty);
+            });
+            string kupac = null;
+            GkTests.Open(GkTests.Item(prigoni, "Odluka"), f =>
+            {
+                Assert.Equal("1", Field<TextBox>(f, "textBox4").Text);   // the last premises of kind 1
+                DateEdit cjenik = Field<DateEdit>(f, "dateEdit1");
+                Assert.Equal("", cjenik.Text);   // DCJENIK is NULL
+                TextBox idKupca = Field<TextBox>(f, "textBox3");
+                idKupca.Text = "15";
+                Call(f, "textBox3_Leave", f, EventArgs.Empty);
+                kupac = Field<TextBox>(f, "textBox2").Text;
+                Field<NumEdit>(f, "numEdit2").Value = 45.75;
+                foreach (Control c in new Control[] { Field<NumEdit>(f, "numEdit2"), idKupca, cjenik }) c.DataBindings[0].WriteValue();
+                Call(f, "button2_Click", f, EventArgs.Empty);
+                Field<TextBox>(f, "textBox4").Text = "P55";   // an unknown code is a new premises
+                Call(f, "KupLeave", f, EventArgs.Empty);
+                Field<TextBox>(f, "textBox1").Text = "Dvorana";
+                Call(f, "button2_Click", f, EventArgs.Empty);
+            });
+            Assert.Equal("Obrt Lipa", kupac);
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PROSTOR WHERE SIFRA=@p0", "P55")));
+            Assert.Equal(45.75, Convert.ToDouble(Scalar("SELECT POVRSINA FROM PROSTOR WHERE SIFRA='1'")));
+            Assert.Equal("15", Scalar("SELECT ID_PROSTOR FROM PROSTOR WHERE SIFRA='1'").ToString().Trim());
+            Assert.Equal(DBNull.Value, Scalar("SELECT DCJENIK FROM PROSTOR WHERE SIFRA='1'"));
         }
 
         [Fact]
