@@ -153,24 +153,6 @@ namespace Opcina.Tests
             f.Close();
         }
 
-        /// <summary>Clicks DiMenu's item (its texts are hidden, so it is taken by its field) and
-        /// drives the dialog it opens.</summary>
-        static void Meni(string stavka, Action<Form> drive)
-        {
-            Exception err = null;
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
-                if (f == null) return;
-                t.Stop();
-                try { drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
-            };
-            t.Start();
-            try { Field<ToolStripMenuItem>(new DiMenu(), stavka).PerformClick(); } finally { t.Stop(); t.Dispose(); }
-            if (err != null) throw new Exception("driving the dialog failed", err);
-        }
-
         /// <summary>DiOtpisTem (DiMenu) makes the ledger lines of the year's write-offs; leaving the
         /// year again makes them anew. (Its print, which posts them, builds GkTemRep first, whose
         /// preview dialog stops at hidden strings.)</summary>
@@ -184,7 +166,8 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('9301', '" + User.Godina + "-03-01', 120.45)");
             TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('9302', '" + User.Godina + "-03-01', 99.99)");
             TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT) VALUES('9303', '" + User.Godina + "-06-30')");
-            Meni("mi5", f =>
+            // DiMenu's texts are hidden, so its item is taken by its field.
+            GkTests.Open(Field<ToolStripMenuItem>(new DiMenu(), "mi5"), f =>
             {
                 Field<DataGridView>(f, "dgPregled").AllowUserToAddRows = false;   // Mono's grid loses its own new row on a refill
                 Call(f, "CmdFilter", null, EventArgs.Empty);

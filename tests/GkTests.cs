@@ -89,21 +89,25 @@ namespace Opcina.Tests
         /// <summary>GkMenu's item of that text.</summary>
         static ToolStripMenuItem Menu(string text) { return Item(new GkMenu(), text); }
 
-        /// <summary>Clicks the menu item; once its dialog is up, drives it and closes it.</summary>
+        /// <summary>Clicks the menu item; once its dialog is up, drives it and closes it. A dialog
+        /// that closes before it is driven fails the test.</summary>
         internal static void Open(ToolStripItem item, Action<Form> drive)
         {
             Exception err = null;
+            bool driven = false;
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);   // the dialog the click opened
                 if (f == null) return;
                 t.Stop();
+                driven = true;
                 try { NoNewRow(f); drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
             };
             t.Start();
             try { item.PerformClick(); } finally { t.Stop(); t.Dispose(); }
             if (err != null) throw new Exception("driving the dialog failed", err);
+            Assert.True(driven, "the dialog of " + item.Text + " closed before it was driven");
         }
 
         /// <summary>A posted journal line as GkTem writes it (GkTem itself cannot post: its

@@ -31,24 +31,6 @@ namespace Opcina.Tests
             return -1;
         }
 
-        /// <summary>Clicks OstaloMenu's item; once its dialog is up, drives it and closes it.</summary>
-        static void Open(string text, Action<Form> drive)
-        {
-            Exception err = null;
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
-                if (f == null) return;
-                t.Stop();
-                try { drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
-            };
-            t.Start();
-            try { new OstaloMenu().DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == text).PerformClick(); }
-            finally { t.Stop(); t.Dispose(); }
-            if (err != null) throw new Exception("driving the dialog failed", err);
-        }
-
         [Fact]
         public void DataBws_opens_a_table_filters_a_name_by_part_and_saves_an_edit_on_closing()
         {
@@ -57,7 +39,7 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO IMOVINA (INVENTURNI, NAZIV) VALUES ('9902', 'Prijenosno računalo')");
             TestDb.Sql("INSERT INTO IMOVINA (INVENTURNI, NAZIV, NABAVNA) VALUES ('9903', 'Pisač', 99.99)");
             int imovina = Katalog("IMOVINA");
-            Open("Pregled podataka", f =>
+            GkTests.Open(GkTests.Item(new OstaloMenu(), "Pregled podataka"), f =>
             {
                 Field<ComboBox>(f, "lstTables").SelectedIndex = imovina;
                 DataView dv = Field<DataView>(f, "dataView");

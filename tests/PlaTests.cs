@@ -220,24 +220,6 @@ namespace Opcina.Tests
             Assert.Equal(936.0, form.Neto, 2);
         }
 
-        /// <summary>Clicks the menu item; once its dialog is up, drives it and closes it.</summary>
-        static void Open(ToolStripMenuItem menu, string text, Action<Form> drive)
-        {
-            Exception err = null;
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
-                if (f == null) return;
-                t.Stop();
-                try { drive(f); } catch (Exception ex) { err = ex; } finally { f.Close(); }
-            };
-            t.Start();
-            try { menu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == text).PerformClick(); }
-            finally { t.Stop(); t.Dispose(); }
-            if (err != null) throw new Exception("driving the dialog failed", err);
-        }
-
         /// <summary>The box's text as typing left it, then the release of the key.</summary>
         static void Key(ComboBox box, string text, Keys key)
         {
@@ -250,7 +232,7 @@ namespace Opcina.Tests
         {
             Payouts();
             TestDb.Sql("UPDATE ISPLATE SET BRUTO = 2000.55, PRIREZ = NULL WHERE RADNIK = '002'");
-            Open(new PlaMenu(), "&RADNICI...", f =>
+            GkTests.Open(GkTests.Item(new PlaMenu(), "&RADNICI..."), f =>
             {
                 PlaRadnik form = (PlaRadnik)f;
                 form.Mjesec.Text = "03.26";
