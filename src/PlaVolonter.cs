@@ -68,7 +68,8 @@ namespace Altetro
    ds2=new TPladef();Pladef=new DataView(ds2.Table);
    ds4=new TRadnik();((System.Data.Common.DbDataAdapter)ds4.Da).Fill(ds4.Table);
    vD=new DataView(ds4.Table);vD.RowFilter="Status='V'";vD.Sort="Prezime";
-   ds5=new TGk();Data.AddTableColumns(ds5.Table,new string[]{"IznosVol"});gkView=new DataView(ds5.Table);
+   // The ledger rows of a payout (cmboAzurirajMio_Click) also carry these fields, which GK does not store.
+   ds5=new TGk();Data.AddTableColumns(ds5.Table,new string[]{"IznosVol","DanPIO","Bitno","NazPrim","Primatelj","Vrijednost","Transakcija","IdJe","Pnb"});gkView=new DataView(ds5.Table);
    ds6=new TVir();vC=new DataView(ds6.Table);
    InitializeComponent();
    Text="Knjige volonterskih plaća : "+User.Naziv+" - 1.3";

@@ -161,6 +161,21 @@ namespace Altetro
             }
         }
 
+        /// <summary>
+        /// Mono's grid makes a cell current as its window is made and, open for entry on enter,
+        /// starts editing it then, not when it gets the focus; ending that edit takes the focus,
+        /// so the control that had it is validated while the grid is still binding, and a handler
+        /// that binds the grid there (RadMaticna's) leaves Mono's EndEdit without its cell. So the
+        /// window is made with the editing left to the focus, as .NET does.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            DataGridViewEditMode mode = EditMode;
+            if (mode == DataGridViewEditMode.EditOnEnter) EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
+            base.OnHandleCreated(e);
+            EditMode = mode;
+        }
+
         protected override void OnDataSourceChanged(EventArgs e)
         {
             base.OnDataSourceChanged(e);

@@ -85,27 +85,37 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void PlaVolonter_works_out_a_volunteers_contributions_from_the_rates()
+        public void PlaVolonter_saves_each_volunteers_payout_worked_out_from_the_rates()
         {
-            TestDb.Sql("DELETE FROM RADNIK"); TestDb.Sql("DELETE FROM PLADEF");
-            TestDb.Sql("INSERT INTO RADNIK (KOD, DJ_ID, PREZIME, IME, ADRESA, MJESTO, STATUS) VALUES ('001', '11', 'Anić', 'Ana', 'Ulica 1', 'Split', 'V')");
+            TestDb.Sql("DELETE FROM RADNIK"); TestDb.Sql("DELETE FROM PLADEF"); TestDb.Sql("DELETE FROM ISPLATE");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, DJ_ID, PREZIME, IME, ADRESA, MJESTO, STATUS, PREDONO) VALUES ('001', '11', 'Anić', 'Ana', 'Ulica 1', 'Split', 'V', 'P1')");
             TestDb.Sql("INSERT INTO RADNIK (KOD, DJ_ID, PREZIME, STATUS) VALUES ('002', '12', 'Barić', 'V')");
             TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME) VALUES ('003', 'Cvitić')");
             TestDb.Sql("INSERT INTO PLADEF (PERIOD, DATUM, OPPAYS, POREZ, PIOL2, PIOVOL) VALUES ('0226', '2026-02-28', 2, 10.5, 16.5, 25.25)");
-            PlaVolonter v = null;
-            GkTests.Open(GkTests.Item(new PlaMenu(), "V&OLONTERI..."), f =>
+            int volonteri = 0;
+            // Closing with the payment orders still to make makes them (K_HubTisk), each slip shown
+            // first: Hub3 binds a property whose name is a hidden string, so the job stops there,
+            // before the orders and the ledger lines (K_HubSave) are saved.
+            Exception stop = Record.Exception(() => GkTests.Open(GkTests.Item(new PlaMenu(), "V&OLONTERI..."), f =>
             {
-                v = (PlaVolonter)f;
-                ComboBox volonteri = F<ComboFindItem>(v, "cmboDjelatnici");
-                Assert.Equal(2, volonteri.Items.Count);
-                volonteri.SelectedIndex = 1;   // Barić
-                Call(v, "cmboDjelatnici_Leave", v, EventArgs.Empty);
-            });
-            Assert.Equal(2753.45, F<NumEdit>(v, "txtNetoVol").Value);
-            Assert.Equal(289.11, F<NumEdit>(v, "txtPorez").Value);      // 10.5 %
-            Assert.Equal(454.32, F<NumEdit>(v, "txtZdravVol").Value);   // 16.5 %
-            Assert.Equal(557.57, F<NumEdit>(v, "txtPioVol").Value);     // 25.25 % less 5
-            Assert.Equal("12", F<DataRowView>(v, "row")["Dj_ID"]);
+                ComboBox djelatnici = F<ComboFindItem>(f, "cmboDjelatnici");
+                SaveBtn obracunaj = F<SaveBtn>(f, "the_ok_button");
+                volonteri = djelatnici.Items.Count;
+                djelatnici.Focus(); obracunaj.Focus();   // Anić, on the net the form gives
+                obracunaj.PerformClick();   // saved; on to Barić
+                F<NumEdit>(f, "txtStopaPoreza").Value = 1234.56;   // his net, typed
+                obracunaj.Focus();
+                obracunaj.PerformClick();
+            }));
+            Assert.Equal(2, volonteri);
+            DataTable t = new DataTable();
+            Data.FillTable(t, "SELECT DJ_ID, PREDONO, OPPAYS, PIOOD, PIODO, NETOVOL, POREZ, ZDRAVVOL, PIOVOL, GROSSVOL FROM ISPLATE ORDER BY DJ_ID");
+            Assert.Equal(2, t.Rows.Count);
+            DateTime od = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1);
+            Assert.Equal(new object[] { "11", "P1", (short)2, od, od.AddMonths(1).AddDays(-1), 2753.45, 289.11, 454.32, 557.57, 137.67 }, t.Rows[0].ItemArray);
+            // 10.5 %, 16.5 %, 25.25 % less 5 and 5 % of the net
+            Assert.Equal(new object[] { "12", DBNull.Value, (short)2, od, od.AddMonths(1).AddDays(-1), 1234.56, 129.63, 203.7, 250.0, 61.73 }, t.Rows[1].ItemArray);
+            Assert.Contains("Hub3.BindControls", stop.StackTrace);
         }
 
         [Fact]
@@ -114,17 +124,25 @@ namespace Opcina.Tests
             TestDb.Sql("DELETE FROM RADNIK");
             TestDb.Sql("INSERT INTO RADNIK (KOD, ID, PREZIME, IME, MJESTO, DD_DJETETU1, DDMJESEC_DJETETU1, DDGODINA_DJETETU1) VALUES ('001', '1', 'Anić', 'Ana', 'Split', 0.7, 3, 2020)");
             TestDb.Sql("INSERT INTO RADNIK (KOD, ID, PREZIME) VALUES ('002', '2', 'Barić')");
-            // Not from its menu item: under Mono its grid fails as its window is made and the dialog ends.
-            RadMaticna r = new RadMaticna();
-            r.Show();
-            r.fRadnik.Text = "1";
-            Call(r, "Check_Key", r, new System.ComponentModel.CancelEventArgs());
-            Call(r, "Check_Key", r, new System.ComponentModel.CancelEventArgs());   // validated again
-            Assert.Equal(30, r.Maticna.Count);
-            r.fRadnik.Text = "2";
-            Call(r, "Check_Key", r, new System.ComponentModel.CancelEventArgs());
-            Assert.Equal(30, r.Maticna.Count);
-            Assert.Equal("2", r.Maticna[0]["Radnik"]);
+            int[] redova = new int[3];
+            object radnik = null, prikaz = null;
+            GkTests.Open(PlaGod("MATIČNA EVIDENCIJA RADNIKA"), f =>
+            {
+                RadMaticna r = (RadMaticna)f;
+                r.fRadnik.Text = "1";
+                r.fRadnik.Focus(); r.Grid.Focus();   // leaving the panel lists the employee
+                redova[0] = r.Maticna.Count;
+                r.fRadnik.Focus(); r.Grid.Focus();   // and again
+                redova[1] = r.Maticna.Count;
+                r.fRadnik.Text = "2";
+                r.fRadnik.Focus(); r.Grid.Focus();
+                redova[2] = r.Maticna.Count;
+                radnik = r.Maticna[0]["Radnik"];
+                prikaz = r.Grid.DataSource;
+            });
+            Assert.Equal(new[] { 30, 30, 30 }, redova);
+            Assert.Equal("2", radnik);
+            Assert.NotNull(prikaz);
         }
 
         [Fact]
