@@ -74,7 +74,8 @@ namespace Opcina.Tests
         [Fact]
         public void DrdIsplata_numbers_the_first_payout_of_the_year_1()
         {
-            TestDb.Sql("DELETE FROM ISPLATE"); TestDb.Sql("DELETE FROM PLADEF");
+            TestDb.Sql("DELETE FROM ISPLATE"); TestDb.Sql("DELETE FROM PLADEF"); TestDb.Sql("DELETE FROM RADNIK");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME) VALUES ('001', 'Anić')");   // with no worker the form closes
             TestDb.Sql("INSERT INTO ISPLATE (VRSTA, BROJ, DATUM, BRUTO) VALUES ('000', 7, '" + (User.Godina - 1) + "-12-10', 100.5)");
             string prvi = User.PrviPrvi;
             User.PrviPrvi = "01.01." + User.Godina;   // as SetYear sets it at sign-in
@@ -92,10 +93,11 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO RADNIK (KOD, DJ_ID, PREZIME, STATUS) VALUES ('002', '12', 'Barić', 'V')");
             TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME) VALUES ('003', 'Cvitić')");
             TestDb.Sql("INSERT INTO PLADEF (PERIOD, DATUM, OPPAYS, POREZ, PIOL2, PIOVOL) VALUES ('0226', '2026-02-28', 2, 10.5, 16.5, 25.25)");
+            TestDb.Sql("DELETE FROM VIR");
+            User.IspisVirmana = 0;   // the orders are not printed as slips (Hub3's binding is a hidden string)
             int volonteri = 0;
-            // Closing with the payment orders still to make makes them (K_HubTisk), each slip shown
-            // first: Hub3 binds a property whose name is a hidden string, so the job stops there,
-            // before the orders and the ledger lines (K_HubSave) are saved.
+            // Closing with the payment orders still to make saves them (K_HubTisk), then the ledger
+            // lines (K_HubSave), whose report is built first: its preview stops at a hidden string.
             Exception stop = Record.Exception(() => GkTests.Open(GkTests.Item(new PlaMenu(), "V&OLONTERI..."), f =>
             {
                 ComboBox djelatnici = F<ComboFindItem>(f, "cmboDjelatnici");
@@ -115,7 +117,11 @@ namespace Opcina.Tests
             Assert.Equal(new object[] { "11", "P1", (short)2, od, od.AddMonths(1).AddDays(-1), 2753.45, 289.11, 454.32, 557.57, 137.67 }, t.Rows[0].ItemArray);
             // 10.5 %, 16.5 %, 25.25 % less 5 and 5 % of the net
             Assert.Equal(new object[] { "12", DBNull.Value, (short)2, od, od.AddMonths(1).AddDays(-1), 1234.56, 129.63, 203.7, 250.0, 61.73 }, t.Rows[1].ItemArray);
-            Assert.Contains("Hub3.BindControls", stop.StackTrace);
+            DataTable vir = new DataTable();
+            Data.FillTable(vir, "SELECT NALOG, VRIJEDNOST, NAZPRIM FROM VIR ORDER BY NALOG");
+            Assert.Equal(new object[] { "M1301", "M1302", "M1310", "M1312" }, vir.Rows.Cast<DataRow>().Select(r => r["NALOG"].ToString().Trim()).ToArray());
+            Assert.Equal(new[] { 807.57, 658.02, 199.4, 418.74 }, vir.Rows.Cast<DataRow>().Select(r => Math.Round(Convert.ToDouble(r["VRIJEDNOST"]), 2)).ToArray());
+            Assert.True(stop.StackTrace.Contains("GkTemRep"), stop.ToString());
         }
 
         [Fact]
