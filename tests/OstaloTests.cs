@@ -93,21 +93,20 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO VIR (NALOZI, IPL_DATUM, IPL_IZNOS, IPL_ODOB, IPL_REFODOB, MJ) VALUES (4, '2020-01-31', 45.37, 'Plin', '01-0000', '10')");
             TestDb.Sql("INSERT INTO VIR (NALOZI, IPL_DATUM, IPL_IZNOS, IPL_ODOB) VALUES (4, '2020-02-15', 12.50, 'Voda')");
             TestDb.Poruke.Clear();
-            HubPeriodic f = new HubPeriodic();
-            f.Show();
-            TextBox iban = Field<TextBox>(f, "modelBox");
-            CancelEventArgs provjera = new CancelEventArgs();
-            foreach (string upis in new[] { "HR12 1001 0051 8630 0016 0", "1001005-1863000160" })   // as printed; a giro account
+            GkTests.Open(GkTests.Item(new OstaloMenu(), "HUB periodične uplatnice"), f =>
             {
-                iban.Text = upis;
-                f.GetType().GetMethod("modelBox_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { iban, provjera });
-            }
-            Assert.False(provjera.Cancel);
-            Assert.Empty(TestDb.Poruke);
-            Assert.Equal("HR1210010051863000160", iban.Text);
-
-            Call(f, "saveBtn_Click");   // monthly, from the first template
-            f.Close();
+                TextBox iban = Field<TextBox>(f, "modelBox");
+                CancelEventArgs provjera = new CancelEventArgs();
+                foreach (string upis in new[] { "HR12 1001 0051 8630 0016 0", "1001005-1863000160" })   // as printed; a giro account
+                {
+                    iban.Text = upis;
+                    f.GetType().GetMethod("modelBox_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { iban, provjera });
+                }
+                Assert.False(provjera.Cancel);
+                Assert.Empty(TestDb.Poruke);
+                Assert.Equal("HR1210010051863000160", iban.Text);
+                Call(f, "saveBtn_Click");   // monthly, from the first template
+            });
             DataTable uplate = new DataTable();
             Data.FillTable(uplate, "SELECT IPL_DATUM, IPL_IZNOS FROM VIR WHERE IPL_ID = 0 ORDER BY IPL_DATUM");
             DateTime prvi = new DateTime(DateTime.Now.Year, 1, 31);
@@ -122,13 +121,13 @@ namespace Opcina.Tests
             string danas = DateTime.Now.ToString("yyyyMMdd");
             foreach (var (vrsta, fil, danag, iznos) in new[] { (1, 2, "20200115", "10.25"), (0, 2, "20200115", "20.50"), (1, 2, danas, "30.75"), (1, 0, "20200115", "40.10") })
                 TestDb.Sql("INSERT INTO VIR (F2, FIL, DANAG, IZNOS) VALUES (" + vrsta + ", " + fil + ", '" + danag + "', " + iznos + ")");
-            HubVir f = new HubVir();
-            f.Show();
-            Field<ComboBox>(f, "Filtr2").SelectedIndex = 1;   // the orders of kind 1
-            Field<ComboBox>(f, "prikaziFIL").SelectedIndex = 2;   // that were sent
-            Field<IntEdit>(f, "opozDG").Value = 90;
-            Call(f, "Ok2_Click");
-            f.Close();
+            GkTests.Open(GkTests.Item(new OstaloMenu(), "Nalozi za isplatu"), f =>
+            {
+                Field<ComboBox>(f, "Filtr2").SelectedIndex = 1;   // the orders of kind 1
+                Field<ComboBox>(f, "prikaziFIL").SelectedIndex = 2;   // that were sent
+                Field<IntEdit>(f, "opozDG").Value = 90;
+                Call(f, "Ok2_Click");
+            });
             DataTable ostali = new DataTable();
             Data.FillTable(ostali, "SELECT IZNOS FROM VIR ORDER BY IZNOS");
             Assert.Equal(new[] { 20.50, 30.75, 40.10 }, ostali.Rows.Cast<DataRow>().Select(r => (double)r[0]));

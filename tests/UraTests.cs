@@ -222,26 +222,26 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 2, '2026-03-02', '2026-03-17', 500.30, 0, '7', 0)");
             TestDb.Sql("INSERT INTO ULAZ (VRSTA, BROJ, DATUM, PPV, IZNOS, PLACENO, PARTNER, ISPLACENO) VALUES ('URA', 3, '2026-03-03', '2026-03-03', 300, 300, '7', 1)");
 
-            UraOtv f = new UraOtv();
-            f.Show();
-            Application.DoEvents();
-            Assert.Equal(2, f.Racuni.Count);   // the paid one is not open
-            Assert.Equal(1300.55, f.TotRAZLIKA.Value, 2);
-            Assert.Equal(new[] { "Svi", "Drvo d.o.o." }, f.CBox.Items.Cast<string>());
+            GkTests.Open((ToolStripMenuItem)Polje(new UraMenu(), "mnOtv"), forma =>
+            {
+                UraOtv f = (UraOtv)forma;
+                Assert.Equal(2, f.Racuni.Count);   // the paid one is not open
+                Assert.Equal(1300.55, f.TotRAZLIKA.Value, 2);
+                Assert.Equal(new[] { "Svi", "Drvo d.o.o." }, f.CBox.Items.Cast<string>());
 
-            Zovi(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
-            Assert.Equal(800.25, ((NumEdit)Polje(f, "PLACENO")).Value, 2);   // what is left to pay
-            ((ProcesBtn)Polje(f, "Vrati")).PerformClick();
-            Assert.Equal(1, f.Racuni.Count);
-            Assert.Equal(500.30, f.TotRAZLIKA.Value, 2);
-            Assert.Equal(1, Convert.ToInt32(Skalar("SELECT ISPLACENO FROM ULAZ WHERE BROJ = 1")));
-            Assert.Equal(1000.45, Convert.ToDouble(Skalar("SELECT PLACENO FROM ULAZ WHERE BROJ = 1")), 2);
+                Zovi(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal(800.25, ((NumEdit)Polje(f, "PLACENO")).Value, 2);   // what is left to pay
+                ((ProcesBtn)Polje(f, "Vrati")).PerformClick();
+                Assert.Equal(1, f.Racuni.Count);
+                Assert.Equal(500.30, f.TotRAZLIKA.Value, 2);
+                Assert.Equal(1, Convert.ToInt32(Skalar("SELECT ISPLACENO FROM ULAZ WHERE BROJ = 1")));
+                Assert.Equal(1000.45, Convert.ToDouble(Skalar("SELECT PLACENO FROM ULAZ WHERE BROJ = 1")), 2);
 
-            ((DateEdit)Polje(f, "Datum")).Value = new DateTime(2026, 2, 1);   // a date with nothing open
-            Zovi(f, "Datum_Validated", f, EventArgs.Empty);
-            Assert.Equal(0, f.Racuni.Count);
-            Assert.Equal(0, f.TotRAZLIKA.Value);
-            f.Close();
+                ((DateEdit)Polje(f, "Datum")).Value = new DateTime(2026, 2, 1);   // a date with nothing open
+                Zovi(f, "Datum_Validated", f, EventArgs.Empty);
+                Assert.Equal(0, f.Racuni.Count);
+                Assert.Equal(0, f.TotRAZLIKA.Value);
+            });
         }
 
         [Fact]
