@@ -75,14 +75,19 @@ namespace Opcina.Tests
         public void DrdIsplata_numbers_the_first_payout_of_the_year_1()
         {
             TestDb.Sql("DELETE FROM ISPLATE"); TestDb.Sql("DELETE FROM PLADEF"); TestDb.Sql("DELETE FROM RADNIK");
-            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME) VALUES ('001', 'Anić')");   // with no worker the form closes
             TestDb.Sql("INSERT INTO ISPLATE (VRSTA, BROJ, DATUM, BRUTO) VALUES ('000', 7, '" + (User.Godina - 1) + "-12-10', 100.5)");
             string prvi = User.PrviPrvi;
             User.PrviPrvi = "01.01." + User.Godina;   // as SetYear sets it at sign-in
-            int broj = 0;
-            try { GkTests.Open(GkTests.Item(new PlaMenu(), "&ISPLATA YU NAKNADE..."), f => broj = F<BrojEdit>(f, "numBroj").Value); }
-            finally { User.PrviPrvi = prvi; }
-            Assert.Equal(1, broj);
+            // The form is taken at its first message (no rates are defined). With no worker it closes
+            // itself once its window is activated, which may come before the test's timer.
+            Form dialog = null;
+            Javi.Odgovor = (v, t) => { dialog = dialog ?? Application.OpenForms.Cast<Form>().Last(); return DialogResult.OK; };
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => { if (dialog != null && dialog.Visible) dialog.Close(); };
+            timer.Start();
+            try { GkTests.Item(new PlaMenu(), "&ISPLATA YU NAKNADE...").PerformClick(); }
+            finally { User.PrviPrvi = prvi; timer.Dispose(); TestDb.Init(); }
+            Assert.Equal(1, F<BrojEdit>(dialog, "numBroj").Value);
         }
 
         [Fact]
