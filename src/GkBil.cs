@@ -734,6 +734,7 @@ namespace Altetro {
 			foreach (DataRowView R in Gk)
 			{ 
 				kp= R["KPL"].ToString();
+				if (kp.Trim().Length==0) continue;
 				da= Convert.ToDouble(R["saldo"]);
 				AddRecord(Bilanca,mDatum,kp,"NEIZIspisa",da);
 			}

@@ -307,9 +307,9 @@ namespace Altetro
 				{
 					/* provjeri da li je prenesen saldo u novoj godini*/
 					string sifra = rBil["Sifra"].ToString();
-					// Any posting in the new year that names the account means its balance was
-					// already carried over, so the account is dropped.
-					GkView.RowFilter = "Konto='"+sifra+"' OR Konto2='"+sifra+"'";
+					// An opening line of the new year (month 0) that names the account means its
+					// balance was already carried over, so the account is dropped.
+					GkView.RowFilter = "Mjesec=0 AND (Konto='"+sifra+"' OR Konto2='"+sifra+"')";
 
 					if (GkView.Count > 0)
 					{

@@ -241,18 +241,22 @@ namespace Opcina.Tests
         public void Prenos_carries_each_accounts_net_balance_into_the_new_year_once()
         {
             LastYear();
+            // 2300 ended last year in credit and is posted in February before the transfer runs.
+            Line(new DateTime(God - 1, 9, 1), "3", 1, "2300", 0, 250.35);
+            Line(new DateTime(God, 2, 3), "1", 1, "2300", 0, 40.10);
             Prenos();
-            DataTable gk = Query("SELECT KONTO, DUGUJE, POTRAZUJE, MJESEC, DATUM FROM GK WHERE GODINA=" + God + " ORDER BY KONTO");
-            Assert.Equal(new[] { "1000", "4100", "6300" }, gk.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
-            Assert.Equal(new[] { 180.55, 120.20, 0.0 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["DUGUJE"])).ToArray());
-            Assert.Equal(new[] { 0.0, 0.0, 300.75 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POTRAZUJE"])).ToArray());
+            DataTable gk = Query("SELECT KONTO, DUGUJE, POTRAZUJE, MJESEC, DATUM FROM GK WHERE GODINA=" + God + " AND KODKNJIZ='Ppp' ORDER BY KONTO");
+            Assert.Equal(new[] { "1000", "2300", "4100", "6300" }, gk.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
+            Assert.Equal(new[] { 180.55, 0, 120.20, 0.0 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["DUGUJE"])).ToArray());
+            Assert.Equal(new[] { 0.0, 0.0, 300.75 }, gk.Rows.Cast<DataRow>().Where(r => r["KONTO"].ToString() != "2300").Select(r => Convert.ToDouble(r["POTRAZUJE"])).ToArray());
+            Assert.True(Convert.ToDouble(gk.Rows[1]["POTRAZUJE"]) > 0);
             Assert.All(gk.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["MJESEC"])));
             Assert.Equal(new DateTime(God, 1, 1), Convert.ToDateTime(gk.Rows[0]["DATUM"]));
             // Done once: a second run finds every balance carried over and closes.
             TestDb.Poruke.Clear();
             Prenos();
             Assert.Contains(TestDb.Poruke, p => p.StartsWith("Svi saldi su vec preneseni"));
-            Assert.Equal(3, Data.ExecuteReader("SELECT * FROM GK WHERE GODINA=" + God));
+            Assert.Equal(5, Data.ExecuteReader("SELECT * FROM GK WHERE GODINA=" + God));
         }
 
         static GkBil Bilanca(string datum)
@@ -305,17 +309,18 @@ namespace Opcina.Tests
         {
             string d = "31.12." + God;
             // Opening balances (month 0), a receivable's invoiced base and VAT, a liability's tax.
-            foreach (string r in new[] { "0|1000|180.55|0", "0|1001|20.20|0", "0|6300|0|200.75" })
+            foreach (string r in new[] { "0|1000|180.55|0", "0|1001|20.20|0", "0|6300|0|200.75", "0|2391|0|800.80" })
             {
                 string[] v = r.Split('|');
                 TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, POTRAZUJE) VALUES (1, 'PS', '" + God + "-01-01', " + God + ", " + v[0] + ", 'PS', '" + v[1] + "', " + v[2] + ", " + v[3] + ")");
             }
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, IP_OSNOVICA, IP_PDV) VALUES (1, '5', '" + God + "-05-01', " + God + ", 5, 'GK', '1310', 125.31, 100.25, 25.06)");
-            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, KPL, POTRAZUJE, IZ_POREZ, IZ_PDV) VALUES (2, '5', '" + God + "-05-01', " + God + ", 5, 'GK', '2300', '23120', 50.12, 40.10, 10.02)");
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, KPL, POTRAZUJE, IZ_POREZ, IZ_PDV) VALUES (2, '5', '" + God + "-05-01', " + God + ", 5, 'GK', '2391', '23120', 50.12, 40.10, 10.02)");
             GkBil bil = Bilanca(d);
             DataTable b = Query("SELECT KONTO, POCETNO, DUGUJE, NEIZISPISA FROM BILANCA WHERE DATUM = '" + d + "' ORDER BY KONTO");
-            Assert.Equal(new[] { "1000", "1001", "1310", "23120", "6300" }, b.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
-            Assert.Equal(new[] { 180.55, 20.20, 0, 0, -200.75 }, b.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POCETNO"])).ToArray());
+            // The opening line on 2391 has no KPL and so no tax item: no row without an account.
+            Assert.Equal(new[] { "1000", "1001", "1310", "23120", "2391", "6300" }, b.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
+            Assert.Equal(new[] { 180.55, 20.20, 0, 0, -800.80, -200.75 }, b.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POCETNO"])).ToArray());
             Assert.Equal(125.31, Convert.ToDouble(b.Rows[2]["DUGUJE"]), 6);
             Assert.Equal(50.12, Convert.ToDouble(b.Rows[3]["NEIZISPISA"]), 6);
             DataRowView grupa = bil.Qry.Cast<DataRowView>().Single(x => x["NAZIV"].ToString() == "UKUPNO GRUPA 100");
