@@ -63,6 +63,7 @@ namespace Altetro
 			this.SuspendLayout();
 			// Grid
 			this.Grid.AdjustWidth = 0;
+			this.Grid.AllowUserToAddRows = false;
 			this.Grid.BackgroundColor = System.Drawing.SystemColors.ControlLight;
 			this.Grid.ColArray = null;
 			this.Grid.DataMember = "";
@@ -182,9 +183,7 @@ namespace Altetro
 			sql.Append("       Left Join TPARTNER as c on a.SifraPartnera=c.SifraPartnera ");
 			sql.Append("       Left Join PARTNER as e on a.SifraPartnera=e.IDPARTNER ");
 			sql.Append("       Left Join PROSTOR as d on a.SifraProstora=d.SifraProstora ");
-			// The selected combo index is compared with the constant 1, so only the second view
-			// returns rows; every other choice yields an empty table and zero totals.
-			sql.Append(" Where 1=" + cmbParam.SelectedIndex + " ");
+			sql.Append(" Where 1=1 ");
 			Ds.Da.SelectCommand.CommandText = sql.ToString();
 			Ds.Da.Fill(Ds.Table);
 			decimal ukUkupno, ukVrijednost;
@@ -194,12 +193,12 @@ namespace Altetro
 				DataRowView row = Prostor[i];
 				decimal  Ukupno = Convert.ToDecimal(row["Ukupno"]);
 				decimal  Cijena = Convert.ToDecimal(row["NabCijena"]);
-				// Value is rounded to whole units; for example 3 pieces at 12.40 gives 37.
-				decimal  Vrijednost = Math.Round(Ukupno * Cijena);
+				// Value is rounded to cents; for example 3 pieces at 12.40 gives 37.20.
+				decimal  Vrijednost = Math.Round(Ukupno * Cijena, 2);
 				decimal  MpcVrijednost = 0;
 
 				if (cmbParam.SelectedIndex == 0)
-				   MpcVrijednost = Math.Round(Convert.ToDecimal(row["MPC"]) * Convert.ToDecimal(row["Zaliha"]));
+				   MpcVrijednost = Math.Round(Convert.ToDecimal(row["MPC"]) * Convert.ToDecimal(row["Zaliha"]), 2);
 				// The piece-count view shows the unit price in place of the line value.
 				if (cmbParam.SelectedIndex == 5)
 					Vrijednost = Cijena;
@@ -209,9 +208,6 @@ namespace Altetro
 				// 5 pieces show 2, then 7.
 				ukUkupno += Ukupno;
 				ukVrijednost += UkVrijednost;
-				// SifraProstora is overwritten with the row position, so the original code is lost
-				// from the grid and the report.
-				row["SifraProstora"] = i;
 				row["Kolicina"] = ukUkupno;
 				row["Cijena"] = UkVrijednost;
 				row["Vrijednost"] = ukVrijednost;

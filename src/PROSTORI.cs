@@ -108,7 +108,7 @@ namespace Altetro {
         numEdit2.DataBindings.Add(new Binding("Value",dvProstor, "Povrsina"));
         Data.Bind(ref textBox3, dvProstor, "ID_Prostor");
         Data.Bind(ref textBox2, dvKupci, "Naziv");
-        comboBox2.DataBindings.Add(new Binding("SelectedIndex",dvProstor, "Prostor"));
+        comboBox2.DataBindings.Add(new Binding("SelectedIndex",dvProstor, "Obveznik"));
         numEdit3.DataBindings.Add(new Binding("Value",dvProstor, "Place"));
 
         numEdit4.DataBindings.Add(new Binding("Value",dvProstor, "Koef_Posta"));

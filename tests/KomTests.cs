@@ -90,12 +90,15 @@ namespace Opcina.Tests
             TestDb.Sql("DELETE FROM KUPCI WHERE SIFRA='15'");
             TestDb.Sql("INSERT INTO KUPCI (SIFRA, NAZIV) VALUES ('15', 'Obrt Lipa')");
             ToolStripMenuItem prigoni = GkTests.Item(new KomMenu(), "Prigoni");
-            // ProstorKom saves premises 1 (kind 1) with no amounts or contract dates typed.
+            // ProstorKom saves premises 1 and 3 (of kinds 1 and 3) with no amounts or contract dates typed.
             GkTests.Open(GkTests.Item(prigoni, "Prigoni - unos"), k =>
             {
-                Field<TextBox>(k, "tbxZirani").Text = "1";
-                Call(k, "tbxZirani_Leave", k, EventArgs.Empty);
-                Call(k, "btnSave_Click", k, EventArgs.Empty);
+                foreach (string p in new[] { "1", "3" })
+                {
+                    Field<TextBox>(k, "tbxZirani").Text = p;
+                    Call(k, "tbxZirani_Leave", k, EventArgs.Empty);
+                    Call(k, "btnSave_Click", k, EventArgs.Empty);
+                }
             });
             string kupac = null;
             GkTests.Open(GkTests.Item(prigoni, "Odluka"), f =>
@@ -114,12 +117,19 @@ namespace Opcina.Tests
                 Call(f, "KupLeave", f, EventArgs.Empty);
                 Field<TextBox>(f, "textBox1").Text = "Dvorana";
                 Call(f, "button2_Click", f, EventArgs.Empty);
+                Field<ComboBox>(f, "comboBox1").SelectedIndex = 3;   // kind 3 shows premises 3
+                Assert.Equal("3", Field<TextBox>(f, "textBox4").Text);
+                ComboBox obveznik = Field<ComboBox>(f, "comboBox2");
+                obveznik.SelectedIndex = 1;   // Neporezni obveznik
+                obveznik.DataBindings[0].WriteValue();
+                Call(f, "button2_Click", f, EventArgs.Empty);
             });
             Assert.Equal("Obrt Lipa", kupac);
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PROSTOR WHERE SIFRA=@p0", "P55")));
             Assert.Equal(45.75, Convert.ToDouble(Scalar("SELECT POVRSINA FROM PROSTOR WHERE SIFRA='1'")));
             Assert.Equal("15", Scalar("SELECT ID_PROSTOR FROM PROSTOR WHERE SIFRA='1'").ToString().Trim());
             Assert.Equal(DBNull.Value, Scalar("SELECT DCJENIK FROM PROSTOR WHERE SIFRA='1'"));
+            Assert.Equal("3 1", Scalar("SELECT PROSTOR || ' ' || OBVEZNIK FROM PROSTOR WHERE SIFRA='3'"));
         }
 
         [Fact]
@@ -213,21 +223,22 @@ namespace Opcina.Tests
             f.Close();
         }
             [Fact]
-        public void ProList_lists_the_stock_of_the_premises_with_running_totals()
+        public void ProList_lists_each_premises_stock_in_cents_under_its_code_in_the_first_view()
         {
             TestDb.Sql("DELETE FROM PROIZVOD");
-            TestDb.Sql("DELETE FROM ARTIKL WHERE SIFRAARTIKLA IN ('A1', 'A2')");
-            TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NAZIV, NABCIJENA) VALUES('A1', 'Stol', 12.40)");
-            TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NAZIV, NABCIJENA) VALUES('A2', 'Stolica', 3)");
-            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P1', 'A1', 2)");
-            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P1', 'A2', 5)");
-            ProList f = new ProList();
-            Field<ComboBox>(f, "cmbParam").SelectedIndex = 1;
-            DataRow[] rows = f.Prostor.Table.Select("", "SifraProstora");
-            Assert.Equal(2, rows.Length);
-            Assert.Equal(7m, Convert.ToDecimal(rows[1]["Kolicina"]));
-            Assert.Equal(40m, Convert.ToDecimal(rows[1]["Vrijednost"]));
-            f.Close();
+            TestDb.Sql("DELETE FROM ARTIKL WHERE SIFRAARTIKLA IN ('S-1', 'S-2')");
+            TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NAZIV, NABCIJENA, MPC, ZALIHA) VALUES('S-1', 'Stol', 12.40, 15.90, 0)");
+            TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NABCIJENA, MPC, ZALIHA) VALUES('S-2', 3.35, 4.10, 0)");
+            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P7', 'S-1', 3)");
+            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P9', 'S-2', 10)");
+            GkTests.Open(GkTests.Item(GkTests.Item(new KomMenu(), "Prigoni"), "Žalba"), f =>
+            {
+                DataView v = ((ProList)f).Prostor;   // "Status. saldo & komitenti", shown on opening
+                Assert.Equal(2, v.Count);
+                Assert.Equal(new object[] { "P7", "S-1", 37.20m, 37.20m, "P9", "S-2", 33.50m, 70.70m }, new object[] {
+                    v[0]["SifraProstora"], v[0]["SifraArtikla"], Convert.ToDecimal(v[0]["Cijena"]), Convert.ToDecimal(v[0]["Vrijednost"]),
+                    v[1]["SifraProstora"], v[1]["SifraArtikla"], Convert.ToDecimal(v[1]["Cijena"]), Convert.ToDecimal(v[1]["Vrijednost"]) });
+            });
         }
 
         [Fact]
