@@ -353,7 +353,7 @@ namespace Altetro
             if (Gk.Count>0) GkTable.Table.Clear();
             GkTable.Da.Fill(GkTable.Table);
 
-            Gk.RowFilter=("DATUM<'" + PoDat.Text + "'" );
+            Gk.RowFilter=("(DATUM<'" + PoDat.Text + "' OR PRETHODNO=1)" );
             Donos = 0;
             foreach( DataRowView rowView in Gk)
             {

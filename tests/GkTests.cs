@@ -410,7 +410,7 @@ namespace Opcina.Tests
             string k = User.Kpl[6];
             foreach (string t in new[] { "GKKNJ", "TPLAN", "BILSALDA" }) TestDb.Sql("DELETE FROM " + t);
             foreach (string s in new[] { k, "6300", "4100" }) TestDb.Sql("INSERT INTO TPLAN (SIF) VALUES ('" + s + "')");
-            TestDb.Sql("INSERT INTO BILSALDA (KONTO, KOL, P_DUGUJE, P_POTRAZUJE) VALUES ('" + k + "', 1, 100, '')");
+            TestDb.Sql("INSERT INTO BILSALDA (KONTO, KOL, P_DUGUJE, P_POTRAZUJE) VALUES ('" + k + "', 1, 100.40, '')");
             foreach (string l in new[] { "1|02-01|" + k + "|500|6300", "2|03-10|" + k + "|200|6300", "3|03-12|4100|80|" + k, "4|04-02|4100|999|" + k })
             {
                 string[] v = l.Split('|');
@@ -422,9 +422,13 @@ namespace Opcina.Tests
                 b.PoDat.Value = new DateTime(God, 3, 1);
                 b.ZaDat.Value = new DateTime(God, 3, 31);
                 b.Glava_Leave(b, EventArgs.Empty);
-                Assert.Equal(600.0, b.Donos);
+                Assert.Equal(600.40, b.Donos, 6);
                 Assert.Equal(new[] { 200.0, 80.0 }, new[] { b.Primitak.Value, b.Izdatak.Value });
                 Assert.Equal(2, b.Gk.Count);
+                b.PoDat.Value = new DateTime(God, 1, 1);   // the opening row is dated on the first day
+                b.Glava_Leave(b, EventArgs.Empty);
+                Assert.Equal(100.40, b.Donos, 6);
+                Assert.Equal(new[] { 700.0, 80.0 }, new[] { b.Primitak.Value, b.Izdatak.Value });
             });
         }
 

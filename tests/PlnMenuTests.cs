@@ -75,11 +75,11 @@ namespace Opcina.Tests
             return stupci.Select(s => t.Rows[i][s] is double d ? (object)d : t.Rows[i][s].ToString().Trim()).ToArray();
         }
 
-        static void Gk(string datum, int mjesec, string konto, double duguje, double potrazuje, string pozicija = null)
+        static void Gk(string datum, int mjesec, string konto, double duguje, double potrazuje, string pozicija = null, string konto2 = null)
         {
-            TestDb.Sql("INSERT INTO GK (DATUM, GODINA, MJESEC, KONTO, DUGUJE, POTRAZUJE, POZICIJA) VALUES ('" + datum + "', " +
-                datum.Substring(0, 4) + ", " + mjesec + ", '" + konto + "', " + duguje + ", " + potrazuje + ", " +
-                (pozicija == null ? "NULL" : "'" + pozicija + "'") + ")");
+            TestDb.Sql("INSERT INTO GK (DATUM, GODINA, MJESEC, KONTO, DUGUJE, POTRAZUJE, POZICIJA, KONTO2) VALUES ('" + datum + "', " +
+                datum.Substring(0, 4) + ", " + mjesec + ", '" + konto + "', " + FormattableString.Invariant($"{duguje}, {potrazuje}") + ", " +
+                (pozicija == null ? "NULL" : "'" + pozicija + "'") + ", " + (konto2 == null ? "NULL" : "'" + konto2 + "'") + ")");
         }
 
         static void Klasifi()
@@ -121,10 +121,13 @@ namespace Opcina.Tests
                 Gk("2026-02-20", 2, "1121", 0, 400);
                 Gk("2026-02-20", 2, "3111", 400, 0);      // not a money account
                 Gk("2025-02-20", 2, "1111", 999, 0);      // another year
+                Gk("2026-03-05", 3, "3221", 250.35, 0, null, "1111");   // paid from the money account
+                Gk("2026-03-06", 3, "6331", 0, 120.10, null, "1121");   // received on it
                 DataTable t = Pregled<KeshFlow>(Meni(new IzvestMenu(), "Keš flow"), "11").Tablica;
-                Assert.Equal(2, t.Rows.Count);
+                Assert.Equal(3, t.Rows.Count);
                 Assert.Equal(new object[] { "0", 300.0, 0.0, 300.0 }, Red(t, 0, "MJESEC", "PRIMICI", "IZDACI", "SALDO"));
                 Assert.Equal(new object[] { "2", 1000.0, 400.0, 900.0 }, Red(t, 1, "MJESEC", "PRIMICI", "IZDACI", "SALDO"));
+                Assert.Equal(769.75, (double)t.Rows[2]["SALDO"], 6);
             }
             finally { User.Godina = godina; }
         }
