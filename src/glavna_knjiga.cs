@@ -253,14 +253,14 @@ namespace Altetro
 
 			/* ucitaj saldo konta */
 			string PCD = "01.01." + (lGodina.Value - 1);
-			// Balances are summed per account from the start of the previous year onward. The date
-			// is put into the SQL as a literal in day.month.year form.
+			// Balances are summed per account over the previous year. The dates are put into the
+			// SQL as literals in day.month.year form.
 			StringBuilder SelectStr = new StringBuilder("SELECT 0 AS Id, s.sifrasr AS Sifra, s.naslov AS Naslov ");
 			SelectStr.Append(",CAST(0 as INTEGER) AS SeqNo");
 			SelectStr.Append(",SUM(s.duguje) AS Duguje ");
 			SelectStr.Append(",SUM(s.potrazuje) AS Potrazuje ");
 			SelectStr.Append("FROM pkonto s ");
-			SelectStr.Append("WHERE s.DATUMD>='" + PCD + "'");
+			SelectStr.Append("WHERE s.DATUMD>='" + PCD + "' AND s.DATUMD<'01.01." + lGodina.Value + "'");
 			SelectStr.Append(" GROUP BY 1,2,3 ORDER BY s.SIFRASR");
 			((FbCommand)dsBilanca.Da.SelectCommand).CommandText = SelectStr.ToString();
 		

@@ -248,8 +248,7 @@ namespace Opcina.Tests
             DataTable gk = Query("SELECT KONTO, DUGUJE, POTRAZUJE, MJESEC, DATUM FROM GK WHERE GODINA=" + God + " AND KODKNJIZ='Ppp' ORDER BY KONTO");
             Assert.Equal(new[] { "1000", "2300", "4100", "6300" }, gk.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
             Assert.Equal(new[] { 180.55, 0, 120.20, 0.0 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["DUGUJE"])).ToArray());
-            Assert.Equal(new[] { 0.0, 0.0, 300.75 }, gk.Rows.Cast<DataRow>().Where(r => r["KONTO"].ToString() != "2300").Select(r => Convert.ToDouble(r["POTRAZUJE"])).ToArray());
-            Assert.True(Convert.ToDouble(gk.Rows[1]["POTRAZUJE"]) > 0);
+            Assert.Equal(new[] { 0.0, 250.35, 0.0, 300.75 }, gk.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POTRAZUJE"])).ToArray());
             Assert.All(gk.Rows.Cast<DataRow>(), r => Assert.Equal(0, Convert.ToInt32(r["MJESEC"])));
             Assert.Equal(new DateTime(God, 1, 1), Convert.ToDateTime(gk.Rows[0]["DATUM"]));
             // Done once: a second run finds every balance carried over and closes.
