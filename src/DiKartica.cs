@@ -304,8 +304,8 @@ namespace Altetro
       {
          // The asset view and the write-off view are both narrowed to the same inventory number,
          // so the card header and the grid show the same asset.
-         Imovina.RowFilter = "Inventurni = " + txtBroj.Text;
-         Otpis.RowFilter = "kol_pod = " + txtBroj.Text;
+         Imovina.RowFilter = "Inventurni = '" + txtBroj.Text + "'";
+         Otpis.RowFilter = "kol_pod = '" + txtBroj.Text + "'";
       }
 
       // Izlaz za stampanje

@@ -49,18 +49,18 @@ namespace Altetro
       /// </summary>
       private string[] polja =
                    {
-                    "Radnik.Id", "Prezime",  "Ime",
-                    "Ulica", "Mjesto", "Telefon",
-                    "Strucna_kval",  "Studij",   "Invalid",
+                    "Radnik.Id", "Prezime.Prezime",  "Ime.Ime",
+                    "Ulica.Ulica", "Mjesto.Mjesto", "Telefon.Telefon",
+                    "Strucna_kval.Strucna_kval",  "Studij.Studij",   "Invalid.Invalid",
                     "",
-                    "Dd_djetetu1", "DdMjesec_djetetu1",  "DdGodina_djetetu1",
-                    "Invalid_dijete1", "Studij_dijete1", "Ddisab_dijete1",
+                    "Dd_djetetu1.Dd_djetetu1", "DdMjesec_djetetu1.DdMjesec_djetetu1",  "DdGodina_djetetu1.DdGodina_djetetu1",
+                    "Invalid_dijete1.Invalid_dijete1", "Studij_dijete1.Studij_dijete1", "Ddisab_dijete1.Ddisab_dijete1",
                     "",
-                    "Dd_djetetu2", "DdMjesec_djetetu2",  "DdGodina_djetetu2",
-                    "Invalid_dijete2",  "Studij_dijete2",  "Ddisab_dijete2",
+                    "Dd_djetetu2.Dd_djetetu2", "DdMjesec_djetetu2.DdMjesec_djetetu2",  "DdGodina_djetetu2.DdGodina_djetetu2",
+                    "Invalid_dijete2.Invalid_dijete2",  "Studij_dijete2.Studij_dijete2",  "Ddisab_dijete2.Ddisab_dijete2",
                     "",
-                    "Dd_djetetu3",  "DdMjesec_djetetu3",  "DdGodina_djetetu3",
-							"Invalid_dijete3", "Studij_dijete3", "Ddisab_dijete3"
+                    "Dd_djetetu3.Dd_djetetu3",  "DdMjesec_djetetu3.DdMjesec_djetetu3",  "DdGodina_djetetu3.DdGodina_djetetu3",
+							"Invalid_dijete3.Invalid_dijete3", "Studij_dijete3.Studij_dijete3", "Ddisab_dijete3.Ddisab_dijete3"
 							   
 							  };
 
@@ -318,8 +318,7 @@ namespace Altetro
         {
           for (int i = 0; i < polja.Length; i++)
           {
-             // A name without a dot gives an array of length 1, so the row keeps only its label
-             // and no value.
+             // An empty entry gives an array of length 1, so the row keeps only its blank label.
              string[] array = polja[i].Split('.');
                   
              DataRowView row = Maticna.AddNew();

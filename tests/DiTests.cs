@@ -133,24 +133,28 @@ namespace Opcina.Tests
             f.Close();
         }
 
+        /// <summary>DiKartica (DiMenu) narrows the card to the chosen inventory number, which is text.</summary>
         [Fact]
         public void DiKartica_shows_the_write_offs_of_the_chosen_asset()
         {
             Prazno();
-            Imovina("9201", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
-            Imovina("9202", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
-            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('9201', '" + (G - 1) + "-12-31', 2000)");
-            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('9202', '" + (G - 1) + "-12-31', 1000)");
-            DiKartica f = new DiKartica();
-            f.Show();
-            Assert.Equal(0, f.Otpis.Count);
-            Field<TextBox>(f, "txtBroj").Text = "9201";
-            Call(f, "CmdFilter", null, EventArgs.Empty);
-            Assert.Equal("9201", f.Imovina[0]["Inventurni"]);
-            Assert.Equal(1, f.Imovina.Count);
-            Assert.Equal(2000.0, Convert.ToDouble(f.Otpis[0]["kol_vri"]));
-            foreach (DataRowView r in f.Otpis) Assert.NotEqual("9202", r["kol_pod"]);
-            f.Close();
+            foreach (string inv in new[] { "4417", "4418", "A-19" })
+                Imovina(inv, 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
+            TestDb.Sql("UPDATE IMOVINA SET TROSKOVI = 250.75");   // Mono validates every bound box on closing, and an empty cost does not parse
+            foreach (object[] o in new[] { new object[] { "4417", G - 2, "4200.30" }, new object[] { "4417", G - 1, "3150.25" }, new object[] { "4418", G - 1, "1000" }, new object[] { "A-19", G - 1, "99.99" } })
+                TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT, KOL_VRI) VALUES('" + o[0] + "', '" + o[1] + "-12-31', " + o[2] + ")");
+            GkTests.Open(Field<ToolStripMenuItem>(new DiMenu(), "mi4"), f =>
+            {
+                DiKartica k = (DiKartica)f;
+                Assert.Equal(0, k.Otpis.Count);
+                foreach (object[] izbor in new[] { new object[] { "4417", 4200.30, 3150.25 }, new object[] { "A-19", 99.99 } })
+                {
+                    Field<TextBox>(k, "txtBroj").Text = (string)izbor[0];
+                    Call(k, "CmdFilter", null, EventArgs.Empty);
+                    Assert.Equal(izbor, new[] { k.Imovina.Cast<DataRowView>().Single()["Inventurni"] }
+                        .Concat(k.Otpis.Cast<DataRowView>().Select(r => (object)Convert.ToDouble(r["kol_vri"]))).ToArray());
+                }
+            });
         }
 
         /// <summary>DiOtpisTem (DiMenu) makes the ledger lines of the year's write-offs; leaving the

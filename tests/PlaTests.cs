@@ -128,26 +128,27 @@ namespace Opcina.Tests
         public void RadMaticna_lists_the_entered_employees_data_once()
         {
             TestDb.Sql("DELETE FROM RADNIK");
-            TestDb.Sql("INSERT INTO RADNIK (KOD, ID, PREZIME, IME, MJESTO, DD_DJETETU1, DDMJESEC_DJETETU1, DDGODINA_DJETETU1) VALUES ('001', '1', 'Anić', 'Ana', 'Split', 0.7, 3, 2020)");
-            TestDb.Sql("INSERT INTO RADNIK (KOD, ID, PREZIME) VALUES ('002', '2', 'Barić')");
-            int[] redova = new int[3];
-            object radnik = null, prikaz = null;
+            TestDb.Sql("INSERT INTO RADNIK (KOD, ID, PREZIME, IME, MJESTO, DD_DJETETU1, DDMJESEC_DJETETU1, DDGODINA_DJETETU1) VALUES ('021', '21', 'Jurić', 'Petra', 'Bars', 0.75, 3, 2020)");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, ID, PREZIME, IME, MJESTO) VALUES ('022', '22', 'Kovač', 'Luka', 'Osijek')");
+            string[] redova = new string[3];
+            object prikaz = null;
+            // the rows' count, the employee, the surname, name and place and the first blank separator row
+            Func<RadMaticna, string> podaci = r => r.Maticna.Count + ": " + string.Join("|", new[] { 0, 1, 2, 4, 9 }.Select(i => r.Maticna[i]["Naziv_polja"] + "=" + r.Maticna[i]["Vrijednost"]));
             GkTests.Open(PlaGod("MATIČNA EVIDENCIJA RADNIKA"), f =>
             {
                 RadMaticna r = (RadMaticna)f;
-                r.fRadnik.Text = "1";
+                r.fRadnik.Text = "21";
                 r.fRadnik.Focus(); r.Grid.Focus();   // leaving the panel lists the employee
-                redova[0] = r.Maticna.Count;
+                redova[0] = podaci(r);
                 r.fRadnik.Focus(); r.Grid.Focus();   // and again
-                redova[1] = r.Maticna.Count;
-                r.fRadnik.Text = "2";
+                redova[1] = podaci(r);
+                r.fRadnik.Text = "22";
                 r.fRadnik.Focus(); r.Grid.Focus();
-                redova[2] = r.Maticna.Count;
-                radnik = r.Maticna[0]["Radnik"];
+                redova[2] = podaci(r);
                 prikaz = r.Grid.DataSource;
             });
-            Assert.Equal(new[] { 30, 30, 30 }, redova);
-            Assert.Equal("2", radnik);
+            string petra = "30: Radnik=21|Prezime=Jurić|Ime=Petra|Mjesto=Bars|=";
+            Assert.Equal(new[] { petra, petra, "30: Radnik=22|Prezime=Kovač|Ime=Luka|Mjesto=Osijek|=" }, redova);
             Assert.NotNull(prikaz);
         }
 
