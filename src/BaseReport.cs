@@ -189,6 +189,10 @@ namespace Altetro
                 // defines.
                 PdfImgControl.SaveAs = (SaveImageAs)SaveMod;
 
+                printDoc_EndPrint(this, new PrintEventArgs());
+                rowsCount = dataView.Count - 1;
+                if (dataView.Count == 0) rowPos = -1;
+
                 PdfPrintDocument pdfPD = new PdfPrintDocument(myPdfDocument, PdfImgControl);
                 pdfPD.PrintPage += new PrintPageEventHandler(printDoc_PrintPage);
                 
@@ -409,6 +413,7 @@ namespace Altetro
                 sF.Alignment = (StringAlignment)label.Alignment;
 
                 int height2 = height1;
+                layoutSize.Width = label.Width;
                 ev.Graphics.MeasureString(ctrlColumn, Band.Font, layoutSize, sF, out charFitted, out linesFilled);
                 // Only Near and Center cells are given multi-line height; Far-aligned cells stay
                 // one line high.
@@ -800,9 +805,8 @@ namespace Altetro
             for (int i = 0; i < cols.Length; i++)
             {
                 string[] colDef = cols[i].Split(a.q.탁킿().ToCharArray());
-                // The width is read from the fourth field here, while the Columns setter reads it
-                // from the third.
-                int colWidth = Convert.ToInt16(colDef[3]);
+                // The width is read from the third field, as in the Columns setter.
+                int colWidth = Convert.ToInt16(colDef[2]);
                 
                 if (colDef.Length > 4)
                 {
@@ -884,8 +888,8 @@ namespace Altetro
                 else
                     last = true;
 
-                // kljuc keeps the last group drawn across pages. It is not reset in EndPrint, so a
-                // second print of the same data skips the first group header.
+                // kljuc keeps the last group drawn across pages. It is reset in EndPrint, so each
+                // print starts with the first group header.
                 if (kljuc != gKey)
                 {
                     int rest = maxY - bandY - detH;
@@ -917,6 +921,11 @@ namespace Altetro
 
             if (!ev.HasMorePages && Svi)
                 DrawBand(SumaryBand, ev);
+        }
+        protected override void printDoc_EndPrint(object Sender, PrintEventArgs ev)
+        {
+            base.printDoc_EndPrint(Sender, ev);
+            kljuc = a.q.탁큽();
         }
     }
     public class BookReport : StandardReport
