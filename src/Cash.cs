@@ -326,7 +326,7 @@ namespace Altetro
         }
 
         private void GkBlagIzvest_Load(object sender, System.EventArgs e) {
-            Vrsta="ULAZ";
+            Vrsta=sVrsta;
             Grid.DataSource = Gk;
             Grid.AdjustWidth = 2;
             Grid.ColArray = new string[] {"Zap", "Datum", "P", "Opis", "Primitak", "Izdatak", "Dob"};
@@ -350,7 +350,7 @@ namespace Altetro
 
             GkTable.Da.SelectCommand.CommandText = sb.ToString();
 
-            if (Gk.Count>0) GkTable.Table.Clear();
+            if (GkTable.Table.Rows.Count>0) GkTable.Table.Clear();
             GkTable.Da.Fill(GkTable.Table);
 
             Gk.RowFilter=("(DATUM<'" + PoDat.Text + "' OR PRETHODNO=1)" );
