@@ -20,9 +20,9 @@ namespace Altetro
          PrintMargins = new Margins(130, 130, 60, 40);
          PageHeader.Height = 105;
 
-         // The title takes the inventory number from the first asset row, so the asset filter must
-         // leave at least one row.
-         Naslov.Text = Global.NaslovDugKart() + frmRpt.Imovina[0]["Inventurni"].ToString();
+         // The title takes the inventory number from the first asset row, or omits it when the asset
+         // filter leaves no row.
+         Naslov.Text = Global.NaslovDugKart() + (frmRpt.Imovina.Count > 0 ? frmRpt.Imovina[0]["Inventurni"].ToString() : "");
          Naslov.Top = 60;
          // The second title and the page number are removed, so the card prints with one title and
          // no page counter.
