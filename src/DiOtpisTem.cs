@@ -233,7 +233,7 @@ namespace Altetro
          sb.Append(@"SELECT "); // 0 - 3
          sb.Append(@"Inventar.SifraPodgr, Inventar.SifraPodgrK, Otp.kol_pod, Otp.kol_dat ");
          sb.Append(@"FROM Inventar INNER JOIN Otp ON (Inventar.Inventurni = Otp.kol_pod) ");
-         sb.Append(@"WHERE Inventar.DatumObra Between '01.01." + godina + @"' And '25.12." + godina +
+         sb.Append(@"WHERE Inventar.DatumObra Between '01.01." + godina + @"' And '31.12." + godina +
          @"' ");
          sb.Append(@"ORDER BY Inventar.SifraPodgr, ");
          sb.Append(@"Inventar.SifraPodgrK");
