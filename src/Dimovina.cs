@@ -627,6 +627,7 @@ namespace Altetro {
 				case 3: x = 50; break;
 				case 4: x = 10; break;
 			}
+			if (x == 0) return;
 			Drv.BeginEdit();
 			Drv[a.q.큼탇()] = 100 / x;
 			Drv[a.q.큼킏()] = x;
@@ -657,6 +658,7 @@ namespace Altetro {
 				TxtID.Focus();
 				return;
 			}
+			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
 
