@@ -645,11 +645,16 @@ namespace Altetro
                 drv[a.q.킠킞()] = txtMjesto.Text;
                 drv.EndEdit();
                 // Pushes the table's pending changes to the database. On failure the error is
-                // shown and the form still closes, so unsaved edits are lost.
+                // shown and the form stays open with the edits kept.
                 tDobav.Da.Update(tDobav.Table);
                 tDobav.Table.AcceptChanges();
             }
-            catch (Exception ex) { Javi.Poruka(2, ex.ToString()); }
+            catch (Exception ex)
+            {
+                Javi.Poruka(2, ex.ToString());
+                DialogResult = DialogResult.None;
+                return;
+            }
             Close();
         }
     }
