@@ -78,11 +78,15 @@ namespace Altetro
             string post = DateTime.Now.ToString(Txt.LogFormat()) + Txt.LogPoslano() + to.ToString() + Txt.Separator() + FileName;
             try
             {
-                MailMessage mail = new MailMessage(User.Email, to, from, subj);
-                mail.Headers.Add(Txt.MailZaglavlje(), User.Email);
-                mail.Attachments.Add(new Attachment(FileName));
-                SmtpClient client = new SmtpClient(User.MailServer);
-                client.Send(mail);
+                using (MailMessage mail = new MailMessage(User.Email, to, from, subj))
+                {
+                    mail.Headers.Add(Txt.MailZaglavlje(), User.Email);
+                    mail.Attachments.Add(new Attachment(FileName));
+                    using (SmtpClient client = new SmtpClient(User.MailServer))
+                    {
+                        client.Send(mail);
+                    }
+                }
             }
             catch (Exception)
             {
