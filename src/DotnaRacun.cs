@@ -411,9 +411,9 @@ this.PerformLayout();
 			case 9: textBox3.Text=a.q.탁큽(); nm=a.q.탊킁(); break;
 			case 10: textBox3.Text=a.q.탁큽(); nm=a.q.탊킠(); break;
 			}
-			// Needs textBox1 to hold at least four characters. The text is user-editable, and a
-			// shorter value makes Substring throw.
-			string s=textBox1.Text.Substring(0,2)+a.q.킯킰()+textBox1.Text.Substring(2,2);
+			// Expects textBox1 to hold at least four characters. The text is user-editable, so a
+			// shorter value is padded with spaces before it is split.
+			string s=textBox1.Text.PadRight(4).Substring(0,2)+a.q.킯킰()+textBox1.Text.PadRight(4).Substring(2,2);
 			textBox2.Text=nm+a.q.탏()+s;
 			dvKorisnik.RowFilter=a.q.큳탐()+vrsta+a.q.탊킯();
 			// Numbers the payers 1..Count in the view's sort order within the chosen kind.
@@ -433,9 +433,9 @@ this.PerformLayout();
 			var tv=new TVir();
 			var dv=new DataView(tv.Table);
 			// Appends the number range to the kind filter. This narrowed view is also what the
-			// save button records, so only the printed range is stored. Repeated prints keep
-			// appending until the kind changes and resets RowFilter.
-			dvKorisnik.RowFilter=dvKorisnik.RowFilter+a.q.탊탒()+numEdit3.Text+a.q.탊큳()+numEdit4.Text+a.q.탁큭();
+			// save button records, so only the printed range is stored. Each print rebuilds the
+			// filter from the kind, so only the current range applies.
+			dvKorisnik.RowFilter=a.q.큳탐()+vrsta+a.q.탊킯()+a.q.탊탒()+numEdit3.Text+a.q.탊큳()+numEdit4.Text+a.q.탁큭();
 			foreach(DataRowView dr in dvKorisnik) {
 				var nr=dv.AddNew(); nr.BeginEdit();
 				nr[a.q.큗()]=textBox2.Text+a.q.탏()+dr[a.q.탁킷()].ToString();
