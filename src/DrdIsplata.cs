@@ -744,6 +744,7 @@ namespace Altetro
 			this.paymentDate = DateTime.Now;
 			this.cmbKind.SelectedIndex = 0;
 			this.NewIsplata();
+			this.cmbKind_SelectedIndexChanged(this.cmbKind, EventArgs.Empty);
 		}
 
 		private int GetNextNumber()
