@@ -322,6 +322,10 @@ namespace Altetro
       }
       // SelectedIndex is used as a row index into dwRadnik, so the combo and the view must stay in
       // the same order; row is kept public because the report reads the header fields from it.
+      if (fMaticniBroj.SelectedIndex < 0)
+      {
+        return;
+      }
       row=dwRadnik[fMaticniBroj.SelectedIndex];
       string radnik=row["MBR"].ToString();
       StringBuilder sb=new StringBuilder ("select (iif(p.mt='',p.sif,p.mt)) as idmt,(iif(p.naz='',p.ime,p.naz)) as radnik,");
@@ -334,9 +338,10 @@ namespace Altetro
       sb.Append("left outer join knjiz1.spk_opcs_kart so on so.ids=s.id ");
       sb.Append("left outer join knjiz1.opcine_terr su on su.sif=s.sif_rgp ");
       sb.Append("left outer join knjiz1.delavci p on p.sif=s.idp ");
-      // The key is rebuilt from siv.mt and siv.mt1 in the same "a-b" form as MBR, with nulls as
+      sb.Append("left outer join knjiz1.deklara4 iv on iv.mt=siv.mt1 ");
+      // The key is rebuilt from iv.mt8 and iv.mt9 in the same "a-b" form as MBR, with nulls as
       // empty strings, so it can be compared with the selected combo text passed as @mbr.
-      sb.Append("where iif(isnull(siv.mt),'',siv.mt)||'-'||iif(isnull(siv.mt1),'',siv.mt1)=@mbr ");
+      sb.Append("where iif(isnull(iv.mt8),'',iv.mt8)||'-'||iif(isnull(iv.mt9),'',iv.mt9)=@mbr ");
       sb.Append("and siv.dat2>='"+datumOd+"' and siv.dat1<='"+datumDO+"' ");
       sb.Append("order by s.dat1");
       System.Data.Common.DbCommand cmd=trIsplate.SelectCmnd;
