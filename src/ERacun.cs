@@ -267,7 +267,7 @@ namespace Altetro
             return new XElement(cac + s.F156(),
                       new XElement(cbc + s.F78(), Convert.ToInt16(drv[s.F157()]).ToString()),
                       new XElement(cbc + s.F158(),
-                          new XAttribute(s.F159(), s.F2()),
+                          new XAttribute(s.F159(), vrPDV.ContainsKey(drv[s.F256()].ToString()) ? vrPDV[drv[s.F256()].ToString()] : s.F2()),
                           Convert.ToDouble(drv[s.F160()]).ToString(s.F161()).Replace(s.F162(), s.F163())),
                       new XElement(cbc + s.F164(), currencyId, Udf.NumPointSep(drv[s.F165()])),
                       new XElement(cac + s.F166(),
@@ -504,10 +504,10 @@ namespace Altetro
             xRac.Posta = party.Element(cac + s.F133()).Element(cac + s.F135()).Element(cbc + s.F138()).Value;
             xRac.Grad = party.Element(cac + s.F133()).Element(cac + s.F135()).Element(cbc + s.F137()).Value;
             xRac.Drzava = ChildValue(party.Element(cac + s.F133()).Element(cac + s.F135()),
-                                     party.Element(cac + s.F133()).Element(cac + s.F135()).Element(cbc + s.F137()), s.F37());
+                                     party.Element(cac + s.F133()).Element(cac + s.F135()).Elements(cac + s.F28()).Elements(cbc + s.F20()).FirstOrDefault(), s.F37());
             xRac.Osoba = ChildValue(party.Element(cac + s.F147()),
                                     party.Element(cac + s.F147()).Element(cbc + s.F120()), s.F61());
-            xRac.Mail = ElementValue(party.Element(cac + s.F147()).Element(cbc + s.F151()), s.F61());
+            xRac.Mail = ElementValue(party.Elements(cac + s.F148()).Elements(cbc + s.F151()).FirstOrDefault(), s.F61());
 
             ArrayList rows;
             while (true)
@@ -535,17 +535,17 @@ namespace Altetro
             FbCommand cmd = new FbCommand(sql, conn);
             conn.Open();
             FbDataReader reader = cmd.ExecuteReader();
-            int sub = 0;
+            int sub = 1;
             while (reader.Read())
             {
                 int existing = reader.GetInt32(0);
                 if (existing != 0)
                 {
-                    sub++;
                     if (sub < existing)
                     {
                         break;
                     }
+                    sub++;
                 }
             }
             reader.Close();
@@ -606,7 +606,7 @@ namespace Altetro
                 XElement price = line.Element(cac + s.F199()).Element(cbc + s.F200());
                 if (price != null)
                 {
-                    row[s.F165()] = Convert.ToDouble(price.Value.Replace(s.F163(), s.F162()));
+                    row[s.F173()] = Convert.ToDouble(price.Value.Replace(s.F163(), s.F162()));
                 }
                 XElement charge = line.Element(cac + s.F166());
                 if (charge != null)
@@ -618,7 +618,7 @@ namespace Altetro
                     }
                 }
                 string amount = line.Element(cbc + s.F164()).Value.Replace(s.F163(), s.F162());
-                row[s.F173()] = Convert.ToDouble(amount);
+                row[s.F165()] = Convert.ToDouble(amount);
             }
         }
 
