@@ -443,8 +443,9 @@ namespace Altetro
       {
          string vSel       = "Bez selekcije";
          // "Bez selekcije" is the marker for no filter, both here and in refreshLwv2.
-         if (Naziv == "Bez selekcije" || tip < 0) 
+         if (Naziv == "Bez selekcije" || Naziv == "" || tip < 0) 
             return vSel;
+         str = str.Replace("'", "''");
 
          switch (tip)
          {
