@@ -298,10 +298,10 @@ namespace Altetro
         {
             // Holds the year after the selected one, e.g. 2019 gives "2020".
             edBrojFienum = (edBrojFirme.Value + 1).ToString();
-            // The label shows only the last segment of User.Earhiva followed by the year; with no
+            // The tool tip shows only the last segment of User.Earhiva followed by the year; with no
             // backslash, LastIndexOf gives -1 and the whole string is kept.
             string be_path = User.Earhiva.Substring(User.Earhiva.LastIndexOf('\\') + 1);
-            edPath.Text = "Restore iz arhive: " + be_path + edBrojFirme.Value;
+            myToolTip.SetToolTip(edPath, "Restore iz arhive: " + be_path + edBrojFirme.Value);
         }
 
         private void Fill_Grid(object sender, EventArgs e)
@@ -372,8 +372,11 @@ namespace Altetro
                         }
                         // SALDKON gets a second pass after its normal copy, adding rows from later
                         // years under the PRIMKA check in Copy_Data_Psaldo.
-                        if (strTable == "SALDKON")
-                            Copy_Data_Psaldo();
+                        if (strTable == "SALDKON" && !Copy_Data_Psaldo())
+                        {
+                            copyOK = false;
+                            break;
+                        }
                     }
 
                     // Final report
@@ -415,15 +418,23 @@ namespace Altetro
 
             // Create text report
             string repFname = folderPath + "Restore.txt";
-            StreamWriter strWriter = new StreamWriter(repFname, false);
+            try
+            {
+                StreamWriter strWriter = new StreamWriter(repFname, false);
 
-            foreach (object obj in lBox.Items)
-                strWriter.Write(obj.ToString() + Environment.NewLine);
+                foreach (object obj in lBox.Items)
+                    strWriter.Write(obj.ToString() + Environment.NewLine);
 
-            strWriter.Close();
+                strWriter.Close();
 
-            lBox.Items.Add("");
-            lBox.Items.Add(@"Spremljeno rješenje u fajl: " + repFname);
+                lBox.Items.Add("");
+                lBox.Items.Add(@"Spremljeno rješenje u fajl: " + repFname);
+            }
+            catch
+            {
+                lBox.Items.Add("");
+                lBox.Items.Add(@"Rješenje nije moguće spremiti u fajl: " + repFname);
+            }
 
             btnExit.Focus();
             this.Cursor = Cursors.Default;
@@ -648,8 +659,7 @@ namespace Altetro
 
         private bool Create_Folder()
         {
-            // Whatever is in edPath becomes the folder, including the descriptive text written by
-            // Fill_Grid when no folder was chosen.
+            // Whatever is in edPath becomes the folder.
             folderPath = edPath.Text + @"\";
             try
             {
@@ -876,11 +886,11 @@ namespace Altetro
             {
                 string fieldValue = r[i].ToString();
                 // DATE values are written as day.month.year text.
-                if (Convert.ToInt16(dataView[i]["TYPE"]) == 12)
+                if (Convert.ToInt16(dataView[i]["TYPE"]) == 12 && r[i] != DBNull.Value)
                 {
                     fieldValue = Convert.ToDateTime(r[i]).ToString("dd.MM.yyyy");
                 }
-                if (Convert.ToInt16(dataView[i]["TYPE"]) == 35)
+                if (Convert.ToInt16(dataView[i]["TYPE"]) == 35 && r[i] != DBNull.Value)
                 {
                     fieldValue = Convert.ToDateTime(r[i]).ToString();
                 }
@@ -988,9 +998,8 @@ namespace Altetro
                 byteCount = byteCount.Replace(@"2005", edBrojFirme.Value.ToString());
                 byteCount = byteCount.Replace(@"2006", (edBrojFirme.Value + 1).ToString());
 
-                // The check is case-sensitive, so only a filter written with upper-case AND limits
-                // the select to its first 5 rows; the lower-case "where" does not matter.
-                if (whereStr.IndexOf(@"AND") > -1)
+                // Only the Partner table is limited to its first 5 rows.
+                if (tableName == @"Partner")
                 {
                     selectStr = selectStr.Replace(@"SELECT ", @"SELECT FIRST 5 ");
                 }
