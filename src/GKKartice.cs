@@ -240,6 +240,7 @@ namespace Altetro
       Konto.Da.SelectCommand.CommandText = sbSql.ToString();
       // The account table is emptied before refilling so that changing the year does not pile one
       // year's accounts onto another's.
+      dvKonto.RowFilter = "";
       if(dvKonto.Count > 0)
         Konto.Table.Clear();
       Konto.Da.Fill(Konto.Table);
@@ -285,6 +286,11 @@ namespace Altetro
     // Stampaj dokument
     private void btnPrint_Click(object sender, System.EventArgs e)
     {
+      if(Kartice.Count == 0)
+      {
+        Javi.Poruka(Sys.A08379.k());
+        return;
+      }
       GkKarticeRep rep = new GkKarticeRep(this);
       if(btnPrint.Mod == 1)
         rep.Preview();
