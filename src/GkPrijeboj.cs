@@ -594,7 +594,7 @@ namespace Altetro
 
 		private bool UraVeza()
 		{
-			Ura.RowFilter = "IdDok = '" + Tb_IdDob.Text + "'";
+			Ura.RowFilter = "DOB_ID = '" + Tb_IdDob.Text + "'";
 			if ( Ura.Count == 0 )
 			{
 				Javi.Poruka( "Ne postoji ovakav dobavljač!" );
@@ -645,7 +645,7 @@ namespace Altetro
 		{
 			// The table and column names are concatenated into the query, while the invoice values
 			// are passed as parameters. This reads the first matching row only; if nothing
-			// matches, GetString fails.
+			// matches, "[NONE]" is returned.
 			System.Text.StringBuilder sb = new System.Text.StringBuilder ("Select " + sLveza );
 			sb.Append(" from " + sPot + " where RacunF = @sMpp" );
 			sb.Append(" and IdOtpr = @sFspoz" );
@@ -657,13 +657,20 @@ namespace Altetro
 			myComm.Parameters.AddWithValue("@sMpp", sMpp);
 			myComm.Parameters.AddWithValue("@sFspoz", sFspoz);
 			tConn.Open();
-			System.Data.Common.DbDataReader dr1 = myComm.ExecuteReader();				
+			System.Data.Common.DbDataReader dr1 = null;
 			string tmp1 = "[NONE]";
-
-			dr1.Read();
-			tmp1 = dr1.GetString(0);			
-			dr1.Close();		
-			tConn.Close();		
+			try
+			{
+				dr1 = myComm.ExecuteReader();
+				if ( dr1.Read() && !dr1.IsDBNull(0) )
+					tmp1 = dr1.GetString(0);
+			}
+			finally
+			{
+				if ( dr1 != null )
+					dr1.Close();
+				tConn.Close();
+			}
 			return tmp1;					
 		}
 	
@@ -694,7 +701,7 @@ namespace Altetro
 
 		private bool KfaVeza()
 		{
-			Kfa.RowFilter = "IdDok = '" + Tb_IdKup.Text + "'";				
+			Kfa.RowFilter = "IdKup = '" + Tb_IdKup.Text + "'";				
 			if ( Kfa.Count == 0 )
 			{
 				Javi.Poruka( "Ne postoji ovakav kupac!" );
