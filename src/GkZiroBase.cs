@@ -613,11 +613,11 @@ namespace Altetro
                 }
                 else
                 {
-                    mDob = Izdaci.Substring(Cm + 1, 3);
+                    mDob = Izdaci.Substring(Cm + 1, Math.Min(3, Izdaci.Length - Cm - 1));
                     // The invoice part after the supplier code is optional; a short text leaves
                     // mUra empty.
                     if (Izdaci.Length > Cm + 5) mUra = Udf.LSN(Izdaci.Substring(Cm + 5));
-                    mKonto = Izdaci.Substring(0, Cm + 4);
+                    mKonto = Izdaci.Substring(0, Math.Min(Cm + 4, Izdaci.Length));
                 }
             }
             else
@@ -677,7 +677,7 @@ namespace Altetro
                         // Uplata is first set to the open balance (Ducat minus uplata) and then
                         // reset to 0 three lines further down.
                         row["Uplata"]    = Convert.ToDouble(Ura[Iu]["Ducat"]) - Convert.ToDouble(Ura[Iu]["uplata"]);
-                        row["Konto"]     = Ura[Iu]["Ura"];
+                        row["Ura"]       = Ura[Iu]["Ura"];
                         row["dUra"]      = Convert.ToDateTime(Ura[Iu]["Datum"]).ToString("dd-MM-yyyy");
                         row["Uplata"]    = 0;
                         mUra = Ura[Iu]["Ura"].ToString();
