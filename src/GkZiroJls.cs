@@ -72,7 +72,7 @@ namespace Altetro
       if (Primici.IndexOf(@".") == 1)
       {
         mPd = Primici.Substring(0, 1);
-        mKup = Primici.Substring(2, 3);
+        mKup = Primici.Substring(2, System.Math.Min(3, Primici.Length - 2));
         if (Primici.Length > 6) { mIfa = Udf.LSN(Primici.Substring(6, 5)); }
         Ifa.RowFilter = "KFA_KUP=" + mKup + " AND IFA_STR<>''";
         if (Ifa.Count > 0)
