@@ -259,6 +259,7 @@ namespace Altetro
 			drv.EndEdit(); // terminates Edit of the current row.
 			try {
 				MOpcina.Instance.Da.Update(MOpcina.Instance.Table);
+				DialogResult = DialogResult.OK;
 			} catch {
 				Javi.Poruka(User.Pmasda);
 			}
