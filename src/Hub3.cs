@@ -1034,7 +1034,9 @@ namespace Altetro
 			sb.AppendLine(Udf.MaxLength(User.Posta+q.탏()+User.Grad,27));
 			// The payer's own account is taken from the user settings, not from the row, so a
 			// combo selection on the form is ignored here.
-			sb.AppendLine(User.Iban);
+			string[] ibans = User.Iban.Split(q.킻킉().ToCharArray());
+			int ibanIndex = Array.IndexOf(ibans, User.DefaultIban);
+			sb.AppendLine(ibans[ibanIndex > -1 ? ibanIndex : 0]);
 			sb.AppendLine(Udf.MaxLength(row[q.킯킝()].ToString(),4));
 			sb.AppendLine(Udf.MaxLength(row[q.킯킒()].ToString(),22));
 			sb.AppendLine(row[q.킯킢()].ToString());
@@ -1056,7 +1058,9 @@ namespace Altetro
 			sb.AppendLine(Udf.MaxLength(User.Naziv,25));
 			sb.AppendLine(Udf.MaxLength(User.Ulica,25));
 			sb.AppendLine(Udf.MaxLength(User.Posta+q.탏()+User.Grad,27));
-			sb.AppendLine(User.Iban);
+			string[] ibans = User.Iban.Split(q.킻킉().ToCharArray());
+			int ibanIndex = Array.IndexOf(ibans, User.DefaultIban);
+			sb.AppendLine(ibans[ibanIndex > -1 ? ibanIndex : 0]);
 			sb.AppendLine(Udf.MaxLength(xRac.Mod,4));
 			sb.AppendLine(Udf.MaxLength(xRac.Pob,22));
 			sb.AppendLine(xRac.Namjena);
