@@ -163,10 +163,14 @@ namespace Altetro
             // Any nonzero NACIN_PLACANJA swaps the payer and payee blocks; only value 1 also draws
             // the barcode.
             int nac_pl=Convert.ToInt16(dataView[rowPos]["NACIN_PLACANJA"]);            
+            int[] savedTops = null;
             if (nac_pl > 0)
             {
-                // The swap moves the labels of the shared DetailBand, so its effect stays on the
-                // band for every later slip printed by this report.
+                // The swap moves the labels of the shared DetailBand, so the original tops are
+                // kept here and put back after this slip is drawn.
+                savedTops = new int[DetailBand.Labels.Count];
+                for (int k = 0; k < savedTops.Length; k++)
+                    savedTops[k] = DetailBand.Labels[k].Top;
                 SwapPayerLabels();
             }
             if (nac_pl == 1)
@@ -184,6 +188,11 @@ namespace Altetro
             DetailBand.Labels[2].Text = l.Text;
 
             DrawBand(DetailBand, ev);
+            if (savedTops != null)
+            {
+                for (int k = 0; k < savedTops.Length; k++)
+                    DetailBand.Labels[k].Top = savedTops[k];
+            }
         }
         private void SwapPayerLabels()
         {
