@@ -1180,13 +1180,17 @@ namespace Altetro
 
          // Index into templateView, not templateTable: the grid is bound to the filtered view, so
          // the grid row index matches the view only while the grid keeps the view's order.
+         if (gridView.CurrentRow == null)
+         {
+            return;
+         }
          DataRowView row = templateView[gridView.CurrentRow.Index];
 
          DateTime datum1 = Convert.ToDateTime(row["IPL_DATUM"]);
          int year  = DateTime.Now.Year;
          // Only month and day come from the template date; the year is always the current one. A
          // template dated 15.03.2019 gives a first payment on 15.03 of this year.
-         DateTime datum = new DateTime(year, datum1.Month, datum1.Day);
+         DateTime datum = new DateTime(year, datum1.Month, Math.Min(datum1.Day, DateTime.DaysInMonth(year, datum1.Month)));
 
          // A space is added so the period text appended below stays apart from the template
          // description.
@@ -1196,11 +1200,14 @@ namespace Altetro
          int IndMod = poskup.IndexOf("-");
 
          // Earlier generated rows are removed so a second save or print in one session does not
-         // add a second set. Clear does not mark rows as deleted, so those rows are never sent to
-         // the database as deletions.
+         // add a second set. Each row is marked as deleted, so rows already stored are removed
+         // from the database by the next Update.
          if (paymentView.Count > 0)
          {
-            paymentTable.Table.Clear();
+            for (int d = paymentTable.Table.Rows.Count - 1; d >= 0; d--)
+            {
+               paymentTable.Table.Rows[d].Delete();
+            }
          }
 
          for (int i = 0; i < brRata; i++)

@@ -31,7 +31,7 @@ namespace Altetro
       string[] upis = new string[Polje.Length - 1];
       System.Array.Copy(Polje, 1, upis, 0, upis.Length);
       SelectCmnd.CommandText = "SELECT " + string.Join(", ", Polje) + " FROM VIR";
-      InsertCmnd.CommandText = "INSERT INTO VIR(" + string.Join(", ", upis) + ") VALUES(@" + string.Join(", @", upis) + ")";
+      InsertCmnd.CommandText = "INSERT INTO VIR(" + string.Join(", ", upis) + ") VALUES(@" + string.Join(", @", upis) + ") RETURNING ID";
       string[] set = new string[upis.Length];
       for (int i = 0; i < upis.Length; i++)
       {
@@ -39,6 +39,8 @@ namespace Altetro
         InsertCmnd.Parameters.Add(Param(upis[i], DataRowVersion.Current));
         UpdateCmnd.Parameters.Add(Param(upis[i], DataRowVersion.Current));
       }
+      // The new ID comes back into the row, so a later save can update or delete it.
+      InsertCmnd.Parameters.Add(new FbParameter("@ID", FbDbType.Integer) { Direction = ParameterDirection.Output, SourceColumn = "ID" });
       UpdateCmnd.CommandText = "UPDATE VIR SET " + string.Join(", ", set) + " WHERE ID=@Original_ID";
       UpdateCmnd.Parameters.Add(Param("ID", DataRowVersion.Original, "Original_ID"));
       DeleteCmnd.CommandText = "DELETE FROM VIR WHERE ID=@Original_ID";
