@@ -958,7 +958,7 @@ namespace Altetro {
 			// The PDF is made after printing or previewing, and only then does posting become
 			// available.
 			xRac.PdfPath = Rep.CreatePdfFile();
-			Knjizit.Enabled = true;
+			Knjizit.Enabled = User.Valid;
 			Knjizit.Focus();
 			}
 
