@@ -258,7 +258,7 @@ namespace Altetro
 			string fd = ".0." + edtGodina.Text;
 			DateTime dt = Convert.ToDateTime(fd);
 			string fm = dt.AddMonths(-1).ToString("yyyyMMdd");
-			DateTime dtD = Convert.ToDateTime(fm);
+			DateTime dtD = dt.AddMonths(-1);
 			//Da gi dade site Primanja od studentite vo god
 			TRadnik Rad = new TRadnik();
             DataView dvPodat = new DataView(Rad.Table);
@@ -322,7 +322,7 @@ namespace Altetro
 			string fd = ".0." + edtGodina.Text;
 			DateTime dt = Convert.ToDateTime(fd);
 			string fm = dt.AddMonths(-1).ToString("yyyyMMdd");
-			DateTime dtD = Convert.ToDateTime(fm);
+			DateTime dtD = dt.AddMonths(-1);
 			//Da gi dade site Primanja od studentite vo god
 			TRadnik Rad = new TRadnik();
             DataView dvPodat = new DataView(Rad.Table);
@@ -369,7 +369,7 @@ namespace Altetro
 			string fd = ".0." + edtGodina.Text;
 			DateTime dt = Convert.ToDateTime(fd);
 			string fm = dt.AddMonths(-1).ToString("yyyyMMdd");
-			DateTime dtD = Convert.ToDateTime(fm);
+			DateTime dtD = dt.AddMonths(-1);
 			TRadnik Rad = new TRadnik();
 			DataView dvPodat = new DataView(Rad.Table);
 			StringBuilder sb = new StringBuilder(".0");
@@ -472,8 +472,7 @@ namespace Altetro
 					pr1 = 300;
 					int ovp = Convert.ToInt32(drv["Oveska"]);
 					// Oveska up to 2200 goes to slot 2. Values from 2201 to 21000 find their band
-					// in the loop. Values above 21001 go to slot 22 together with the NapMin rows
-					// above 200.
+					// in the loop. Values above 21000 go to slot 21.
 					if (ovp<=da1) kol[2]++;
 					else
 					{
@@ -491,7 +490,7 @@ namespace Altetro
 							if (da1==8000) pr1=2000;
 							if (da1==18000) pr1=3000;
 						}//For
-						if (ovp>21001) kol[22]++;
+						if (ovp>21000) kol[21]++;
 					}
 				}
 			}//foreach
@@ -687,8 +686,8 @@ namespace Altetro
 							 ,"Prilog", "PregVikend", "Prekuvremeno","Proverka"
 							 ,"0-9god","10-19god","20-29god","30-39god"
 							 ,"40-49god", "50-59god"};
-			int[] izd = new int[11];
-			int[] vod = new int[11];
+			int[] izd = new int[12];
+			int[] vod = new int[12];
 			foreach(DataRowView drv in dvPodat)
 			{
 				int sta = Convert.ToInt16(drv["Status"]);
