@@ -38,6 +38,8 @@ namespace Altetro
         private int prviRed;
         private int zadnjiRed;
         private bool konsolidirani;
+        private string konsolUpit;
+        private string bilancaUpit;
         private string razdoblje = a.q.큿큮();
         private string kvartalRange = a.q.큿큼();
         private string datumDo = a.q.큿큼();
@@ -326,7 +328,7 @@ namespace Altetro
                 txtIzlaz.Text = string.Concat(new string[]
                 {
                     arhivaDir,
-                    a.q.큿킗(),
+                    konsolidirani ? a.q.큿킑() : a.q.큿킗(),
                     razdoblje,
                     a.q.큿킔()
                 });
@@ -384,9 +386,14 @@ namespace Altetro
             File.Copy(txtPredlozak.Text, text);
             if (konsolidirani)
             {
-                // The date filter is appended to the existing select text. A second run in the
-                // same form appends it again to the already extended command.
-                konsolData.Da.SelectCommand.CommandText = konsolData.Da.SelectCommand.CommandText + a.q.큷탖() + datumDo + a.q.탁큭();
+                // The date filter is appended to the select text as it was before the first run,
+                // and the table is emptied before it is filled again.
+                if (konsolUpit == null)
+                {
+                    konsolUpit = konsolData.Da.SelectCommand.CommandText;
+                }
+                konsolData.Da.SelectCommand.CommandText = konsolUpit + a.q.큷탖() + datumDo + a.q.탁큭();
+                konsolData.Table.Clear();
                 konsolData.Da.Fill(konsolData.Table);
                 // The view was created over this table when the form loaded, so it now shows the
                 // rows just filled. With no rows the report stops, but the template copy has
@@ -401,7 +408,12 @@ namespace Altetro
             }
             else
             {
-                this.bilancaData.Da.SelectCommand.CommandText = this.bilancaData.Da.SelectCommand.CommandText + a.q.큷탖() + datumDo + a.q.탁큭();
+                if (bilancaUpit == null)
+                {
+                    bilancaUpit = this.bilancaData.Da.SelectCommand.CommandText;
+                }
+                this.bilancaData.Da.SelectCommand.CommandText = bilancaUpit + a.q.큷탖() + datumDo + a.q.탁큭();
+                this.bilancaData.Table.Clear();
                 this.bilancaData.Da.Fill(this.bilancaData.Table);
                 if (Bilanca.Count == 0)
                 {
@@ -428,6 +440,8 @@ namespace Altetro
                 if (this.excel.GetCellValue(a.q.큿킐()).IndexOf(verzija) < 0)
                 {
                     Javi.Poruka(this.txtPredlozak.Text + a.q.큿킴() + verzija);
+                    this.excel.CloseFile();
+                    this.excel.stopExcel();
                 }
                 else
                 {
@@ -460,6 +474,7 @@ namespace Altetro
             else
             {
                 Javi.Poruka(1, a.q.큿킾() + text);
+                this.excel.stopExcel();
             }
             this.btnIzlaz.Focus();
             base.Cursor = Cursors.Default;
