@@ -233,7 +233,15 @@ namespace Altetro
             // positions.
             e.Handled = true;
             // Right from inside the date part jumps straight to index 11, the first hour digit.
-            if (e.KeyCode == Keys.Right && SelectionStart < 7) { SelectionStart = 11; }
+            if (e.KeyCode == Keys.Right)
+            {
+                if (SelectionStart < 7) { SelectionStart = 11; }
+                else if (SelectionStart < TextLength - 1)
+                {
+                    SelectionStart++;
+                    if (SelectionStart == 10 || SelectionStart == 13 || SelectionStart == 16) { SelectionStart++; }
+                }
+            }
             if (e.KeyCode == Keys.Left)
             {
                 if (SelectionStart > 0) { SelectionStart--; }
@@ -266,8 +274,7 @@ namespace Altetro
                     Dopustene = Txt.Cifre03();
                     break;
                 case 12:
-                    // Looks at index 11 to narrow the allowed characters at 12; this only checks,
-                    // because KeyPress is never marked handled here.
+                    // Looks at index 11 to narrow the allowed characters at 12.
                     if (Text.Substring(11, 1) == Txt.Space()) { Dopustene = Txt.Cifre12(); }
                     break;
                 case 14:
@@ -278,9 +285,13 @@ namespace Altetro
                     break;
             }
             _OnPosibleInputChar = true;
-            // Only records whether the typed character is allowed; OnKeyUp then steps the caret
-            // back over a rejected one.
-            if (Dopustene.IndexOf(sInput) == -1) { _OnPosibleInputChar = false; }
+            // A rejected character that is no digit is dropped; for a rejected digit or control key
+            // OnKeyUp then steps the caret back.
+            if (Dopustene.IndexOf(sInput) == -1)
+            {
+                if (char.IsDigit(e.KeyChar) || char.IsControl(e.KeyChar)) { _OnPosibleInputChar = false; }
+                else { e.Handled = true; }
+            }
         }
         private void OnKeyUp(System.Object sender, System.Windows.Forms.KeyEventArgs e)
         {
