@@ -71,6 +71,8 @@ namespace Altetro {
   public bool ImaVirman;
   public bool AutoFak ;
   private int pdvOdbitak;
+  private System.Collections.Generic.List<System.Data.DataRow> pdvRedovi = new System.Collections.Generic.List<System.Data.DataRow>();
+  private bool cijenaSkalirana;
   public JlsFak() {
     // Subtracting the current day number gives the last day of the previous month. Example: on 15
     // March this yields 29 or 28 February.
@@ -872,9 +874,9 @@ namespace Altetro {
       // the sum of rounded line amounts.
       double d = System.Math.Round(System.Convert.ToDouble(row["Raz"]) * System.Convert.ToDouble(row["Cijena"]), 2);
       row.BeginEdit();
-      // When pdvOdbitak is 2, the stored IZNOS is six times Raz * Cijena. Example: Raz 2, Cijena
-      // 10.00 gives 20.00, stored as 120.00. Stampat_Click depends on this relation.
-      if ( this.pdvOdbitak == 2)
+      // For lines whose pdvOdbitak is 2, the stored IZNOS is six times Raz * Cijena until
+      // Stampat_Click has scaled Cijena. Example: Raz 2, Cijena 10.00 gives 20.00, stored as 120.00.
+      if (this.pdvRedovi.Contains(row.Row) && !this.cijenaSkalirana)
       {
         d *= 6.0;
       }
@@ -900,13 +902,15 @@ namespace Altetro {
   }
 
   private void Stampat_Click(object c,System.EventArgs e) {
-    // When pdvOdbitak is 2, Cijena is recomputed as IZNOS / Raz, so the printed unit price matches
-    // the scaled amount. Example: IZNOS 120.00 and Raz 2 give Cijena 60.00. Obracun must not run
-    // again after this step, or the amount is multiplied by six a second time.
-    if (pdvOdbitak == 2)
+    // For lines whose pdvOdbitak is 2, Cijena is recomputed as IZNOS / Raz, so the printed unit
+    // price matches the scaled amount. Example: IZNOS 120.00 and Raz 2 give Cijena 60.00. After
+    // this step Obracun no longer scales those lines.
+    if (pdvRedovi.Count > 0)
     {
+      cijenaSkalirana = true;
       foreach (DataRowView row in Racline)
       {
+        if (!pdvRedovi.Contains(row.Row)) continue;
         row.BeginEdit();
         row["Cijena"] = (object) (System.Convert.ToDouble(row["IZNOS"]) / System.Convert.ToDouble(row["Raz"]));
         row.EndEdit();
@@ -923,7 +927,7 @@ namespace Altetro {
       report.Print();
     }
     this.xRac.PdfPath = report.CreatePdfFile();
-    Knjizit.Enabled = true;
+    Knjizit.Enabled = User.Valid;
      Knjizit.Focus();
   }
   public virtual void Knjizit_Click(object sender, System.EventArgs e) {
@@ -974,6 +978,8 @@ namespace Altetro {
    // Lines are rebuilt from scratch each time the header panel is validated, so manual grid edits
    // are lost.
    if (Racline.Count > 0) this.Racline.Table.Clear();
+   pdvRedovi.Clear();
+   cijenaSkalirana = false;
    // Invoice lines come only from Prostor rows of the selected customer and the current type Vr.
    this.Prostor.RowFilter = "Sifra= '"+drv["Sifra"].ToString()+"' AND Vrsta='"+Vr+"'";
    
@@ -999,9 +1005,9 @@ namespace Altetro {
     this.row["Raz"] = (object) System.Convert.ToDouble(drP["Kolicina"]);
     this.row["Dodatno"] = (object) ".";
     double Cijena = System.Convert.ToDouble(drP["Cijena"]); ;
-    // pdvOdbitak is overwritten on every Prostor row, so only the last row's value survives.
-    // Obracun and Stampat_Click then apply it to all lines.
+    // Lines whose PdvOdbitak is 2 are recorded, so Obracun and Stampat_Click scale only those lines.
     this.pdvOdbitak = System.Convert.ToInt16(drP["PdvOdbitak"]);
+    if (this.pdvOdbitak == 2) pdvRedovi.Add(this.row.Row);
     if (Vr == 5)
     {
        // Worked example: Tecaj 8, Valuta 4 gives omjer = 8 / (4 * 1.955829869) ≈ 1.02, so the
