@@ -485,20 +485,21 @@ namespace Altetro
 		private void FakAutoFaktura_Load(Object sender, EventArgs e)
 		{
 			StringBuilder sb= new StringBuilder("");
-			sb.Append("SELECT Kupci.Sifra, Kupci.Naziv, Prjkt.Za_dobiti  ");
+			sb.Append("SELECT Kupci.*, Prjkt.Za_dobiti  ");
 			sb.Append("FROM Kupci INNER JOIN Prjkt ON Kupci.Sifra = Prjkt.Sifra ");
 			sb.Append("WHERE ");
 			sb.Append("Secanje is NULL and ");
 			sb.Append("Prjkt.VrstaFakture="+VrstaFakture+" and ");
 			// Only customers with an amount above 900.00 are listed.
 			sb.Append("Prjkt.Za_dobiti > 900.00 and ");
-			// No space separates this condition from ORDER BY, so the period index runs straight
+			// A space separates this condition from ORDER BY, so the period index does not run
 			// into the keyword.
-			sb.Append("Prjkt.SmjerFakture="+Period.SelectedIndex+"");
+			sb.Append("Prjkt.SmjerFakture="+Period.SelectedIndex+" ");
 			sb.Append("ORDER BY Prjkt.VrstaFakture, Prjkt.Mjesec, Kupci.Naziv");
 			tku.Da.SelectCommand.CommandText= sb.ToString();
             // Rows are cleared before refilling so the list never holds duplicates from an earlier
             // query.
+            dvKf.RowFilter= "";
             if (dvKf.Count>0) 
 			    dvKf.Table.Clear();
 			tku.Da.Fill(tku.Table);
@@ -600,8 +601,8 @@ namespace Altetro
             fak.xRac.Posta= r[Rm.KpPosta].ToString();
             fak.xRac.Grad= r["Grad"].ToString();
 			fak.xRac.Oib= r["Oib"].ToString().Trim();
-			fak.xRac.TipDostave=  Convert.ToInt16(r["TipDostave"]);
-			fak.xRac.AdresaDostave = r["PosIdDostava"].ToString().Trim();
+			fak.xRac.TipDostave=  Convert.ToInt16(r["T_Dostave"]);
+			fak.xRac.AdresaDostave = r["Adresa_Dostave"].ToString().Trim();
 
 			fak.KUP.Text= sif;
 		}
