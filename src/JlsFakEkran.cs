@@ -776,7 +776,8 @@ namespace Altetro
 				if(Vr==0) dva="da";
 				R["OPIS"]=Vrsta.Text+" "+ppc["NAZIV"].ToString().Trim()+dva+") mj.: "+Mj;
 				R["Valuta"]="kn";
-				R["Kol"]=Convert.ToDouble(ppc["cijena"]);
+				R["Cijena"]=Convert.ToDouble(ppc["cijena"]);
+				R["Kol"]=1;
 				R["Rabat"]="15";
 				R["IznRab"]=Convert.ToDouble(ppc["IznRab"]);
 				if(Vr==5)
