@@ -525,6 +525,7 @@ namespace Altetro {
         s3Leave(this, e);
       }
       cbTip.SelectedIndex = i;
+      if (xrck.IsNew) tipChg(this, e);
       s1Leave();
     }
     /// <summary>
