@@ -182,6 +182,7 @@ namespace Altetro
 			tsmJlsFakIzr.Enabled = ! tsiReadOnly;
 			tsmJlsFakOpzakl.Enabled = ! tsiReadOnly;
 			tsmJlsFakIzrBk.Enabled = ! tsiReadOnly;
+			tsmJlsFakOtv.Enabled = ! tsiReadOnly;
 			tsiKlist.ReadOnly = tsiReadOnly;
 			tsmPrberba.Enabled = ! tsiReadOnly;
 			tsmPrrjes.Enabled = ! tsiReadOnly;
