@@ -229,6 +229,7 @@ namespace Altetro
 			{
 				Javi.Poruka(q.킆크());
 				TxtId.Focus();
+				return;
 			}
 			/* 
 			 uredjivanje zapisa :
