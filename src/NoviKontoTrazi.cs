@@ -40,9 +40,11 @@ namespace Altetro
 		}
 		protected override void BaseTrazi_Closed(object sender, System.EventArgs e)
 		{
-			// The name of the row at StartPos is added on close, so StartPos must point at a valid
-			// row even when nothing was chosen.
-			RetValue +=  q.킻킉() + Dv[StartPos][q.탁킷()].ToString() ;
+			// The separator is added on close, and after it the name of the row at StartPos when
+			// StartPos points at a valid row, even when nothing was chosen.
+			RetValue +=  q.킻킉();
+			if (StartPos >= 0 && StartPos < Dv.Count)
+				RetValue +=  Dv[StartPos][q.탁킷()].ToString() ;
 			srchPos = StartPos;
 		}
 	}
