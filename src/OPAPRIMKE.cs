@@ -166,7 +166,7 @@ for ( int ix = rowsProcessed; ix <= rowsCount; ix++ )
   string[] RedoviSvim = svim.Split("\n".ToCharArray()); // redovi naziva
 
   ReportLabel rlSvim = DetailBand.Labels[1]; // label naziva u detalju primke
-  SizeF LayoutAreaSvim = new SizeF(rlSvim.Width, rlSvim.Height); // velicina Labela
+  SizeF LayoutAreaSvim = new SizeF(rlSvim.Width, 0); // sirina Labela, visina bez ogranicenja
   DetailBand.Height = 0; // reset DetailBanda
 
   int CharactersFittedSvim, LinesFilledSvim;
