@@ -335,20 +335,19 @@ namespace Altetro
             PostaviParametar(U.Da.SelectCommand, "@DATUM", Datum.Text);
             U.Table.Clear();
             U.Da.Fill(U.Table);
-            // Example: with Max = 10 and 25 rows, op = 11. Slots 0 to 9 keep names and slot 10 is
-            // then overwritten with "0". With 4 rows, op = 4, so only 3 names are kept and the
-            // last row's partner also lands in the group.
-            int op = (dvTable.Count > Max.Value) ? Max.Value + 1 : dvTable.Count;
-            // The names are taken from row positions in the first result, so one partner with
-            // several rows can fill several slots.
+            // Example: with Max = 10 and 25 rows, up to 10 distinct names are kept and the last
+            // slot holds "0". With 4 rows from 3 partners, the 3 names are kept and slot 3 holds "0".
+            int op = (dvTable.Count > Max.Value) ? Max.Value + 1 : (dvTable.Count > 0 ? dvTable.Count + 1 : 0);
+            // Each partner name is kept once, however many rows it has in the first result.
             MaxDob = new string[op];
-            for (int i = 0; i < op; i++)
+            int n = 0;
+            for (int i = 0; i < dvTable.Count && n < op - 1; i++)
             {
-                MaxDob[i] = dvTable[i]["PARTNEROVNAZIV"].ToString();
+                string naziv = dvTable[i]["PARTNEROVNAZIV"].ToString();
+                if (Array.IndexOf(MaxDob, naziv, 0, n) < 0) MaxDob[n++] = naziv;
             }
-            // The guard keeps an empty result from indexing slot -1. MaxDob then stays empty and
-            // no group is made.
-            if (op > 0) MaxDob[op - 1] = "0";
+            // The guard keeps an empty result from making a group. MaxDob then stays empty.
+            if (op > 0) { Array.Resize(ref MaxDob, n + 1); MaxDob[n] = "0"; }
 
             sbSql = new StringBuilder();
             sbSql.Append("SELECT PARTNERID, ");
@@ -401,7 +400,7 @@ namespace Altetro
             double totIznos = 0;
             foreach (DataRowView dvRow in dvTable)
             {
-                DateTime DANA = System.Convert.ToDateTime(dvRow["DANA"]);
+                DateTime DANA = this.Datum.Value.AddDays(-System.Convert.ToDouble(dvRow["DANA"]));
                 totIznos = totIznos + System.Convert.ToDouble(dvRow["IZNOS"]);
                 int Bsrb = 0;
                 // Buckets: 1 to 30 days gives 1, 31 to 90 gives 2, over 90 gives 3. A due date on
@@ -424,7 +423,7 @@ namespace Altetro
         protected void TablaZaIzvjestaj()
         {
             DataTable dt = new DataTable();
-            string[] cl = { "BROJ RACUNA", "IZNOS", "PLACENO", "KASNJENJE", "TOTAL" };
+            string[] cl = { "PARTNERNAZIV", "BROJ RACUNA", "IZNOS", "PLACENO", "KASNJENJE", "TOTAL" };
             Data.AddTableColumns(dt, cl);
             TablaPrt = new DataView(dt);
             double ukupno = 0;
@@ -444,7 +443,7 @@ namespace Altetro
                 {
                     string PARTNERNAZIV = dvR["PARTNERNAZIV"].ToString();
                     double BRUTORAZ = System.Convert.ToDouble(dvR["IZNOS"]);
-                    int KASNJENJE = System.Convert.ToInt16(dvR["KASNJENJE"]);
+                    int KASNJENJE = Math.Max(System.Convert.ToInt16(dvR["KASNJENJE"]) - 1, 0);
                     ukupno += BRUTORAZ;
                     partner += BRUTORAZ;
                     TablaPrt.RowFilter = "PARTNERNAZIV='" + PARTNERNAZIV + "' AND KASNJENJE = '" + Bs[KASNJENJE] + "'";
