@@ -87,6 +87,8 @@ namespace Altetro
 
             DrawBand(PageHeader, ev);
             DrawBand(ColumnHeader, ev);
+            // A break at a partner change leaves rowPos on the finished partner for its footer.
+            rowPos = rowsProcessed;
             DrawBand(band, ev); //Partner
 
             // Reads the row at rowsProcessed, so at least one row must remain when a page starts.
@@ -98,7 +100,7 @@ namespace Altetro
                 {
                     // Each partner break needs room for a footer and a new partner band. If either
                     // does not fit, the page ends and the break is redone on the next page.
-                    if ((bottomY - bandY) <= PageFooter.Height) break;
+                    if ((bottomY - bandY) <= PageFooter.Height + band.Height) { rowPos--; break; }
                     // The footer is drawn against the previous row so it shows the partner just
                     // finished.
                     rowPos--;
