@@ -630,10 +630,14 @@ namespace Altetro {
       return frm.ShowDialog();
     }
     private void ProstorLoad(System.Object sender, System.EventArgs e) {
-       BindData();
+       if (numEdit2.DataBindings.Count == 0)
+          BindData();
+       string mSifra = textBox4.Text;
        vrsta = 1;
        comboBox1.SelectedIndex = vrsta;
        comboBox1_SelectedIndexChanged(this, e);
+       if (mSifra != "")
+          textBox4.Text = mSifra;
     }
 
     private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e) {
@@ -730,8 +734,10 @@ namespace Altetro {
     }
 
     private void textBox3_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
-       // Any key pressed in the customer box opens the search dialog, not just F6.
-       textBox3.Text = KupTrazi.Run(dvKupci);
+       // F6 in the customer box opens the search dialog.
+       if (e.KeyCode == Keys.F6) {
+          textBox3.Text = KupTrazi.Run(dvKupci);
+       }
     }
 
     private void textBox3_Leave(object sender, System.EventArgs e) {
