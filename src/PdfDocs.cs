@@ -123,8 +123,8 @@ namespace Altetro {
       }
     }
     private void txt_Fach(object o, EventArgs e) {
-      // Leaving the box by clicking Odustani must not open the reader or report a missing file.
-      if (btnCancel.Focused) return;
+      // Leaving the box by clicking Odustani or the find button must not open the reader or report a missing file.
+      if (btnCancel.Focused || btnFind.Focused) return;
       txt_Fach();
     }
     private void txt_Fach() {
