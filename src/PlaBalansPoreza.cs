@@ -627,12 +627,12 @@ namespace Altetro
 			// touches the table that bbSave_Click writes to.
 			TIsplate TIsplate = new TIsplate();
 			StringBuilder sb= new StringBuilder();
-			sb.Append(" select sum(P.AdvPoreza) AdvPoreza, sum(P.PorezNaPrirez) PorezNaPrirez, ");
-			sb.Append(" sum(OsnVNM) OsnVNM, sum(Neoporezivo) Neoporezivo, ");			
-			// Pay is summed with Placa negated and the other pay components added, all within one
+			sb.Append(" select coalesce(sum(P.AdvPoreza),0) AdvPoreza, coalesce(sum(P.PorezNaPrirez),0) PorezNaPrirez, ");
+			sb.Append(" coalesce(sum(OsnVNM),0) OsnVNM, coalesce(sum(Neoporezivo),0) Neoporezivo, ");			
+			// Pay is summed as Placa plus the other pay components, all within one
 			// expression.
-			sb.Append(" sum(-Placa+OsnNaknada+OsnODatum+Drprimanja+OstaliPom) as Placa, ");  
-			sb.Append(" sum(PorezNMIO + PorezZdr + PorezOsnDoh+NadDoh) NMIO ");
+			sb.Append(" coalesce(sum(Placa+OsnNaknada+OsnODatum+Drprimanja+OstaliPom),0) as Placa, ");  
+			sb.Append(" coalesce(sum(PorezNMIO + PorezZdr + PorezOsnDoh+NadDoh),0) NMIO ");
 			// Only rows with Clan '1' count; the employee code is passed as a parameter.
 			sb.Append(" from Isplate P where Sifra = @Sifra and Godina=" + User.Godina+ " and Clan='1' ");
 			// Entries whose Ener is listed in Pladef for the year are excluded, so earlier
@@ -736,8 +736,8 @@ namespace Altetro
 			drNew[Res.RcScOs] = rowR[Res.RcScOs];
 			drNew[Res.RbrImena] = rowR[Res.RbrImena];
 			drNew[Res.Clan] = rowR[Res.Osnovica];
-			// Godina is set to zero here rather than to the working year.
-			drNew[Res.Godina] = 0;
+			// Godina is set to the working year.
+			drNew[Res.Godina] = User.Godina;
 			// The dates use the current calendar year from the system clock, not User.Godina.
 			drNew[Res.DatObr] = System.Convert.ToDateTime(Res._31_12 + year);
 			drNew[Res.DatVal] = System.Convert.ToDateTime(Res._1_1_ + year);
