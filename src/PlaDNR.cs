@@ -369,7 +369,7 @@ namespace Altetro {
       int[] pos2 = { 20, i + 30, 150,  30, 0, 383, 150 }; 
       string[] pos2str = { a.q.탇킉(), a.q.탇킉(), a.q.탇킍(), a.q.탇킍(), a.q.탇킕(), a.q.탇킕()}; 
       PageHeader.LabelsBlok(pos2str, pos2, font8, null);
-      DataRowView r = mainForm.Isplate[0];
+      DataRowView r = mainForm.Isplate.Count > 0 ? mainForm.Isplate[0] : null;
       int[] pos3 = { 210, i+30, 300, 30, 0, 250, 300}; 
       string[] pos3str = { User.Naziv+a.q.큷큡(), a.q.탇타(), a.q.킉킩()+User.Oib+a.q.큷큡(), a.q.탇킞()
           , User.Ulica+a.q.킼큤()+User.Grad+a.q.큷큡(), a.q.탇큺() };
