@@ -584,7 +584,9 @@ namespace Altetro
         void txtPeriod_Leave(object sender, System.EventArgs e)
         {
             // txtPeriod holds MMYY; the payout filter needs YYMM, e.g. "0324" becomes "2403". Text
-            // shorter than two characters makes Substring throw.
+            // shorter than two characters is ignored.
+            if (txtPeriod.Text.Length < 2)
+                return;
             string xyz = txtPeriod.Text.Substring(2)
                 +
                 txtPeriod.Text.Substring(0,2);                
@@ -597,6 +599,11 @@ namespace Altetro
             	btnSave.Visible = true;
             else            	
             	btnSave.Visible = false;
+
+            // A row added for a previously entered period is dropped when the period changes.
+            if (ROWpla != null && ROWpla.Row.RowState == DataRowState.Added
+                && Convert.ToString(ROWpla.Row[TPladef.QCOL.PERIOD()]) != txtPeriod.Text)
+                ROWpla.Row.Delete();
 
              Vpla.RowFilter = TPladef.QCOL.DATUMSTR()+txtPeriod.Text+VezniSifrar.TAKDOP();
 
