@@ -157,6 +157,7 @@ namespace Altetro {
       cmdTxt.Append(a.q.킜큜()+God+a.q.탒킵());
       cmdTxt.Append(a.q.킜탕());
       tPla.Da.SelectCommand.CommandText = cmdTxt.ToString();
+      tPla.Table.Clear();
       tPla.Da.Fill(tPla.Table);
       Grid.DataSource = Plate;
     }
