@@ -241,7 +241,7 @@ namespace Altetro {
       sb.Append("WHERE (Place.God=" + god + ") ");
       sb.Append("AND (Place.God=" + god + ") ");
       sb.Append("AND (Place.DjelatnikId=Osobni.RadnikId) ");
-      sb.Append("ORDER BY Osobni.PrezimeImeOca, Osobni.PrezimeImeOca, Osobni.ImeOca ");
+      sb.Append("ORDER BY Osobni.PrezimeImeOca, Osobni.PrezimeImeOca, Osobni.ImeOca, Osobni.RadnikId, Place.DatumObr ");
 
       TableIsplate.Da.SelectCommand.CommandText = sb.ToString();
 
@@ -322,6 +322,8 @@ namespace Altetro {
     private void Print_Click(object sender, EventArgs e) {
       // With no employee picked, the report is previewed and then also saved as PDF. It gets a
       // cover page because the view has no RowFilter.
+      if (Isplate.Count == 0)
+        return;
       if (cbRadnik.SelectedIndex == 0) {
         PlaIp4Rep rep = new PlaIp4Rep(this);
         rep.Preview();
@@ -490,7 +492,7 @@ namespace Altetro {
       bool isPrveStrane = true;
       for (int i = 0; i < Columns.Length; i++) {
         string[] strColTxt = Columns[i].Split('*');
-        int width = System.Convert.ToInt16(strColTxt[2]);
+        int width = System.Convert.ToInt16(strColTxt[1]);
         if (strColTxt.Length > 4) {
           isPrveStrane = true;
           gridBottom = gridY + sumaryH;
