@@ -603,6 +603,7 @@ namespace Altetro {
         pla.row.EndEdit();
       }
       else {
+        pla.row = null;
         Javi.Poruka(a.q.킯킉());
         btnIzlaz.Focus();
       }
@@ -620,9 +621,8 @@ namespace Altetro {
        // amount unrounded.
        if (d2 < 1) {
          numBruto.Value = numIznos.Value * d2;
-         // davanje is scaled in place, so each further call shrinks it again; it is reset only
-         // when Mjesec_Validating reloads it.
-         davanje = davanje * d2;
+         // davanje is scaled from the period's base amount, so repeated calls give the same value.
+         davanje = Convert.ToDouble(pla.Pladef[0][a.q.킯킇()]) * d2;
        }
     }
     private void numBruto_Leave(object sender, System.EventArgs e) {
@@ -646,6 +646,7 @@ namespace Altetro {
     }
 
     private void btnObracun_Click(object sender, System.EventArgs e) {
+      if (pla.row == null) return;
       // Enabling finish here guarantees that only a computed payroll can be closed out with ledger
       // printing.
       btnZavrsi.Enabled= true;
@@ -676,8 +677,8 @@ namespace Altetro {
       pla.NETO.Value = numNeto.Value;
 
       pla.Plabruto.RowFilter = a.q.킯큭() + godMjesec + a.q.킯킺() + sifraRadnika + a.q.탁큭();
-      // A gross-pay row is added on every click, so repeating the calculation for the same
-      // employee adds another row.
+      // A gross-pay row is added per calculation; the payment row is released afterwards, so the
+      // same employee is not calculated twice.
       DataRowView row = pla.Plabruto.AddNew();
       row.BeginEdit();
       row[a.q.킠킓()] = godMjesec;
@@ -696,6 +697,7 @@ namespace Altetro {
       // Payments and gross rows are saved only after the report PDF has been created.
       pla.tIsplate.Da.Update(pla.tIsplate.Table);
       pla.tPlabruto.Da.Update(pla.tPlabruto.Table);
+      pla.row = null;
 
       // Moves to the next employee so that a whole list can be processed in sequence.
       if (cmbRadnik.SelectedIndex < cmbRadnik.Items.Count - 1) {
@@ -826,8 +828,8 @@ namespace Altetro {
             s4 = a.q.킯탑();
             s7 = a.q.킯큗() + pla.rowR[a.q.킓()].ToString() + a.q.킯큙();
             ss = MBanka.GetNaziv(s1);
-            // Substring(0, 20) throws when the employee name has fewer than 20 characters.
-            sss = imeRadnika.Substring(0, 20);
+            // The employee name is cut to at most 20 characters.
+            sss = Udf.MaxLength(imeRadnika, 20);
             break;
         }
         if (z != 0) {
