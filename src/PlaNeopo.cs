@@ -396,6 +396,7 @@ cmbIsplata.DataSource = MJopnacisp.Instance.Dv;
         datDatum.Value = DateTime.Now;
         cmbOpcina.SelectedValue = User.Opcina;
         staraSifra= Udf.Novi_pr;
+        izvor = 0;
         txtSifra.Text = Udf.Prazno;
       }
        private void txtSifra_KeyDown(object sender, KeyEventArgs e)
