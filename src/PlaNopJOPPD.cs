@@ -22,9 +22,9 @@ namespace Altetro
             // Defaults to the last day of the previous month: subtracting today's day number steps
             // back across the month boundary, e.g. 15.03. minus 15 days gives 28.02. or 29.02.
             Datum.Value = DateTime.Now.AddDays(-DateTime.Now.Day);
-            // Drops the first two characters of the date text, so with a dd.MM.yyyy display the
-            // label reads "Po .MM.yyyy".
-            PoDat.Text = "Po " + Datum.Text.Substring(2);
+            // Replaces the first two characters of the date text, so with a dd.MM.yyyy display the
+            // start date reads "01.MM.yyyy".
+            PoDat.Text = "01" + Datum.Text.Substring(2);
         }
 
         [STAThread]
