@@ -728,9 +728,9 @@ namespace Altetro
 	    sb.Append(a.q.킪큜());
 	    sb.Append(a.q.킪탕());
 	    sb.Append(a.q.큳킠());
-	    // The query rebuilds YYYYMM from a DD.MM.YYYY DATDOK and keeps every document up to and
-	    // including the chosen period, not only that month.
-	    sb.Append(" WHERE SUBSTRING(DATDOK FROM 7) || SUBSTRING(DATDOK FROM 4 FOR 2)<=@DDP ");
+	    // The query rebuilds YYYYMM from a DD.MM.YYYY DATDOK and keeps only the documents of the
+	    // chosen period.
+	    sb.Append(" WHERE SUBSTRING(DATDOK FROM 7) || SUBSTRING(DATDOK FROM 4 FOR 2)=@DDP ");
 	    sb.Append(a.q.킪큚());
 
 	    PocDok.Da.SelectCommand.CommandText = sb.ToString();
@@ -746,10 +746,12 @@ namespace Altetro
 
 	    s1 = Mjesec.Text.Substring(0, 2) + "/" + Mjesec.Text.Substring(2);
 
-	    // With no documents the totals and the grid keep the values of the previous month, and
-	    // focus goes to the cancel button.
+	    // With no documents the totals and the grid are emptied, and focus goes to the cancel
+	    // button.
 	    if (dv.Count == 0)
 	    {
+	      Obrac();
+	      dt.Clear();
 	      Javi.Poruka("Nema dokumenata");
 	      Button3.Focus();
 	      return;
