@@ -208,7 +208,7 @@ namespace Altetro
             if (dKor[Udf.Kliq].ToString().Trim() == Udf.Prazno) s= Udf.Plako_prazno_naz;
             // When a row is both empty and zero, only the zero message is shown because it is
             // assigned last.
-            if (System.Convert.ToDouble(dKor[Udf.Bp2_kol]) == 0) s = Udf.Plako_0_naz;
+            if (dKor[Udf.Bp2_kol] == DBNull.Value || System.Convert.ToDouble(dKor[Udf.Bp2_kol]) == 0) s = Udf.Plako_0_naz;
             if (s != Udf.Prazno) Javi.Poruka(s);
             // The result is discarded, but a SifraRP value that is not a valid Int16 throws here
             // before saving.
