@@ -298,7 +298,7 @@ namespace Altetro
             // rows below move up by one row.
             if (Convert.ToDouble(isplata[uv.refundi]) > 0)
             {
-                rx = new string[] { uv.minuli_rad, radnikForm.NEOPO.Text + uv.diotablice2};
+                rx = new string[] { uv.minuli_rad, Convert.ToDouble(isplata[uv.refundi]).ToString(uv.format_0701) + uv.diotablice2};
                 dy = otherBand.LabelsBlok(rx, ix, font10, font10b);
             }
             ix[1] = dy;
@@ -323,12 +323,12 @@ namespace Altetro
             double saldo = tmp - radnikForm.ZASTICENI.Value;
             double zas = radnikForm.ZASTICENI.Value;
             // With a protected account, the refund and the non-taxable part are shown on the
-            // protected side, and the non-taxable part is taken off the regular account. With the
-            // figures above, the protected amount is 450 and the regular amount is 550.
+            // protected side, and both are taken off the regular account. With the
+            // figures above, the protected amount is 450 and the regular amount is 500.
             if (radnikForm.imaZasticeni)
             {
                 zas = radnikForm.ZASTICENI.Value + radnikForm.REFUND.Value + radnikForm.NEOPO.Value;
-                saldo -= radnikForm.NEOPO.Value;
+                saldo -= radnikForm.NEOPO.Value + radnikForm.REFUND.Value;
             }
             ix[1] = dy;
             rx = new string[] { 
