@@ -360,12 +360,12 @@ namespace Altetro
 			// The year is joined into the SQL as text. Godina is a drop-down list filled only from
 			// PLA_RADNIK.GOD_OBR, so the text is always one of those years. BETWEEN with the same
 			// bound on both sides matches that single year.
-			StringBuilder SQL = new StringBuilder("SELECT ID, '[' || CAST(RBR_OP AS CHAR) || '] ' || IME AS NAZIV FROM PLA_RADNIK");
+			StringBuilder SQL = new StringBuilder("SELECT ID, '[' || CAST(RBR_OP AS VARCHAR(11)) || '] ' || IME AS NAZIV FROM PLA_RADNIK");
 			SQL.Append(" WHERE PLA_RADNIK.GOD_OBR");
 			SQL.Append(" BETWEEN " + Godina.Text);
 			SQL.Append(" AND " + Godina.Text + " ORDER BY IME");
 			Data.FillComboFindBox(ref cBox, "NAZIV", SQL.ToString());
-			SQL = new StringBuilder("SELECT GOD_MJ, PLA_WRK.ID, RBR_OP, IME, ADRESA, IZNOS, PLACENO, 0.00 AS SUM_IZNOS, 0.00 AS SUM_PLACENO, ");
+			SQL = new StringBuilder("SELECT GOD_MJ, PLA_WRK.ID, RBR_OP, IME, ADRESA, IZNOS, PLACENO, DATOT, DATDO, BR_DANA, 0.00 AS SUM_IZNOS, 0.00 AS SUM_PLACENO, ");
 			SQL.Append("0.00 AS RAZLIKA, 0.00 AS SUM_RAZLIKA FROM PLA_WRK JOIN PLA_RADNIK ON PLA_WRK.KOR_ZUP = PLA_RADNIK.KOR_ZUP ");
 			SQL.Append("AND PLA_WRK.ID = PLA_RADNIK.ID AND (SIFRA_OD = '51' OR SIFRA_OD = '73')");
 			SQL.Append(" WHERE PLA_RADNIK.GOD_OBR");
