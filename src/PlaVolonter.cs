@@ -64,7 +64,7 @@ namespace Altetro
   private DateEdit NetoVolDate;
   public PlaVolonter()
   {
-   ds=new TIsplate();vB=new DataView(ds.Table);
+   ds=new TIsplate();((System.Data.Common.DbDataAdapter)ds.Da).Fill(ds.Table);vB=new DataView(ds.Table);
    ds2=new TPladef();Pladef=new DataView(ds2.Table);
    ds4=new TRadnik();((System.Data.Common.DbDataAdapter)ds4.Da).Fill(ds4.Table);
    vD=new DataView(ds4.Table);vD.RowFilter="Status='V'";vD.Sort="Prezime";
@@ -662,8 +662,8 @@ namespace Altetro
    // Only day-of-month numbers are compared, so the period is assumed to lie within one month as
    // Mjesec_Validating sets it.
    double pocetakMj=txtPIOOd.Value.Day;double krajMj=txtPIODo.Value.Day;
-   if(krajMj-pocetakMj<donjiOkvir.Day-1)
-   {double Skraêa=(krajMj-pocetakMj)/(donjiOkvir.Day-1);
+   if(krajMj-pocetakMj+1<donjiOkvir.Day)
+   {double Skraêa=(krajMj-pocetakMj+1)/donjiOkvir.Day;
     txtNetoVol.Value=txtStopaPoreza.Value*Skraêa;
    }
   }
@@ -789,6 +789,7 @@ namespace Altetro
    }
    // Enabling send depends only on the tax total being positive.
    if(sumArray[0]>0){cmboAzurirajMio.Enabled=true;cmboAzurirajMio.Focus();}
+   Array.Clear(sumArray,0,sumArray.Length);
    cmboObracunajMio.Enabled=false;
   }
   private void Zatvaranje(object sender,System.ComponentModel.CancelEventArgs e)
