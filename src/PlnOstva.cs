@@ -53,7 +53,7 @@ public class PlnOstva: Form {
 
       helpProvider.HelpNamespace= User.WebHelp+Baza.PNWH;
       // The date list is built while kons is still 0, before Konsolidirano can be set, so it
-      // always lists dates for the single form.
+      // lists dates for the single form; the Konsolidirano setter rebuilds it for the consolidated form.
       Data.ListaDatuma(Baza.DatumiP,ref Datum,Baza.Dassduza+kons+Baza.Desni1);
    }
 
@@ -67,6 +67,8 @@ public class PlnOstva: Form {
             godina.Text =Baza.PNGAsl;
             // Only setting true changes the form; kons starts at 0, so a new form is single.
             kons= 1;
+            Datum.Items.Clear();
+            Data.ListaDatuma(Baza.DatumiP,ref Datum,Baza.Dassduza+kons+Baza.Desni1);
          }
       }
    }
@@ -268,6 +270,7 @@ public class PlnOstva: Form {
 	        Data.ExecuteCommand(Baza.PNCmd+brisi.ToString(Baza.DatumF)+Baza.PNKons+kons+Baza.Desni1);
 	      }
 	      Plnostva.Table.Clear();
+	      tPlnost.Da.Fill(Plnostva.Table);
 		    Datum.Items.Clear();
 	      Data.ListaDatuma(Baza.DatumiP,ref Datum,Baza.Dassduza+kons+Baza.Desni1);
 			  Datum.Invalidate();
@@ -308,6 +311,7 @@ public class PlnOstva: Form {
       s.Append(Baza.TBKonta);
       s.Append(Baza.TGiD+Datum.Text+Baza.Desni1);
       tbilanca.Da.SelectCommand.CommandText= s.ToString();
+      tbilanca.Table.Clear();
       tbilanca.Da.Fill(tbilanca.Table);
       Saldo= new DataView(tbilanca.Table);
       Saldo.Sort= Baza.pbrkonta;
@@ -319,6 +323,7 @@ public class PlnOstva: Form {
       s.Append(Baza.SeldObrKBil);
       s.Append(Baza.TGiD+Datum.Text+Baza.Desni1);
       tkonsbil.Da.SelectCommand.CommandText= s.ToString();
+      tkonsbil.Table.Clear();
       tkonsbil.Da.Fill(tkonsbil.Table);
       Saldo= new DataView(tkonsbil.Table);
       Saldo.Sort= Baza.pbrkonta;
@@ -368,14 +373,16 @@ public class PlnOstva: Form {
       while (Plnostva.Count > 0) {
         Plnostva[0].Delete();
       }
-       // The filter is cleared so the grid shows every row again.
-       Plnostva.RowFilter= Baza.q;
+       // The filter is set back to the chosen date and form so the grid shows those rows again.
+       Plnostva.RowFilter= Baza.PNFilter+Datum.Text+Baza.PNKons+kons+Baza.Desni1;
     }
   }
   
   private bool Citaj() {
     int godina= dt.Year;
     tfinplan.SelectCmnd.CommandText= strcmd+Baza.Finnal+godina+Baza.Finnalpit+Datum.Text+Baza.DESNI2;
+	  tfinplan.Table.Clear();
+	  Finplan.RowFilter= Baza.q;
 	  tfinplan.Da.Fill(tfinplan.Table);
     Finplan.Sort= Baza.datum;
     if (Finplan.Count == 0) {
