@@ -365,18 +365,20 @@ public class PlnOstvaFun : Form
         string qry = " SELECT VrstaId,Partner,Klasifi,Price,Tarifa, "
             + " CASE WHEN EXTRACT(YEAR FROM DatNar) < 2013 THEN 0 ELSE Rabat END AS Rabat, "
             + " SUM(Kol) AS KolR, SUM(Izn*Kol) AS Izn "
-            + " FROM Fin_NarDetSum('2016-01-01', '" + this.Datum.Text.Replace("'", "''") + "',0,0," + this.Mod + ") AS det "
+            + " FROM Fin_NarDetSum('" + this.Datum.Text.Substring(6).Replace("'", "''") + "-01-01', '" + this.Datum.Text.Replace("'", "''") + "',0,0," + this.Mod + ") AS det "
             + " WHERE (VrstaId=3 OR VrstaID=6 OR VrstaID=7) "
             + " GROUP BY 1,2,3,4,5,6 ";
 
         plnostva.Da.SelectCommand.CommandText = qry;
-        // Fill appends to plnostva.Table without clearing it, so each time the panel loses focus,
-        // new rows are added to the ones already there.
+        // Fill appends to plnostva.Table, so the table is cleared first each time the panel loses
+        // focus.
+        plnostva.Table.Clear();
         plnostva.Da.Fill(plnostva.Table);
 
         // Sum must be reset before Qrys, because every BreakUp call adds its group total into it.
         // The later grand-total row reads Sum.
         Sum = new double[3];
+        QryT.Clear();
         Qrys();
         Qrys2();
 
@@ -407,8 +409,8 @@ public class PlnOstvaFun : Form
     #region NacQry
     /// <summary>
     /// Plnostva rows are grouped by the first two characters of Klasifi. Groups only break at a
-    /// change between adjacent rows, so the view order decides the grouping. Plnostva[0] throws
-    /// when the view is empty.
+    /// change between adjacent rows, so the view is sorted on Klasifi for this pass. Nothing is
+    /// written when the view is empty.
     /// </summary>
     void Qrys()
     {
@@ -416,6 +418,11 @@ public class PlnOstvaFun : Form
 
         string KomSifra = "";
 
+        if (Plnostva.Count == 0)
+        {
+            return;
+        }
+        Plnostva.Sort = "Klasifi";
         KomSifra = Udf.SubString(Plnostva[0]["Klasifi"].ToString(), 0, 2);
 
         OldCompleteSifra = "";
@@ -438,6 +445,7 @@ public class PlnOstvaFun : Form
             OldCompleteSifra = row["Partner"].ToString();
         }
         BreakUp(KomSifra);
+        Plnostva.Sort = "";
     }
     /// <summary>
     /// BreakUp writes one subtotal row, adds it into Sum, and then resets Total and
@@ -458,9 +466,9 @@ public class PlnOstvaFun : Form
         NewRow["RowColor"] = (int)RowColor.Empty;
         NewRow["VrstaID"] = Vri;
 
-        // Find searches on the view's sort key, "VrstaID, KlSifra", while passing only one value.
+        // Find searches on the view's sort key, "VrstaID, KlSifra", passing a value for each column.
         // If nothing matches, Opis stays empty.
-        int i1 = KlasifiView.Find(Kom);
+        int i1 = KlasifiView.Find(new object[] { 3, Kom });
         if (i1 > -1)
         {
             NewRow["Opis"] = KlasifiView[i1]["Opis"].ToString();
@@ -484,6 +492,10 @@ public class PlnOstvaFun : Form
 
         string PartnerID = "";
 
+        if (Plnostva.Count == 0)
+        {
+            return;
+        }
         PartnerID = Plnostva[0]["Partner"].ToString();
 
         Total = new double[3];
@@ -515,7 +527,7 @@ public class PlnOstvaFun : Form
         NewRow["RowColor"] = (int)RowColor.Moccasin;
         NewRow["VrstaID"] = Vri;
 
-        int i1 = KlasifiView.Find(PartnerID);
+        int i1 = KlasifiView.Find(new object[] { 5, PartnerID });
         if (i1 > -1)
         {
             NewRow["Opis"] = KlasifiView[i1]["Opis"].ToString();
