@@ -75,7 +75,6 @@ namespace Altetro
 			InitializeComponent();
 			Text = "Izršenje Plana Prihoda i Primanja u " + User.Naziv;
 			helpProvider1.HelpNamespace = User.WebHelp + "reports_plnostva_rj.htm";
-			Data.ListaDatuma("2", ref Datum, "data naziv from v_period where id=2 and mod_ind=" + Mod + " and dat_zavrs<current_date");
 			comboIndex.SelectedIndex = 3;
         }
 		/// <summary>
@@ -366,6 +365,7 @@ namespace Altetro
 
 		private void PlnOstvaFin_Load (object sender, System.EventArgs e)
 		{
+			Data.ListaDatuma("2", ref Datum, "data naziv from v_period where id=2 and mod_ind=" + Mod + " and dat_zavrs<current_date");
 			Grid.DataSource = Plnostva;
             int tgodina = User.Godina - 1;
 			Grid.ColArray = new string[] {"izvor","tag1","tag2", "Izvršenje u " + tgodina, "Plan", "Izvršenje u", "% Izvršenja", "% Udjela"};
@@ -374,6 +374,8 @@ namespace Altetro
 		private void panel1_Leave (object sender, System.EventArgs e)
 		{
 			if (btnClose.Focused)
+				return;
+			if (Datum.Text.Length <= 6)
 				return;
 			Int32 mm = Convert.ToInt32(Datum.Text.Substring(6));
 			
@@ -384,7 +386,9 @@ namespace Altetro
 			cmd.Append(" left join (select * from exec_plan_per('" + Datum.Text.Replace("'", "''") + "') where mod_ind=" + Mod + ") as znosi ");
             cmd.Append(" on plan.tag2=znosi.tag2 where klasifikacije.seq_mod=2 and plan.verzia=1 ");
 			((System.Data.Common.DbCommand)pp.Da.SelectCommand).CommandText = cmd.ToString();
+			pp.Table.Clear();
 			((System.Data.Common.DbDataAdapter)pp.Da).Fill(pp.Table);
+			Plnostva.RowFilter = "";
 			klasifi.RowFilter = "opc_konto1 not like '96151%'";
 			Plnostva.Sort = "tag2";
 			LevelZapis(4);
