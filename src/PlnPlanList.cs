@@ -442,11 +442,11 @@ namespace Altetro
 		virtual protected void Grid_CellDoubleClick( object sender,
 								  DataGridViewCellEventArgs e )
 		{
-			if ( Finplan.Count == 0 )
+			if ( Finplan.Count == 0 || e.RowIndex < 0 )
 				return;
-			// The row is taken at the grid's current row index, which only lines up with the view
+			// The row is taken at the clicked row index, which only lines up with the view
 			// because the grid is bound directly to Finplan.
-			DataRowView drv = Finplan[Grid.CurrentRow.Index];
+			DataRowView drv = Finplan[e.RowIndex];
 			if ( e.ColumnIndex == 1 ) drv.Delete( );
 			if ( e.ColumnIndex == 4 )
 			{
