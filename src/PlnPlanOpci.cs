@@ -48,6 +48,11 @@ namespace Altetro
             tFinplan.Da.SelectCommand.CommandText = q.ToString();
             if (Finplan.Count > 0) { tFinplan.Table.Clear(); }
             tFinplan.Da.Fill(tFinplan.Table);
+            if (tFinplan.Table.Rows.Count == 0)
+            {
+                Javi.Poruka(Klase.Msg(17362));
+                return;
+            }
 
             Status = Convert.ToInt16(Finplan[0]["STATUS"]);
             if (Izmjena > 0)
