@@ -239,7 +239,7 @@ namespace Altetro
       }
       else
       {
-        cbCilj.SelectionStart--;
+        if (cbCilj.SelectionStart > 0) cbCilj.SelectionStart--;
         cbCilj.SelectionLength = selLen;
       }
     }
