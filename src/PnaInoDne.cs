@@ -643,8 +643,8 @@ namespace Altetro
 			Row[2] = Query.gkPnIz;                 //[Dokument]
 			Row[3] = txtBroj.Text;                 //[Broj]
 			Row[4] = txtDat.Value;                 //[Datum]
-			string opis = "Isplata prijenosa fin. gdje se traži oslobodjenje doprinosa " + tbDok.Text.Trim() + " za " + cbRadnik.Text.ToString();
-			// The description is cut to 30 characters, so the employee part may be lost.
+			string opis = tbDok.Text.Trim() + " za " + cbRadnik.Text.ToString() + " Isplata prijenosa fin. gdje se traži oslobodjenje doprinosa";
+			// The description is cut to 30 characters, so the end of the text may be lost.
 			Row[5] = Udf.MaxLength( opis, 30 );       //[Opis]
 			Row[6] = Query.dgUpl;                       //[Vrsta]
 			Row[7] = tbSati.Value;                 //[Iznos]
