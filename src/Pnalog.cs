@@ -1217,9 +1217,8 @@ namespace Altetro
             switch (col)
             {
                 case 1:	 // prethodni grad
-                    // Throws if the first cell of the current row is still empty, since Value is
-                    // then null.
-                    string cilj = dr.Cells[0].Value.ToString();
+                    // An empty first cell of the current row gives an empty search text.
+                    string cilj = Convert.ToString(dr.Cells[0].Value);
                     int udaljenost = 0;
                     tekuciGrad = PnRelTrazi.Run(relacije, cilj, out udaljenost);
                     stavkaRow[Data.TekuciMjestoPolaskaKolona] = tekuciGrad;
@@ -1261,7 +1260,7 @@ namespace Altetro
             foreach (DataRowView drv in Qry)
             {
                 int udaljenost = Convert.ToInt32(drv[Data.UdaljenostKolona]);
-                double cijena = Convert.ToDouble(drv[Data.Cijena]);
+                double cijena = drv[Data.Cijena] == DBNull.Value ? 0 : Convert.ToDouble(drv[Data.Cijena]);
                 ukupnaCijena += cijena;
                 ukupnoKm += udaljenost;
                 if (Convert.ToInt16(drv[Data.StavkaKolona]) == 1)
@@ -1325,7 +1324,7 @@ namespace Altetro
             double total = 0;
             foreach (DataRowView drv in Otr)
             {
-                double iznos = Convert.ToDouble(drv[Data.Cijena]);
+                double iznos = drv[Data.Cijena] == DBNull.Value ? 0 : Convert.ToDouble(drv[Data.Cijena]);
                 total += iznos;
 
                 if (iznos == 0)
