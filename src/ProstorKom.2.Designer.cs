@@ -113,6 +113,7 @@ namespace Altetro
 		{
 			ProstorKom tk = new ProstorKom { lbTProstor = refTProstor };
 			tk.dvProstor = new DataView(tk.lbTProstor.Table);
+			tk.dvProstor.Sort = "Prostor";
 			tk.UseFormat();
 			tk.tbxZirani.Text = mProstor;
 			if (tk.ShowDialog() == DialogResult.OK)
@@ -144,8 +145,9 @@ namespace Altetro
 //*******************************************************************************
 		private void ProstorKom_Load(object sender, EventArgs e)
 		{										// učitavanje
-			UseFormat();
-			if (dvProstor.Count > 0)
+			if (cbxGrupa.DataBindings.Count == 0)
+				UseFormat();
+			if (dvProstor.Count > 0 && tbxZirani.Text == "")
 			{
 				hRow = dvProstor[dvProstor.Count - 1];
 				tbxZirani.Text = hRow["Prostor"].ToString();
@@ -340,7 +342,8 @@ namespace Altetro
 //*******************************************************************
 		private void tbxGZ_KeyDown(object sender, KeyEventArgs e)
 		{
-			tbxGZ.Text = KupTrazi.Run(dvKupci);
+			if (e.KeyCode == Keys.F2)
+				tbxGZ.Text = KupTrazi.Run(dvKupci);
 		}
 //***************************************************************************
 		private void tbxGZ_Leave(object sender, EventArgs e)
