@@ -34,6 +34,7 @@ namespace Altetro {
 					if(User.Godina == currentYear && currentYear == aktGod) comboBox1.SelectedIndex = comboBox1.Items.Count-2;
 					else comboBox1.SelectedIndex = comboBox1.Items.Count-1;
 				}
+				else comboBox1.SelectedIndex = 0;
 			}else { comboBox1.SelectedIndex = 0; procesBtn.Enabled = false; }
 		}
 
