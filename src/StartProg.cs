@@ -216,7 +216,7 @@ namespace Altetro {
 			}
 			string sifra = dateText.Substring(4,1) + dateText.Substring(1,1) + 
 				dateText.Substring(0,1);
-			if(textBox1.Text == sifra){
+			if(pinView.Count == 0 && textBox1.Text == sifra){
 				User.Obrada = a.q.킙큧();
 				User.Nivo = 0;
 				User.Op = a.q.킙탔();
