@@ -454,7 +454,13 @@ namespace Altetro
 				txtDBCode.Focus();
 				return;
 			}
-			Korisnik.RowFilter = "VRDOK=0 AND MB=" + txtDBCode.Text + "";
+			long mbKod;
+			if(!long.TryParse(txtDBCode.Text.Trim(), out mbKod)) {
+				Javi.Poruka("Ne postoji korisnik pod tom šifrom!");
+				txtDBCode.Focus();
+				return;
+			}
+			Korisnik.RowFilter = "VRDOK=0 AND MB=" + mbKod + "";
 			if(Korisnik.Count == 0) {
 				Javi.Poruka("Ne postoji korisnik pod tom šifrom!");
 				txtDBCode.Focus();
@@ -462,10 +468,11 @@ namespace Altetro
 			}
 			else {
 				row = Korisnik[0];
-				// Needs a TR value of at least 11 characters, otherwise Substring throws. The
+				// A TR value shorter than 11 characters leaves the bank name empty. The
 				// seven characters from index 4 to 10 are the code passed to MBanka.GetNaziv.
-				string smj1 = row["TR"].ToString().Substring(4, 7);
-				BANKA.Text = MBanka.GetNaziv(smj1);
+				string tr = row["TR"].ToString();
+				string smj1 = tr.Length >= 11 ? tr.Substring(4, 7) : "";
+				BANKA.Text = smj1 != "" ? MBanka.GetNaziv(smj1) : "";
 				upisiOk2 = ZASTUPNIK.Text;
 			}
 		}
@@ -496,7 +503,7 @@ namespace Altetro
 			}
 			PrintWord();
 			// Opens the file PrintWord saved under d2, so it must run after PrintWord.
-			Process.Start(d2);
+			if(d2 != null) Process.Start(d2);
 		}
 		void PrintWord() {
 			string brojevi = Udf.Slovima(IZNOS.Value);
@@ -507,7 +514,7 @@ namespace Altetro
 					{ "BANKA",BANKA.Text.Trim()},{ "KLASA",KLASA.Text.Trim()},{ "URBROJ",URBROJ.Text.Trim()}
 			};
 			int l1 = tDokument.Text.LastIndexOf("\\");
-			string ss1 = tDokument.Text.Substring(l1).Replace(".docx",txtNazivKorisnika.Text.Trim());
+			string ss1 = tDokument.Text.Substring(l1).Replace(".docx",txtNazivKorisnika.Text.Trim() + ".docx");
 			string dir1 = Udf.GetArhivaDir("DOPISI",DateTime.Now.Year.ToString());
 			d2 = dir1 + @"\" + ss1;
 			try {
@@ -530,11 +537,13 @@ namespace Altetro
 				wDoc.Close();
 				wApp.Quit();
 			}
-			catch {
+			catch(Exception ex) {
 				// Close and Quit run on failure too, so no Word process is left running after an
 				// exception.
 				if(wDoc != null) wDoc.Close();
 				if(wApp != null) wApp.Quit();
+				d2 = null;
+				Javi.Poruka(ex.Message);
 			}
 		}
 		void UpisiZaUzorak(string word_translate,string replace_what) {

@@ -149,9 +149,10 @@ namespace Opcina.Tests
         [Fact]
         public void UdrugaUgovor_fills_the_contract_of_the_association_up_to_the_Word_step()
         {
-            TestDb.Sql("DELETE FROM KORISNIK WHERE MB IN (101, 102)");
+            TestDb.Sql("DELETE FROM KORISNIK WHERE MB IN (101, 102, 103)");
             TestDb.Sql("INSERT INTO KORISNIK(ZIRO, SIFVRS, NAZIV, ADRESA, MJESTO, ZIROP, ZASTUPNIK, MEMO, TR, VRDOK, MB, IZNOS) VALUES('981', 8, 'Udruga A', 'Ulica 1', 'Split', '21000', 'Ivo Ivić', 'Sport', 'HR1210010051863000160', 0, 101, 1500.55)");
             TestDb.Sql("INSERT INTO KORISNIK(ZIRO, SIFVRS, NAZIV, TR, VRDOK, MB) VALUES('982', 8, 'Udruga B', 'HR1210010051863000161', 0, 102)");
+            TestDb.Sql("INSERT INTO KORISNIK(ZIRO, SIFVRS, NAZIV, VRDOK, MB) VALUES('983', 8, 'Udruga C', 0, 103)");
             UdrugaUgovor u = null;
             GkTests.Open(GkTests.Item(GkTests.Item(new KomMenu(), "Dotacije"), "Udruge - ugovori"), f =>
             {
@@ -167,9 +168,18 @@ namespace Opcina.Tests
                 Assert.Equal("HR1210010051863000161", u.IBAN.Text);
                 Assert.Equal(0, u.IZNOS.Value);
                 Assert.Equal("", u.ZASTUPNIK.Text);
+                TestDb.Poruke.Clear();
+                sifra.Text = "10a";
+                Call(sifra, "OnLeave", EventArgs.Empty);
+                Assert.Equal(new[] { "Ne postoji korisnik pod tom šifrom!" }, TestDb.Poruke);
+                sifra.Text = "103";   // an association with no TR
+                Call(sifra, "OnLeave", EventArgs.Empty);
+                Assert.Equal("", u.BANKA.Text);
+                TestDb.Poruke.Clear();
                 Call(u, "PrintWord");   // Mono activates no COM class: it ends in its own catch
+                Assert.Single(TestDb.Poruke);   // and says so
             });
-            Assert.EndsWith("Udruga B", Field<string>(u, "d2"));
+            Assert.Null(Field<string>(u, "d2"));   // so no file is started
         }
             [Fact]
         public void JlsUplatnica_fills_the_slip_with_the_open_amount_and_its_PDF417_carries_it()
