@@ -544,8 +544,10 @@ public class UfkUpis : Form
    {
       nalDatum = dateDatum.Value;
       // The due date is the document date plus the supplier's payment term in days, e.g. 1 March
-      // plus 15 gives 16 March. This reads Dob[0], so a supplier must already be selected.
-      dateValuta.Value = dateDatum.Value.AddDays(Convert.ToInt32(Dob[0][Sid.PRok]));
+      // plus 15 gives 16 March. This reads Dob[0], so it is skipped while no supplier is selected
+      // or the supplier has no payment term.
+      if (Dob.Count > 0 && !(Dob[0][Sid.PRok] is DBNull))
+         dateValuta.Value = dateDatum.Value.AddDays(Convert.ToInt32(Dob[0][Sid.PRok]));
    }
 
    private void Pretrazivac2_KeyDown(object sender, KeyEventArgs e)
@@ -585,6 +587,8 @@ private void Pretrazivac3_KeyDown(object sender, KeyEventArgs e)
          Bank.RowFilter = Sid.Konto+"='"+txtKontiranje.Text+"'"+Sifrarnici.DB.FilterKraj;
          txtKontiranje.Focus();
       }
+      if (Bank.Count > 0)
+         lblKontiranjeNaziv.Text = Bank[0][Sid.PNaziv].ToString();
       // If the account has no analytic separator yet, the supplier code is appended, e.g. "321"
       // becomes "321", then razd3, then the supplier code. The name is extended the same way.
       if (txtKontiranje.Text.IndexOf(Sifrarnici.DB.razd3) <0 ) 
@@ -617,6 +621,7 @@ private void Pretrazivac3_KeyDown(object sender, KeyEventArgs e)
          if (Convert.ToDouble(URA[Sid.Iznos]) != 0)
          {
             URA[Sid.DobId] = Dob[0][Sid.PSifra];
+            URA[Sifra.Sifra] = Broj.Text;
             URA[Sid.Status] = "MD cbb"; URA.EndEdit();
             // Opening entries (Uvod) store only the invoice row. They post no ledger entry and
             // create no payment order.
