@@ -892,7 +892,7 @@ public class UraEracun : Form {
         }
         if (txtKpl.Text.IndexOf("-") < 0) {
             txtKpl.Text = txtKpl.Text.Trim() + "-" + txtSubDob.Text;
-            lblKsKonto.Text = lblKsKonto.Text.Trim() + "-" + xr.Sub;
+            lblKsKonto.Text = lblKsKonto.Text.Trim() + "-" + (xr != null ? xr.Sub : txtSubDob.Text);
             vKonto.RowFilter = "Konto = '" + txtKpl.Text + "'";
             if (vKonto.Count == 0) {
                 DataRowView nRow = vKonto.AddNew();
