@@ -373,10 +373,10 @@ namespace  Altetro
       sqlText.Append(DbParam.WhereMjestoIm);
       sqlText.Append(DbParam.And);
       sqlText.Append(DbConStr.WhereDatumIm);
-      sqlText.Append(DbConStr.OrderByZnakula);
       sqlText.Append(Tags.AndDATUMOD + FormatDatum(PoDat.Value) + "'");
       sqlText.Append(Tags.TagDoDatum + FormatDatum(ZaDat.Value) + "'" + Tags.TagAndOZNAKAULA + cBox.SelectedIndex + "'");
       sqlText.Append(DbConStr.GroyUraMj);
+      sqlText.Append(DbConStr.OrderByZnakula);
 
       this.t.Da.SelectCommand.CommandText = sqlText.ToString();
 
@@ -611,7 +611,7 @@ namespace  Altetro
       ev.Graphics.DrawLine(pen, CStranica, actLineY, CStranica, toLineY);
       Font po = new Font(Tags.FntArial, 7, FontStyle.Italic);
       DrawLabel(DateTime.Now.ToString(Tags.MjDan), CStranica, actBandY + PageFooter.Height - 10, 50, 10, po, ev);
-      for (int i = 1; i < 18; ++i)
+      for (int i = 1; i < 17; ++i)
       {
         ReportLabel l = ColumnHeader.Labels[i - 1];
         switch (i)
