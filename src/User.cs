@@ -172,7 +172,8 @@ public partial class User {
     if (aBn[0].Length < 11) i++;
     // The post-increment reads aBn[i] first and then moves i, so the loop below starts at the part
     // after the one just appended.
-    sb.Append(q.킡큠()+aBn[i]+q.탁탍() +MBanka.GetNaziv(aBn[i++].Trim()));
+    if (i < aBn.Length)
+      sb.Append(q.킡큠()+aBn[i]+q.탁탍() +MBanka.GetNaziv(aBn[i++].Trim()));
     for(int j = i; j < aBn.Length; j++)
       sb.Append(q.킼큤()+aBn[j]+q.탁탍() +MBanka.GetNaziv(aBn[j].Trim()));
     sb.Append(q.탉큫()+Direktor);
