@@ -175,7 +175,7 @@ namespace Altetro
 
             File.Move(exeFileName, oldFile);
 
-            tmpFile = Url + exeName;
+            tmpFile = Url + "/" + exeName;
 
             try
             {
@@ -185,6 +185,9 @@ namespace Altetro
             }
             catch
             {
+                if (File.Exists(exeFileName))
+                    File.Delete(exeFileName);
+                File.Move(oldFile, exeFileName);
                 Javi.Poruka(Poruka.Upozorenje, Strings.Webdownload);
             }
         }
