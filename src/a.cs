@@ -403,12 +403,11 @@ namespace Altetro
 			if ( TIPIND.SelectedIndex < 2 || TIPIND.SelectedIndex > 3 )
 				TIPIND.SelectedIndex = 2;
 			tipind = TIPIND.SelectedIndex;
-			dv.Sort      = KOR.SIFVRS+" desc";
+			dv.Sort      = KOR.DATUM;
 			dv.RowFilter = KOR.SIFVRS +"="+tipind+" AND " + KOR.TIPSIF + "<>1";
 			if ( dv.Count > 0 )
 			{
-				// dv is sorted by the SIFVRS column descending, but the filter pins SIFVRS to a
-				// single value, so which row comes last is not set by this sort.
+				// dv is sorted by DATUM ascending, so the last row is the latest entry.
 				DataRowView r = dv[dv.Count - 1];
 				IZNOS.Value = Convert.ToDouble(r[S.IZNOS]);
 				Opis.Text   = r["OPIS"].ToString();
@@ -441,9 +440,9 @@ namespace Altetro
 		//===============================================================
 		void DefBrojVrijednost(object sender, EventArgs e)
 		{
-			// This reads dv[0], so the view must have at least one row here. An empty filter
-			// result throws.
-			ZIRO.Text   = dv[0][KOR.ZIRO].ToString();
+			// This reads dv[0] only when the view has at least one row.
+			if ( dv.Count > 0 )
+				ZIRO.Text   = dv[0][KOR.ZIRO].ToString();
 			ZIRO.SelectionStart = 0;
 			ZIRO.SelectionLength = 3;
 			dv.RowFilter = KOR.SIFVRS +"="+tipind+ " AND " + KOR.TIPSIF + "<>1";
@@ -473,8 +472,10 @@ namespace Altetro
 		{
 			if ( cancelBtn.Focused )
 				return;
-			  // ZIRO.Text goes into the filter expression as it is. An empty or non-numeric value
-			  // makes the RowFilter expression invalid.
+			  // ZIRO.Text goes into the filter expression as it is, so only a numeric value is used.
+			  long broj;
+			  if ( !long.TryParse(ZIRO.Text, out broj) )
+				  return;
 			  dv.RowFilter = KOR.ZIRO + " = " + ZIRO.Text + " AND "
 				  + KOR.SIFVRS + "=" + tipind + " AND " + KOR.TIPSIF + "<>1";
 			// If no entry has this number, a new row is added to the view and becomes dv[0] while
@@ -516,7 +517,13 @@ namespace Altetro
 			// non-numeric value throws in Convert.ToInt32.
 			string red = Data.ReadStringValue(Constants.DotBonovaPath);
 			RedniBroj = Convert.ToInt32(red) + 1;
-			// dr is set only by ZiroLeave. Printing before leaving ZIRO would use a null row.
+			// dr is set only by ZiroLeave. Printing before leaving ZIRO would use a null row. With a
+			// number already issued, nothing is printed.
+			if ( dr[KOR.TIP] != DBNull.Value && Convert.ToInt32(dr[KOR.TIP]) > 0 )
+			{
+				ZIRO.Focus();
+				return;
+			}
 			dr[S.IZNOS] = IZNOS.Value;
 			dr[S.DATUM] = DateTime.Now;
 			dr[KOR.TIP] = RedniBroj;
@@ -563,16 +570,15 @@ namespace Altetro
 			string[] s = new string[]{
 				User.Naziv, User.Ulica, User.Posta + " " + User.Grad,
 				"OIB:" + User.Oib, "IBAN:" + User.Iban,"",User.Mjesto + " " + DateTime.Now.ToString("dd.MM.yyyy"),
-				"", S.UPLATA + owner.RedniBroj.ToString() + "/2008", "Iznos:" + owner.IZNOS.Text.Trim() + " kuna"
+				"", S.UPLATA + owner.RedniBroj.ToString() + "/" + DateTime.Now.Year.ToString(), "Iznos:" + owner.IZNOS.Text.Trim() + " kuna"
 			};
 			int x = PageHeader.LabelsBlok(s, l, font14b, null);
 			//----------------------------------------
 			l = new int[] { 0, x + 25, bandW, 40 };
 			string d1 = owner.NAZIV.Text.Trim() + "  " + owner.ADRESA.Text.Trim()
 				 + "    OIB:" + owner.OIB.Text.Trim();
-			// SelectedText is the highlighted text of the combo's edit part, not the display name
-			// of the chosen item.
-			string d2 = owner.OPCINA.SelectedText;
+			// Text is the display name of the chosen item.
+			string d2 = owner.OPCINA.Text;
 			s = new string[]{
 							   "Uplatiti dotaciju za: "+owner.Opis.Text.Trim()+".",
 							   d1 + " dostaviti uz račun u 2 primjerka.",
