@@ -71,7 +71,9 @@ namespace Altetro
         private void print0_Click(object sender, EventArgs args)
         {
             // The paper is switched to landscape when the first page is wider than it is tall.
-            // This throws if the preview has no pages.
+            // Nothing is printed if the preview has no pages.
+            if (getPageCount() == 0)
+                return;
             Image img1 = getPageImage(0);
 
             if (img1.Width > img1.Height)
