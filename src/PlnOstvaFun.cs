@@ -43,6 +43,7 @@ public class PlnOstvaFun : Form
             if (imode == 1)
             {
                 lNaslov2.Text = User.GOsnov;
+                Data.ListaDatuma("Launcher", ref Datum, "POFP_" + this.Mod + "_Datum");
             }
         }
 	}
