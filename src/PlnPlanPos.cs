@@ -58,8 +58,8 @@ namespace Altetro
 
         protected override void Grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (Finplan.Count == 0) { return; }
-            DataRowView row = Finplan[Grid.CurrentRow.Index];
+            if (Finplan.Count == 0 || e.RowIndex < 0) { return; }
+            DataRowView row = Finplan[e.RowIndex];
             //Brisanje reda 
             if (e.ColumnIndex == 4)
             {
