@@ -564,6 +564,7 @@ namespace Altetro
 			// An empty column name or no chosen condition returns an empty filter, which the
 			// caller treats as "no filter".
 			if (firstPart == Resa.Nothing || condition < 0) return rslt;
+			secondPart = secondPart.Replace("'", "''");
 			switch (condition)
 			{
 				case 0:
