@@ -613,10 +613,10 @@ namespace Altetro {
     private void IzracunajBruto() {
        numBruto.Value = numIznos.Value;
        double d1 = datOd.Value.Day;
-       // Proration ratio from the pay period's day numbers, divided by the month's last day minus
-       // one. Example: a 1st-30th period in a 30-day month gives (30-1)/29 = 1, so full pay; a
-       // 16th-30th period gives (30-16)/29 ≈ 0.483.
-       double d2 = (datDo.Value.Day - d1) / (krajMjeseca.Day-1);
+       // Proration ratio: the pay period's days, both ends counted, divided by the month's last
+       // day. Example: a 1st-30th period in a 30-day month gives 30/30 = 1, so full pay; a
+       // 16th-30th period gives 15/30 = 0.5.
+       double d2 = (datDo.Value.Day - d1 + 1) / krajMjeseca.Day;
        // Only a ratio below 1 scales gross pay and davanje, so a full month keeps the entered
        // amount unrounded.
        if (d2 < 1) {
