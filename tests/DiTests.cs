@@ -183,5 +183,19 @@ namespace Opcina.Tests
                 Assert.Equal(new object[] { 2, "Otpisano sredstvo 9303", "12", DBNull.Value }, new[] { gk[1]["RB"], gk[1]["OPIS"], gk[1]["Primka"], gk[1]["PrimkaK"] });
             });
         }
+
+        [Fact]
+        public void DiOtpisTem_takes_a_write_off_of_the_last_days_of_december()
+        {
+            Prazno();
+            TestDb.Sql("INSERT INTO INVENTAR(INVENTURNI, SIFRAPODGR, DATUMOBRA) VALUES('9304', '13', '" + User.Godina + "-12-28')");
+            TestDb.Sql("INSERT INTO OTP(KOL_POD, KOL_DAT) VALUES('9304', '" + User.Godina + "-12-28')");
+            GkTests.Open(Field<ToolStripMenuItem>(new DiMenu(), "mi5"), f =>
+            {
+                Field<DataGridView>(f, "dgPregled").AllowUserToAddRows = false;
+                Call(f, "CmdFilter", null, EventArgs.Empty);
+                Assert.Equal("Otpisano sredstvo 9304", Field<DataView>(f, "Gk").Cast<DataRowView>().Single()["OPIS"]);
+            });
+        }
     }
 }
