@@ -87,6 +87,25 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void ExDataBws_filters_on_a_value_with_an_apostrophe()
+        {
+            TestDb.Sql("DELETE FROM KONTO WHERE KONTO = '99913'");
+            TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('99913', 'Caffe D''Oro')");
+            Katalog("KONTO");
+            ExDataBws f = new ExDataBws();
+            f.Show();
+            for (int i = 0; i < TFdb.Table.Count; i++)
+                if (TFdb.Table[i]["TABLE_NAME"].ToString().Trim() == "KONTO") Field<ComboBox>(f, "CboDb").SelectedIndex = i;
+            DataView dv = Field<DataView>(f, "dv");
+            Field<ComboBox>(f, "cboCol").SelectedIndex = dv.Table.Columns.IndexOf("Naziv");
+            Field<ComboBox>(f, "cboOper").SelectedIndex = 0;
+            Field<TextBox>(f, "txtFind").Text = "Caffe D'Oro";
+            Call(f, "txtWhere_Leave");
+            Assert.Equal("99913", dv.Cast<DataRowView>().Single()["Konto"]);
+            f.Close();
+        }
+
+        [Fact]
         public void HubPeriodic_dates_each_payment_from_the_start_and_takes_ibans_as_printed()
         {
             TestDb.Sql("DELETE FROM VIR");
