@@ -53,6 +53,21 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void TRadnik_updates_and_deletes_an_employee_with_empty_columns()
+        {
+            TestDb.Sql("DELETE FROM RADNIK");
+            TestDb.Sql("INSERT INTO RADNIK (KOD, PREZIME_IME) VALUES ('008', 'Kovač Ana')");
+            TRadnik rad = new TRadnik();
+            rad.Da.Fill(rad.Table);
+            rad.Table.Rows[0][TRadnik.MJESTO] = "Zadar";
+            rad.Da.Update(rad.Table);
+            Assert.Equal(1, Data.ExecuteReader("SELECT * FROM RADNIK WHERE MJESTO = 'Zadar'"));
+            rad.Table.Rows[0].Delete();
+            rad.Da.Update(rad.Table);
+            Assert.Equal(0, Data.ExecuteReader("SELECT * FROM RADNIK"));
+        }
+
+        [Fact]
         public void Rb_gives_each_counter_its_own_running_numbers()
         {
             TestDb.Sql("DELETE FROM BROJAC");

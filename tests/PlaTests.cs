@@ -50,6 +50,21 @@ namespace Opcina.Tests
             Call(form, "txtPeriod_Leave", form, EventArgs.Empty);
             Assert.False(F<SaveBtn>(form, "btnSave").Visible);
         }
+
+        [Fact]
+        public void PlaDef_saves_only_the_period_entered_last()
+        {
+            TestDb.Sql("DELETE FROM PLADEF"); TestDb.Sql("DELETE FROM ISPLATE"); TestDb.Sql("DELETE FROM RADNIK");
+            PlaDef form = new PlaDef();
+            form.Show();
+            foreach (string period in new[] { "0526", "0326" })
+            {
+                F<TextBox>(form, "txtPeriod").Text = period;
+                Call(form, "txtPeriod_Leave", form, EventArgs.Empty);
+            }
+            F<SaveBtn>(form, "btnSave").PerformClick();
+            Assert.Equal("0326", Data.ReadStringValue("SELECT LIST(PERIOD) FROM PLADEF"));
+        }
     
         [Fact]
         public void PlaPredlozak_saves_templates_and_warns_of_empty_ones()
@@ -66,6 +81,19 @@ namespace Opcina.Tests
             Call(form, "BtnSpremi_Click", form, EventArgs.Empty);
             Assert.Equal(100.0, Data.ReadAsDouble("SELECT IZNOS FROM PLAKOEF WHERE SIFRA = 5"));
             Assert.Equal(2, Data.ExecuteReader("SELECT * FROM PLAKOEF"));
+        }
+
+        [Fact]
+        public void PlaPredlozak_warns_of_a_template_without_an_amount()
+        {
+            TestDb.Sql("DELETE FROM PLAKOEF");
+            PlaPredlozak form = new PlaPredlozak();
+            form.Show();
+            form.Plakoef.Table.Rows.Add(7, "REGRES", DBNull.Value);
+            form.BindingContext[form.Plakoef].CancelCurrentEdit();
+            TestDb.Poruke.Clear();
+            Call(form, "btnSpremi_Enter", form, EventArgs.Empty);
+            Assert.Equal(new[] { Udf.Plako_0_naz }, TestDb.Poruke.ToArray());
         }
     
         static ToolStripMenuItem PlaGod(string text) =>
@@ -88,6 +116,18 @@ namespace Opcina.Tests
             try { GkTests.Item(new PlaMenu(), "&ISPLATA YU NAKNADE...").PerformClick(); }
             finally { User.PrviPrvi = prvi; timer.Dispose(); TestDb.Init(); }
             Assert.Equal(1, F<BrojEdit>(dialog, "numBroj").Value);
+        }
+
+        [Fact]
+        public void DrdIsplata_applies_the_stored_rates_to_the_first_kind()
+        {
+            TestDb.Sql("DELETE FROM PLADEF"); TestDb.Sql("DELETE FROM RADNIK");
+            TestDb.Sql("INSERT INTO PLADEF (PERIOD, DATUM, DOPRINOS_NA, DOPRINOS_IZ) VALUES ('0226', '2026-02-28', 30, 40)");
+            DrdIsplata form = new DrdIsplata();
+            form.Show();   // Load has run; with no worker the form may close itself once activated
+            Assert.Equal(0.15, F<double>(form, "contribOnRate"));
+            Assert.Equal(0.2, F<double>(form, "contribFromRate"));
+            form.Dispose();
         }
 
         [Fact]
