@@ -366,6 +366,7 @@ namespace Altetro
 
    void Print_Data(Object sender, EventArgs e)
    {
+     if (Maticna.Count == 0) return;
      RadMaticnaRep Rep = new RadMaticnaRep(this);
      if (btnOpis.Mod == 1)
         Rep.Preview();

@@ -46,8 +46,7 @@ namespace Altetro
         DetailBand.Font  = font12;
         Columns = Rad.Grid.ColArray;
 
-        // Reads the first row, so Maticna must already hold rows. Printing before Check_Key has
-        // run throws here.
+        // Reads the first row, so Maticna must already hold rows; Print_Data prints only then.
         radnik = dataView[0]["Radnik"].ToString();
      }
      // metode
