@@ -107,6 +107,19 @@ namespace Opcina.Tests
             Assert.Equal(2, TestDb.Poruke.Count);
         }
 
+        [Fact]
+        public void DateTimeEdit_moves_right_in_the_time_and_drops_a_typed_letter()
+        {
+            DateTimeEdit d = new DateTimeEdit();
+            d.Value = new DateTime(2024, 3, 5, 10, 20, 30);
+            d.SelectionStart = 12;
+            d.DateTimeEdit_KeyDown(d, new KeyEventArgs(Keys.Right));   // over the ':' to the minutes
+            Assert.Equal(14, d.SelectionStart);
+            KeyPressEventArgs k = new KeyPressEventArgs('x');
+            typeof(DateTimeEdit).GetMethod("DateTimeEdit_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { d, k });
+            Assert.True(k.Handled);
+        }
+
         static DataTable Stavke()
         {
             DataTable t = new DataTable();
