@@ -193,9 +193,14 @@ namespace Opcina.Tests
             Assert.Equal("60.00", f.xRac.Iznos);
             Assert.Equal("12-902", f.xRac.Pob);
             Assert.Equal("15.04.2024", f.xRac.Valuta);
+            string iban = User.Iban, dflt = User.DefaultIban;
+            User.Iban = "HR1210010051863000160" + Opcina.bh.a.q.킻킉() + "HR1723600001101234565";   // two accounts
+            User.DefaultIban = "HR1723600001101234565";
             System.Drawing.Bitmap img = (System.Drawing.Bitmap)Hub3.GetBarcodeImageX(f.xRac);
+            User.Iban = iban; User.DefaultIban = dflt;
             ZXing.Result r = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.PDF_417 }, TryHarder = true } }.Decode(img);
             string[] lines = r.Text.Split('\n');
+            Assert.Equal("HR1723600001101234565", lines[9].Trim());   // the default account only
             Assert.Equal("Ivan Horvat, Ulica kralja Tomi", lines[3].Trim());   // the slip's 30 characters
             Assert.Equal("12-902", lines[11].Trim());
             f.Broj.Value = 903;
