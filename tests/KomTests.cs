@@ -281,6 +281,7 @@ namespace Opcina.Tests
             f.Show();
             Field<ComboBox>(f, "periodCombo").SelectedIndex = 1;
             Call(f, "saveBtn_Click", f, EventArgs.Empty);
+            Call(f, "saveBtn_Click", f, EventArgs.Empty);   // a second save replaces the first set
             f.Close();
             string yy = DateTime.Now.ToString("yy");
             Assert.Equal(4, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM VIR WHERE IPL_ODOB LIKE 'Plin %'")));
