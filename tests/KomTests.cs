@@ -295,6 +295,7 @@ namespace Opcina.Tests
             m.ReadOnly = true;
             Assert.False(Field<ToolStripMenuItem>(m, "tsmJlsUplate").Enabled);
             Assert.False(Field<ToolStripMenuItem>(m, "tsmPrrjes").Enabled);
+            Assert.False(Field<ToolStripMenuItem>(m, "tsmJlsFakOtv").Enabled);   // closes kindergarten invoices
             Assert.True(Field<ToolStripMenuItem>(m, "tsmJlsFakList").Enabled);
             KupMenu k = Field<KupMenu>(m, "tsiKlist");
             Assert.False(Field<ToolStripMenuItem>(k, "KupMenuUnos").Enabled);
