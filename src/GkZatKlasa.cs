@@ -374,7 +374,7 @@ namespace Altetro {
       // The PDF is created after both preview and print.
       Rep.CreatePdfFile();
       // Saving is offered only after the entries have been previewed or printed.
-      btnSpremi.Enabled = true;
+      btnSpremi.Enabled = User.Valid;
       btnSpremi.Focus();
     }
 
