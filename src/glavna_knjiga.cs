@@ -387,7 +387,7 @@ namespace Altetro
 				dlg.Print();
 			}
 			dlg.CreatePdfFile();
-			Snimi.Enabled = true;
+			Snimi.Enabled = User.Valid;
 			Snimi.Focus();
 		}
 		//=========================================================
