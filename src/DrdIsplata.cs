@@ -1171,7 +1171,7 @@ namespace Altetro
 			// Saving is enabled only after the orders have been made for a gross above zero.
 			if (this.numGross.Value > 0.0)
 			{
-				this.btnSave.Enabled = true;
+				this.btnSave.Enabled = User.Valid;
 				if (this.btnSave.Visible)
 				{
 					this.btnSave.Focus();
