@@ -50,14 +50,16 @@ namespace Altetro
             K.Table.Clear();
             K.Da.Fill(K.Table);
 
-            int op = (dvTable.Count > Max.Value) ? Max.Value + 1 : dvTable.Count;
+            int op = (dvTable.Count > Max.Value) ? Max.Value + 1 : (dvTable.Count > 0 ? dvTable.Count + 1 : 0);
             MaxDob = new string[op];
-            for (int i = 0; i < op; i++)
+            int n = 0;
+            for (int i = 0; i < dvTable.Count && n < op - 1; i++)
             {
-                MaxDob[i] = dvTable[i]["PARTNEROVNAZIV"].ToString();
+                string naziv = dvTable[i]["PARTNEROVNAZIV"].ToString();
+                if (Array.IndexOf(MaxDob, naziv, 0, n) < 0) MaxDob[n++] = naziv;
             }
-            // The last slot becomes the shared "0" group, as in the base method.
-            if (op > 0) MaxDob[op - 1] = "0";
+            // A slot after the kept names becomes the shared "0" group, as in the base method.
+            if (op > 0) { Array.Resize(ref MaxDob, n + 1); MaxDob[n] = "0"; }
 
             sbSql = new StringBuilder();
             sbSql.Append("SELECT PARTNERID, ");
