@@ -423,6 +423,9 @@ namespace Opcina.Tests
             Open(Menu("Blagajna"), f =>
             {
                 GkBlagIzvest b = (GkBlagIzvest)f;
+                // A period with no lines of its own, loaded first: the next load still starts over.
+                b.PoDat.Value = b.ZaDat.Value = new DateTime(God, 3, 31);
+                b.Glava_Leave(b, EventArgs.Empty);
                 b.PoDat.Value = new DateTime(God, 3, 1);
                 b.ZaDat.Value = new DateTime(God, 3, 31);
                 b.Glava_Leave(b, EventArgs.Empty);
