@@ -99,6 +99,7 @@ namespace Opcina.Tests
             Assert.Equal("2321-7", Skalar("SELECT KONTO2 FROM GK WHERE KONTO = '4221'").ToString());
             Assert.Equal(3875.60, Convert.ToDouble(Skalar("SELECT DUGUJE FROM GK")));
             Assert.NotNull(Skalar("SELECT KONTO FROM KONTO WHERE KONTO = '2321-7'"));
+            Assert.Equal("Obveze prema dobavljacima-Drvo d.o.o.", Skalar("SELECT NAZIV FROM KONTO WHERE KONTO = '2321-7'"));
             Assert.Equal(3875.60, Convert.ToDouble(Skalar("SELECT IZNOS FROM VIR")));
             // model 05 reference: the account with its control digit, the supplier, the number
             Assert.Equal("23213-7-" + broj.Trim(), Skalar("SELECT POZIVNA2 FROM VIR").ToString());
