@@ -1,4 +1,4 @@
-/* Base tables of the program (issue 2). Run with isql-fb after CREATE DATABASE.
+/* Base tables of the program. Run with isql-fb after CREATE DATABASE.
    Later areas add their tables in the numbered files beside this one. */
 
 /* Running numbers given by Data.Rb: one row per counter (name and field). */

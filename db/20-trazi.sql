@@ -1,4 +1,4 @@
-/* Tables behind the search dialogs and their table classes (issue 3): the chart of accounts,
+/* Tables behind the search dialogs and their table classes: the chart of accounts,
    customers, suppliers, classification, assets, users of services, premises, incoming invoices,
    other invoices, post offices and payment purposes. Codes are VARCHAR so that a found code
    compares equal to the typed one. */

@@ -1,4 +1,4 @@
-/* Ledger (glavna knjiga), issue 5. */
+/* Ledger (glavna knjiga). */
 
 /* Ledger postings, TGk: one line of a journal (temeljnica) per row. KONTO takes the amounts
    DUGUJE/POTRAZUJE; KONTO2 is the contra account of the order form, PARTNER the customer or

@@ -1,4 +1,4 @@
-/* Communal fees, KOM (issue 7). Run with isql-fb after the files before it. */
+/* Communal fees, KOM. Run with isql-fb after the files before it. */
 
 /* Debts by due date, read by the list of debts (KomPotraz). */
 CREATE TABLE DEVIZE (

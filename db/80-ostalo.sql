@@ -1,4 +1,4 @@
-/* Settings, sign-in and other (lead). */
+/* Settings, sign-in and other. */
 
 /* Operators and their PINs (TPin, read by StartProg). No operator ships. */
 CREATE TABLE PIN (

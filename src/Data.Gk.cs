@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Altetro
 {
     /// <summary>
-    /// Data helpers of the ledger (issue 5).
+    /// Data helpers of the ledger.
     /// </summary>
     public static partial class Data
     {

@@ -7,7 +7,7 @@ namespace Altetro
     public static partial class Data
     {
         /// <summary>
-        /// Gives a table class (issue 3's tables) its columns and four commands from its Polje: all
+        /// Gives a table class (of the search dialogs' tables) its columns and four commands from its Polje: all
         /// fields read from the table, inserted and updated by name, the row found by the loaded
         /// values of its key fields. Each parameter takes its value from the same-named column.
         /// Each column has its field's type, as the database gives it for the select.

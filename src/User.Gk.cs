@@ -1,7 +1,7 @@
 namespace Altetro
 {
   /// <summary>
-  /// User members the ledger forms read (issue 5).
+  /// User members the ledger forms read.
   /// </summary>
   public partial class User
   {
