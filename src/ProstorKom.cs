@@ -3,7 +3,6 @@ using System.ComponentModel;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data;
 using System.Windows.Forms;
-using Javax;
 
 //******************************************************************************************
 namespace Altetro
