@@ -331,7 +331,7 @@ namespace Altetro
 			SelectStr.Append("AND (gk.DUGUJE=@Konto1 OR gk.POTRAZUJE=@Konto2) ");
 			SelectStr.Append("AND gk.SIFRAKTO=@Kto ORDER BY gk.DATUMD,gk.NBROJ ");
 			
-			FbCommand cmd = (FbCommand)dsGk.Da.SelectCommand;
+			FbCommand cmd = dsGk.Da.SelectCommand;
 			cmd.CommandText = SelectStr.ToString();
 			// Parameters are cleared first, because the same command object is reused on every
 			// leave and would otherwise pile up duplicates.
@@ -342,7 +342,7 @@ namespace Altetro
 			cmd.Parameters.AddWithValue("@Kto", Kto.Text);
 			
 			if (Gk.Count > 0) dsGk.Table.Clear () ;
-			((FbDataAdapter)dsGk.Da).Fill(dsGk.Table);
+			dsGk.Da.Fill(dsGk.Table);
 
 			//============================
 			Double Duguje = 0;

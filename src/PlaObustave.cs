@@ -77,10 +77,10 @@ namespace Altetro
 		{
 			tObustave = new TObustave();
 			dvObustave = new DataView(tObustave.Table);
-			((DbDataAdapter)tObustave.Da).Fill(tObustave.Table);
+			tObustave.Da.Fill(tObustave.Table);
 			tRadnik = new TRadnik();
 			dvRadnik = new DataView(tRadnik.Table);
-			((DbDataAdapter)tRadnik.Da).Fill(tRadnik.Table);
+			tRadnik.Da.Fill(tRadnik.Table);
 			dvRadnik.RowFilter = a.q.큸킘();
 			dvRadnik.Sort = a.q.킁탒();
 			// Taken before the controls are bound, so it tracks the same position the bindings
@@ -435,7 +435,7 @@ namespace Altetro
 					i++;
 				}
 			}
-			((DbDataAdapter)tObustave.Da).Update(tObustave.Table);
+			tObustave.Da.Update(tObustave.Table);
 			cmbRadnik.Focus();
 		}
 	}

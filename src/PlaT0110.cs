@@ -257,7 +257,7 @@ namespace Altetro
             // Sorted by Radnik first, so all rows of one employee come together. The grouping loop
             // below depends on this: an employee split across the result would appear twice.
             sb.Append("ORDER BY 2, 1, 7 ");
-            DbCommand cmd = (DbCommand)Ispl.Da.SelectCommand;
+            DbCommand cmd = Ispl.Da.SelectCommand;
             cmd.CommandText = sb.ToString();
             cmd.Parameters.Clear();
             // The Kumulativ range runs from "01/yy" to "12/yy", e.g. "01/24" to "12/24".
@@ -267,7 +267,7 @@ namespace Altetro
             // the old ones.
             if (Ispl.Table.Rows.Count > 0)
                 Ispl.Table.Clear();
-            ((DbDataAdapter)Ispl.Da).Fill(Ispl.Table);
+            Ispl.Da.Fill(Ispl.Table);
             if (Tabela.Rows.Count > 0)
                 Tabela.Clear();
             string radnikToken = "";

@@ -64,9 +64,9 @@ namespace Altetro
   private DateEdit NetoVolDate;
   public PlaVolonter()
   {
-   ds=new TIsplate();((System.Data.Common.DbDataAdapter)ds.Da).Fill(ds.Table);vB=new DataView(ds.Table);
+   ds=new TIsplate();ds.Da.Fill(ds.Table);vB=new DataView(ds.Table);
    ds2=new TPladef();Pladef=new DataView(ds2.Table);
-   ds4=new TRadnik();((System.Data.Common.DbDataAdapter)ds4.Da).Fill(ds4.Table);
+   ds4=new TRadnik();ds4.Da.Fill(ds4.Table);
    vD=new DataView(ds4.Table);vD.RowFilter="Status='V'";vD.Sort="Prezime";
    // The ledger rows of a payout (cmboAzurirajMio_Click) also carry these fields, which GK does not store.
    ds5=new TGk();Data.AddTableColumns(ds5.Table,new string[]{"IznosVol","DanPIO","Bitno","NazPrim","Primatelj","Vrijednost","Transakcija","IdJe","Pnb"});gkView=new DataView(ds5.Table);
@@ -595,7 +595,7 @@ namespace Altetro
    // The start date reuses the end date's text after its first two characters, which assumes a
    // two-digit day prefix in the DateEdit text.
    txtPIODo.Value=donjiOkvir;txtPIOOd.Text="01-"+txtPIODo.Text.Substring(2);
-   ((System.Data.Common.DbDataAdapter)ds2.Da).Fill(ds2.Table);
+   ds2.Da.Fill(ds2.Table);
    // The last Pladef row supplies the rates, so the table must be non-empty and its order decides
    // which definition applies.
    DataRowView drow=Pladef[Pladef.Count-1];
@@ -699,7 +699,7 @@ namespace Altetro
    sumArray[1]+=txtZdravVol.Value;
    sumArray[2]+=txtPioVol.Value;
    sumArray[3]+=txtGrossVol.Value;
-   ((System.Data.Common.DbDataAdapter)ds.Da).Update(ds.Table);
+   ds.Da.Update(ds.Table);
    // At the last volunteer focus moves to HUB 3 instead of advancing.
    if(cmboDjelatnici.SelectedIndex==cmboDjelatnici.Items.Count-1){cmboObracunajMio.Focus();return;}
    cmboDjelatnici.SelectedIndex++;
@@ -782,7 +782,7 @@ namespace Altetro
      newRow.EndEdit();
      // Slips are printed before the save, while the new row is still in the table.
      if(User.IspisVirmana>0){Hub3.Run(ds6,vC,0);}
-     ((System.Data.Common.DbDataAdapter)ds6.Da).Update(ds6.Table);
+     ds6.Da.Update(ds6.Table);
      // Clearing after each save keeps every print to a single order.
      ds6.Table.Clear();
     }
@@ -814,7 +814,7 @@ namespace Altetro
    GkTemRep rep=new GkTemRep(gkView);
    rep.Preview();
    rep.CreatePdfFile();
-   ((System.Data.Common.DbDataAdapter)ds5.Da).Update(ds5.Table);
+   ds5.Da.Update(ds5.Table);
    // Clearing prevents the same ledger rows from being written again on a later save.
    ds5.Table.Clear();
   }

@@ -70,7 +70,7 @@ namespace Altetro
 			Plnostva = new DataView(pp.Table, "", "tag2", DataViewRowState.CurrentRows);
 
 			kk = new TKlasifi();
-			((System.Data.Common.DbDataAdapter)kk.Da).Fill(kk.Table);
+			kk.Da.Fill(kk.Table);
 			klasifi = new DataView(kk.Table, "seq_mod=2", "tag1", DataViewRowState.CurrentRows);
 			InitializeComponent();
 			Text = "Izršenje Plana Prihoda i Primanja u " + User.Naziv;
@@ -385,9 +385,9 @@ namespace Altetro
 			cmd.Append(" from klasifikacije left join plan on klasifikacije.ident=plan.tag1 ");
 			cmd.Append(" left join (select * from exec_plan_per('" + Datum.Text.Replace("'", "''") + "') where mod_ind=" + Mod + ") as znosi ");
             cmd.Append(" on plan.tag2=znosi.tag2 where klasifikacije.seq_mod=2 and plan.verzia=1 ");
-			((System.Data.Common.DbCommand)pp.Da.SelectCommand).CommandText = cmd.ToString();
+			pp.Da.SelectCommand.CommandText = cmd.ToString();
 			pp.Table.Clear();
-			((System.Data.Common.DbDataAdapter)pp.Da).Fill(pp.Table);
+			pp.Da.Fill(pp.Table);
 			Plnostva.RowFilter = "";
 			klasifi.RowFilter = "opc_konto1 not like '96151%'";
 			Plnostva.Sort = "tag2";

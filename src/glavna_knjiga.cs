@@ -262,7 +262,7 @@ namespace Altetro
 			SelectStr.Append("FROM pkonto s ");
 			SelectStr.Append("WHERE s.DATUMD>='" + PCD + "' AND s.DATUMD<'01.01." + lGodina.Value + "'");
 			SelectStr.Append(" GROUP BY 1,2,3 ORDER BY s.SIFRASR");
-			((FbCommand)dsBilanca.Da.SelectCommand).CommandText = SelectStr.ToString();
+			dsBilanca.Da.SelectCommand.CommandText = SelectStr.ToString();
 		
 			if (Bilanca.Count > 0) dsBilanca.Table.Clear ();
 			dsBilanca.Da.Fill(dsBilanca.Table);
@@ -270,10 +270,10 @@ namespace Altetro
 			// The filter goes on the text the constructor set, so a second leave has one WHERE.
 			string GkSelect = gkSelect;
 			GkSelect = GkSelect + " WHERE DATUM>='01.01." + lGodina.Value + "'";
-			((FbCommand)dsGk.Da.SelectCommand).CommandText = GkSelect;
+			dsGk.Da.SelectCommand.CommandText = GkSelect;
 
 			if (GkView.Count > 0) dsGk.Table.Clear ();
-			((FbDataAdapter)dsGk.Da).Fill(dsGk.Table);
+			dsGk.Da.Fill(dsGk.Table);
 			
 			// No previous-year rows means that year's book was never opened, so the window closes.
 			if (Bilanca.Count == 0)
@@ -427,7 +427,7 @@ namespace Altetro
 				rv.EndEdit ();
 			}
 			// update svih promjena u bazi
-			((FbDataAdapter)dsGk.Da).Update(dsGk.Table);
+			dsGk.Da.Update(dsGk.Table);
 
 			Close ();
 		}
