@@ -782,8 +782,7 @@ namespace Altetro
 			// Positions on the last row of the filled table; with no rows this sets -1, and
 			// Hub3_Load then returns before reading any row.
 			form.bindingManager.Position = form.view.Count - 1;
-			DialogResult result = form.ShowDialog();
-			return result;
+			return form.ShowDialog();
 		}
 
 		public  static  DialogResult  Run( TVir uraVir, DataView Vir, int rowPos = 0 )
@@ -798,8 +797,7 @@ namespace Altetro
 			// in the constructor belongs to the form's own view and would ignore rowPos.
 			form.bindingManager = form.BindingContext[form.view];
 			form.bindingManager.Position = rowPos;
-			DialogResult result = form.ShowDialog();
-			return result;
+			return form.ShowDialog();
 		}
 
 		private void Hub3_Load( object sender, EventArgs e )

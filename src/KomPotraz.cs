@@ -31,8 +31,7 @@ namespace Altetro
         public static DialogResult Run()
         {
             KomPotraz kp = new KomPotraz();
-            DialogResult DR = kp.ShowDialog();
-            return DR;
+            return kp.ShowDialog();
         }
         //---------------------------------------------------------------------------
         protected override void CalcObveze()

@@ -157,8 +157,7 @@ namespace Altetro
 		public static DialogResult Run()
 		{
 			ProList aForm = new ProList();
-			DialogResult RetVal = aForm.ShowDialog();
-			return RetVal;
+			return aForm.ShowDialog();
 		}
 
 

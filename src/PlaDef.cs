@@ -572,8 +572,7 @@ namespace Altetro
         public static DialogResult Run()
 		{
 			PlaDef report = new PlaDef();
-			DialogResult result = report.ShowDialog();
-			return result;
+			return report.ShowDialog();
 		}
 
         void PlaDef_Load(object sender, System.EventArgs e)

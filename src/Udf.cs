@@ -39,8 +39,7 @@ namespace Altetro
                 kr = line.Length;
             try
             {
-                string ret = line.Substring(ps, kr - ps).Trim();
-                return ret;
+                return line.Substring(ps, kr - ps).Trim();
             }
             catch
             {
@@ -57,8 +56,7 @@ namespace Altetro
                 if (width < 1)
                     return String.Empty;
             }
-            string ret = source.Substring(start, width);
-            return ret;
+            return source.Substring(start, width);
         }
 
 

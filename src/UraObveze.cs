@@ -18,8 +18,7 @@ namespace Altetro
         public static DialogResult Run()
         {
             UraObveze po = new UraObveze();
-            DialogResult DR = po.ShowDialog();
-            return DR;
+            return po.ShowDialog();
         }
         //---------------------------------------------------------------------------
     }
