@@ -34,8 +34,6 @@ namespace Altetro
         /// <param name="Blok">[0] - Left,[1] - Top, [2] - RowWidth, [3] - RowHeight, [4] - Moguci spacing medju etiketama izmedju redova</param>
         public int LabelsBlok(string[] srcLabels, int[] Blok, Font font1 = null, Font font2 = null)
         {
-            // Labels already in the band. Each new label is read back at the index Add returns.
-            int tCount = Labels.Count;
             bool right = false;
 
             int top = Blok[1];
@@ -69,6 +67,7 @@ namespace Altetro
                     int drawFrame = 0;
                     if (tmp.Length > 4) drawFrame = System.Convert.ToUInt16(tmp[4]);
 
+                    // Each new label is read back at the index Add returns.
                     int added = Labels.Add(new ReportLabel(text, 0, isData));
                     ReportLabel rl = Labels[added];
 
