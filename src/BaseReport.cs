@@ -126,7 +126,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2,a.q.큷킠());
+                Javi.Poruka(Poruka.Upozorenje, a.q.큷킠());
             }
             
         }
@@ -153,7 +153,7 @@ namespace Altetro
             }
             catch (Exception em)
             {
-                Javi.Poruka(2,a.q.큷킯() +em);
+                Javi.Poruka(Poruka.Upozorenje, a.q.큷킯() +em);
             }
         }
         public string CreatePdfFile()
@@ -211,7 +211,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2, a.q.큷탊() + fileName);
+                Javi.Poruka(Poruka.Upozorenje, a.q.큷탊() + fileName);
                 // On failure the returned name is replaced, so callers should check the result
                 // before they use the file.
                 fileName = a.q.탁큽();
@@ -669,7 +669,7 @@ namespace Altetro
             {
                 if (this.dataView == null)
                 {
-                    Javi.Poruka(2,a.q.킩킂());
+                    Javi.Poruka(Poruka.Upozorenje, a.q.킩킂());
                     return;
                 }
 
@@ -682,7 +682,7 @@ namespace Altetro
             }
             catch (Exception em)
             {
-                Javi.Poruka(2,a.q.킩킚() + em);
+                Javi.Poruka(Poruka.Upozorenje, a.q.킩킚() + em);
             }
         }
         public override void Print()
@@ -718,7 +718,7 @@ namespace Altetro
             }
             catch (Exception em)
             {
-                Javi.Poruka(2,a.q.큷킯() + em);
+                Javi.Poruka(Poruka.Upozorenje, a.q.큷킯() + em);
             }
         }
         protected override void printDoc_PrintPage(object Sender, PrintPageEventArgs ev)

@@ -651,7 +651,7 @@ namespace Altetro
             }
             catch (Exception ex)
             {
-                Javi.Poruka(2, ex.ToString());
+                Javi.Poruka(Poruka.Upozorenje, ex.ToString());
                 DialogResult = DialogResult.None;
                 return;
             }

@@ -445,7 +445,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2, s.F241());
+                Javi.Poruka(Poruka.Upozorenje, s.F241());
                 return;
             }
             try
@@ -454,7 +454,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2, s.F242());
+                Javi.Poruka(Poruka.Upozorenje, s.F242());
                 return;
             }
             ParseLines(invoice, Racline);

@@ -439,7 +439,7 @@ namespace Altetro
             btnExit.Focus();
             this.Cursor = Cursors.Default;
 
-            Javi.Poruka(2, "Postupak povrata arhive je završen.");
+            Javi.Poruka(Poruka.Upozorenje, "Postupak povrata arhive je završen.");
 
         }
         #endregion
@@ -566,7 +566,7 @@ namespace Altetro
                 return false;
             }
 
-            if (Javi.Poruka(3, "Kopirati bazu podataka u direktorij arhive?") != DialogResult.Yes)
+            if (Javi.Poruka(Poruka.Pitanje, "Kopirati bazu podataka u direktorij arhive?") != DialogResult.Yes)
             {
                 lBox.Items.Add("Preskačem kopiranje arhivske podatkovne baze!");
                 btnExit.Focus();

@@ -313,7 +313,7 @@ namespace Altetro
         }
         else
         {
-          if(Javi.Poruka(3,"Konto " + konto + " ne postoji u Vašem Kontnom Planu\n Dodajem ga ?")==DialogResult.Yes)
+          if(Javi.Poruka(Poruka.Pitanje, "Konto " + konto + " ne postoji u Vašem Kontnom Planu\n Dodajem ga ?")==DialogResult.Yes)
           {
             KontoId.AddNew(tKonto, konto);
           }

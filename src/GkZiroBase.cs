@@ -630,7 +630,7 @@ namespace Altetro
             else
                 if (Cm == -1)
                 {
-                    if (Javi.Poruka(3, "Upisati novo glavno Konto " + mKonto + " ?") == DialogResult.Yes)
+                    if (Javi.Poruka(Poruka.Pitanje, "Upisati novo glavno Konto " + mKonto + " ?") == DialogResult.Yes)
                         KontoId.AddNew(tKonto, mKonto);
                     else
                         return "";

@@ -400,7 +400,7 @@ namespace Altetro
                 // already been made.
                 if (Bilanca.Count == 0)
                 {
-                    Javi.Poruka(2, a.q.큿킒() + datumDo);
+                    Javi.Poruka(Poruka.Upozorenje, a.q.큿킒() + datumDo);
                     btnIzlaz.Focus();
                     return;
                 }
@@ -417,7 +417,7 @@ namespace Altetro
                 this.bilancaData.Da.Fill(this.bilancaData.Table);
                 if (Bilanca.Count == 0)
                 {
-                    Javi.Poruka(2, a.q.큿킣() + datumDo);
+                    Javi.Poruka(Poruka.Upozorenje, a.q.큿킣() + datumDo);
                     btnIzlaz.Focus();
                     return;
                 }
@@ -473,7 +473,7 @@ namespace Altetro
             }
             else
             {
-                Javi.Poruka(1, a.q.큿킾() + text);
+                Javi.Poruka(Poruka.Informacija, a.q.큿킾() + text);
                 this.excel.stopExcel();
             }
             this.btnIzlaz.Focus();
@@ -492,7 +492,7 @@ namespace Altetro
             string text = txtIzlaz.Text.Replace(txtGodina.Text, (txtGodina.Value - 1).ToString());
             if (!File.Exists(text))
             {
-                Javi.Poruka(2, a.q.큿킋() + text);
+                Javi.Poruka(Poruka.Upozorenje, a.q.큿킋() + text);
                 base.Refresh();
                 return;
             }
@@ -506,7 +506,7 @@ namespace Altetro
                 text2 = text2.Substring(text2.Length - 6);
                 if (prihvaceneVerzije.IndexOf(text2) < 0)
                 {
-                    Javi.Poruka(2, text + a.q.큿큜() + verzija + a.q.큿탕());
+                    Javi.Poruka(Poruka.Upozorenje, text + a.q.큿큜() + verzija + a.q.큿탕());
                     excel.CloseFile();
                     return;
                 }
@@ -519,7 +519,7 @@ namespace Altetro
             }
             else
             {
-                Javi.Poruka(2, a.q.큿킊());
+                Javi.Poruka(Poruka.Upozorenje, a.q.큿킊());
                 base.Refresh();
             }
             // Year-end data from the prior file is loaded only when the fourth period is selected.
@@ -532,7 +532,7 @@ namespace Altetro
                     excel.FindExcelWorksheet(a.q.큿킭());
                     if (excel.GetCellValue(a.q.큿킐()).IndexOf(verzija) < 0)
                     {
-                        Javi.Poruka(2, text + a.q.큿킓() + verzija + a.q.큿탕());
+                        Javi.Poruka(Poruka.Upozorenje, text + a.q.큿킓() + verzija + a.q.큿탕());
                     }
                     excel.FindExcelWorksheet(a.q.큿큱());
                     string text5 = rasponGodisnji.Replace(a.q.킆큶(), a.q.킀큞());
@@ -541,7 +541,7 @@ namespace Altetro
                 }
                 else
                 {
-                    Javi.Poruka(2, a.q.큿킥());
+                    Javi.Poruka(Poruka.Upozorenje, a.q.큿킥());
                     base.Refresh();
                 }
             }

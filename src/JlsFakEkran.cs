@@ -815,7 +815,7 @@ namespace Altetro
 			// cancelling returns without opening anything.
 			if(!File.Exists(path))
 			{
-				if(Javi.Poruka(3,"Nepostojeća datoteka narudžbe:"+path+" Selektirati drugu narudžbu?")==DialogResult.No) 
+				if(Javi.Poruka(Poruka.Pitanje, "Nepostojeća datoteka narudžbe:"+path+" Selektirati drugu narudžbu?")==DialogResult.No) 
 				{	
 					ExitBtn1.Focus();
 					return;

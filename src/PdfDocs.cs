@@ -134,7 +134,7 @@ namespace Altetro {
         System.Diagnostics.Process.Start(User.PdfReader, "\"" + sFile + "\"");
       } else {
         // A missing file shows a message and leaves the typed path in the box.
-        Javi.Poruka(2, sFile + "\nne postoji !");
+        Javi.Poruka(Poruka.Upozorenje, sFile + "\nne postoji !");
       }
     }
   }

@@ -199,7 +199,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2, "Neispravna oznaka izvješća!");
+                Javi.Poruka(Poruka.Upozorenje, "Neispravna oznaka izvješća!");
                 // Cancelling keeps focus in the mark field until it parses.
                 e.Cancel = true;
             }

@@ -263,7 +263,7 @@ public class PlnOstva: Form {
        // Delete on the date list removes the saved statement for that date and form once the user
        // confirms, then reloads the list of dates.
        if (msg.WParam.ToInt32() == (int) Keys.Delete)				{
-	    if (Javi.Poruka(3,Baza.PNMsg + Datum.Text) == DialogResult.Yes) {
+	    if (Javi.Poruka(Poruka.Pitanje, Baza.PNMsg + Datum.Text) == DialogResult.Yes) {
 	      DateTime brisi;
 	      // Text that is not a date skips the delete but still clears and reloads the list.
 	      if (DateTime.TryParse(Datum.Text, out brisi)) {

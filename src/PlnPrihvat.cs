@@ -213,7 +213,7 @@ namespace Altetro
       private void btnDatPl_Click(object sender, System.EventArgs e)
       {
          // Asks for confirmation; answering No leaves STARTINIT untouched.
-         if(Javi.Poruka(3,"Predjite u HOST da preuzmete finansijski plan.") == DialogResult.No)
+         if(Javi.Poruka(Poruka.Pitanje, "Predjite u HOST da preuzmete finansijski plan.") == DialogResult.No)
          {
             btnExit.Focus();
             return;

@@ -134,7 +134,7 @@ namespace Altetro {
 		}
 		private void comboBox1_SelectedValueChanged(object c, System.EventArgs e) {
 			if(currentYear - User.Godina > 1 && User.Nivo > 1) {
-				Javi.Poruka(2, a.q.킙큹());
+				Javi.Poruka(Poruka.Upozorenje, a.q.킙큹());
 				comboBox1.Focus();
 			}
 		}	

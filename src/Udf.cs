@@ -217,7 +217,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2, "Problem prilikom zapisa!" + GrSt28);
+                Javi.Poruka(Poruka.Upozorenje, "Problem prilikom zapisa!" + GrSt28);
             }
         }
 
@@ -646,7 +646,7 @@ namespace Altetro
             }
             if (!flag)
             {
-                Javi.Poruka(2, "Krivo upisan Iban broj");
+                Javi.Poruka(Poruka.Upozorenje, "Krivo upisan Iban broj");
                 return false;
             }
 
@@ -746,13 +746,13 @@ namespace Altetro
             bool Greska = Valid11(ZiroText.Substring(0, 9).Trim(), 7);
             if (!Greska)
             {
-                Javi.Poruka(2, "Krivo upisan poziv žiro računa");
+                Javi.Poruka(Poruka.Upozorenje, "Krivo upisan poziv žiro računa");
                 return Greska;
             }
             Greska = Valid11(ZiroText.Substring(divider + 1, 10).Trim(), 10);
             if (!Greska)
             {
-                Javi.Poruka(2, "Krivo upisan broj žiro računa");
+                Javi.Poruka(Poruka.Upozorenje, "Krivo upisan broj žiro računa");
             }
             return Greska;
         }

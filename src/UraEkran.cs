@@ -772,7 +772,7 @@ namespace Altetro
 			// nema podataka
 			if(Ura.Count == 0)
 			{
-				Javi.Poruka(1,(cBox.Text + Mat.Tekst(164) + Godina.SelectedItem + Mat.Tekst(133)));
+				Javi.Poruka(Poruka.Informacija, (cBox.Text + Mat.Tekst(164) + Godina.SelectedItem + Mat.Tekst(133)));
 				Godina.Focus();
 				return;
 			}

@@ -364,7 +364,7 @@ namespace  Altetro
       // query runs.
       if (PoDat.Value < Convert.ToDateTime(Tags.Date90))
       {
-        Javi.Poruka(2, Tags.NekorektanUnosUporabeNaNeizravnoPrikaznovUraBuduciDaSeRadiOSatovimaKojiNisuImaliUValimaUzNEMOZEBITIDatumIndeksiranDoProlaza190);
+        Javi.Poruka(Poruka.Upozorenje, Tags.NekorektanUnosUporabeNaNeizravnoPrikaznovUraBuduciDaSeRadiOSatovimaKojiNisuImaliUValimaUzNEMOZEBITIDatumIndeksiranDoProlaza190);
         PoDat.Focus();
         return;
       }

@@ -169,7 +169,7 @@ namespace Altetro
 			}
 			else
 			{
-				Javi.Poruka(2, "Obavezno treba unijeti iznos računa !!!");
+				Javi.Poruka(Poruka.Upozorenje, "Obavezno treba unijeti iznos računa !!!");
 				OSNOVA.Focus();
 			}
 		}

@@ -278,7 +278,7 @@ namespace Altetro
 			// No previous-year rows means that year's book was never opened, so the window closes.
 			if (Bilanca.Count == 0)
 			{
-				Javi.Poruka(2,"Glavena knjiga za "+ pGodiste +"\ngodinu nije otvorena!");
+				Javi.Poruka(Poruka.Upozorenje, "Glavena knjiga za "+ pGodiste +"\ngodinu nije otvorena!");
 				Close();
 				return;
 			}
@@ -336,7 +336,7 @@ namespace Altetro
 			}
 			if (Bilanca.Count == 0)
 			{
-				Javi.Poruka(1,"Svi saldi su vec preneseni u "+ pGodiste +"\ngodinu!");
+				Javi.Poruka(Poruka.Informacija, "Svi saldi su vec preneseni u "+ pGodiste +"\ngodinu!");
 				Close();
 			}
 			System.Windows.Forms.Cursor.Current = Cursors.Default; 
