@@ -663,8 +663,8 @@ namespace Altetro
    // Mjesec_Validating sets it.
    double pocetakMj=txtPIOOd.Value.Day;double krajMj=txtPIODo.Value.Day;
    if(krajMj-pocetakMj+1<donjiOkvir.Day)
-   {double Skraêa=(krajMj-pocetakMj+1)/donjiOkvir.Day;
-    txtNetoVol.Value=txtStopaPoreza.Value*Skraêa;
+   {double udio=(krajMj-pocetakMj+1)/donjiOkvir.Day;
+    txtNetoVol.Value=txtStopaPoreza.Value*udio;
    }
   }
   private void Neto(object sender,EventArgs e)
