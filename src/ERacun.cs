@@ -517,7 +517,7 @@ namespace Altetro
                 {
                     break;
                 }
-                if (Javi.Sell(s.F246()) == DialogResult.No)
+                if (Javi.Pitaj(s.F246()) == DialogResult.No)
                 {
                     return;
                 }

@@ -688,7 +688,7 @@ namespace Altetro
             if (File.Exists(User.DataBase))
             {
                 // Delete old file!
-                if (Javi.Sell(@"Datoteka " + User.DataBase + @" već postoji. Zamijeniti?") == DialogResult.No)
+                if (Javi.Pitaj(@"Datoteka " + User.DataBase + @" već postoji. Zamijeniti?") == DialogResult.No)
                     return false;
                 File.Delete(User.DataBase);
             }

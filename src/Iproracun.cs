@@ -366,7 +366,7 @@ namespace Altetro
             string text = txtIzlaz.Text;
             if (File.Exists(text))
             {
-                if (Javi.Sell(a.q.큿킢() + text + a.q.큿킝()) == DialogResult.No)
+                if (Javi.Pitaj(a.q.큿킢() + text + a.q.큿킝()) == DialogResult.No)
                 {
                     btnIzlaz.Focus();
                     return;

@@ -60,7 +60,7 @@ namespace Altetro
         /// <summary>
         /// Asks before a file or record is replaced; Yes goes on.
         /// </summary>
-        public static DialogResult Sell(string text)
+        public static DialogResult Pitaj(string text)
         {
             return Poruka(Altetro.Poruka.Pitanje, text);
         }

@@ -222,7 +222,7 @@ namespace Altetro
 //***** Promjena zone
 		void ZoneChanged(int iGr, string cGo)
 		{
-			if (Javi.Sell(cGo + " unutar prostora?") == DialogResult.No)
+			if (Javi.Pitaj(cGo + " unutar prostora?") == DialogResult.No)
 				return;
 			bAddNew = false;
 			string lTest = ProTrazi.Run(dvProstor);

@@ -623,7 +623,7 @@ namespace Altetro
             bool Greska = !Valid11(OIB.Text.Trim(), 11);
             if (Greska)
             {
-                if (Javi.Sell("Krivo upisan OIB. Nastaviti unos?") == DialogResult.Yes)
+                if (Javi.Pitaj("Krivo upisan OIB. Nastaviti unos?") == DialogResult.Yes)
                 {
                     Greska = !Greska;
                 }
@@ -695,7 +695,7 @@ namespace Altetro
             {
                 if (!ValidZiro(ibanValue))
                 {
-                    if (Javi.Sell("Krivo upisan broj Žiro računa.\n Nastaviti unos?") == DialogResult.No)
+                    if (Javi.Pitaj("Krivo upisan broj Žiro računa.\n Nastaviti unos?") == DialogResult.No)
                         return true;
                 }
                 else
@@ -707,7 +707,7 @@ namespace Altetro
             {
                 if (!Udf.ValidIban(ibanValue))
                 {   // Upisan je pogrešan Iban
-                    if (Javi.Sell("Krivo upisan Iban broj.\n Nastaviti unos?") == DialogResult.No)
+                    if (Javi.Pitaj("Krivo upisan Iban broj.\n Nastaviti unos?") == DialogResult.No)
                         return true;
                 }
             }
@@ -769,7 +769,7 @@ namespace Altetro
                 System.Text.RegularExpressions.Regex rEmail = new System.Text.RegularExpressions.Regex("^([a-zA-Z0-9_-])([a-zA-Z0-9_-])*@(([0-9a-zA-Z])+([-\\w]*[0-9a-zA-Z])*\\.)+[a-zA-Z]{2,9}$");
                 if (rEmail.IsMatch(EMAIL.Text))
                     return false;
-                if (Javi.Sell("Krivo definirana Emai adresa.\n Nastaviti?") == DialogResult.No)
+                if (Javi.Pitaj("Krivo definirana Emai adresa.\n Nastaviti?") == DialogResult.No)
                     return true;
             }
             catch (Exception)

@@ -425,7 +425,7 @@ namespace Altetro
 			// entry dated 40 days ago qualifies, one from 10 days ago does not.
 			if ( User.Nivo > 0 || dat > DateTime.Now.AddDays(-30) )
 				return;
-			if ( Javi.Sell("Stariji katalog korisnika od " + dat.ToString("dd.MM.yyyy") + " ces izgubiti! \n\n Zelite li nastaviti brisanje!?") == DialogResult.No  )
+			if ( Javi.Pitaj("Stariji katalog korisnika od " + dat.ToString("dd.MM.yyyy") + " ces izgubiti! \n\n Zelite li nastaviti brisanje!?") == DialogResult.No  )
 				return;
 			// Every row in the current view gets TIP set to 0, not only the old ones. The change
 			// reaches the database only through the Update below.
