@@ -59,7 +59,7 @@ namespace Altetro
 			TFdb.Table.RowFilter = Resa.No;
 			lstTables.DataSource = TFdb.Table;
 			lstTables.ValueMember = Resa.TableFile;
-			lstTables.DisplayMember = Resa.Timer;
+			lstTables.DisplayMember = Resa.TableTitle;
 			lstTables.SelectedIndex = -1;
 
 		}
@@ -434,7 +434,7 @@ namespace Altetro
 			// shown. The flag is cleared in Load, so the event is ignored until then.
 			if (akt) return;
 			string selTable = TFdb.Table[lstTables.SelectedIndex][Resa.TableFile].ToString();
-			string dlg = Resa.Bellow_Space + selTable.Substring(0, 1) + selTable.Substring(1).ToLower();
+			string dlg = Resa.ClassPrefix + selTable.Substring(0, 1) + selTable.Substring(1).ToLower();
 			// The data-access type is found by name: the prefix, then the table name with its
 			// first letter kept and the rest lowercased. For example, "ORDERS" gives prefix +
 			// "Orders". The first match is used, and it must derive from BaseDAL.
@@ -568,31 +568,31 @@ namespace Altetro
 			switch (condition)
 			{
 				case 0:
-					rslt = firstPart + Resa.Like + secondPart + Resa.Char_Space;
+					rslt = firstPart + Resa.Char_EQ + secondPart + Resa.Char_Quote;
 					break;
 				case 1:
-					rslt = firstPart + Resa.Startset + secondPart + Resa.Char_Space;
+					rslt = firstPart + Resa.Char_NE + secondPart + Resa.Char_Quote;
 					break;
 				case 2:
-					rslt = firstPart + Resa.Char_LE + secondPart + Resa.Char_Space;
+					rslt = firstPart + Resa.Char_LE + secondPart + Resa.Char_Quote;
 					break;
 				case 3:
-					rslt = firstPart + Resa.Char_GE + secondPart + Resa.Char_Space;
+					rslt = firstPart + Resa.Char_GE + secondPart + Resa.Char_Quote;
 					break;
 				case 4:
-					rslt = firstPart + Resa.Obrlomka + secondPart + Resa.Char_Space;
+					rslt = firstPart + Resa.Char_GT + secondPart + Resa.Char_Quote;
 					break;
 				case 5:
-					rslt = firstPart + Resa.Char_LT + secondPart + Resa.Char_Space;
+					rslt = firstPart + Resa.Char_LT + secondPart + Resa.Char_Quote;
 					break;
 				case 6:
-					rslt = firstPart + Resa.Char_GT + secondPart + Resa.TrueorFalse;
+					rslt = firstPart + Resa.Char_Like + secondPart + Resa.Char_AnyQuote;
 					break;
 				case 7:
-					rslt = firstPart + Resa.Needed + secondPart + Resa.TrueorFalse;
+					rslt = firstPart + Resa.Char_LikeAny + secondPart + Resa.Char_AnyQuote;
 					break;
 				case 8:
-					rslt = firstPart + Resa.Needed + secondPart + Resa.Char_Space;
+					rslt = firstPart + Resa.Char_LikeAny + secondPart + Resa.Char_Quote;
 					break;
 			}
 			return rslt;
@@ -601,13 +601,13 @@ namespace Altetro
 		private void SetFilter()
 		{
 			if (dataView == null) return;
-			// Both panel filters are combined, joined by Resa.OD when both are set. If only one is
+			// Both panel filters are combined, joined by Resa.And when both are set. If only one is
 			// set, it is used alone.
 			string Result = conditionFilter;
 			if (columnFilter != Resa.Nothing)
 			{
 				if (conditionFilter == Resa.Nothing) Result = columnFilter;
-				else Result = Result + Resa.OD + columnFilter;
+				else Result = Result + Resa.And + columnFilter;
 			}
 			dataView.RowFilter = Result;
 			// After filtering, the last matching row is selected again.
@@ -639,7 +639,7 @@ namespace Altetro
 			string Caption = lstTables.Text.Trim();
 			// The caption is marked when the view is filtered, so the preview shows it is not the
 			// whole table.
-			if (dataView.RowFilter != Resa.Nothing) Caption = Resa.FilterBlow + Caption;
+			if (dataView.RowFilter != Resa.Nothing) Caption = Resa.FilteredPrefix + Caption;
 			Data.SaveDataAsXml(dataView, Caption);
 			btnExit.Focus();
 		}

@@ -13,9 +13,9 @@ namespace Altetro
         /// <summary>The catalogue's filter: no filter, every table of the database.</summary>
         public const string No = "";
         public const string TableFile = "TABLE_NAME";
-        public const string Timer = "NAZIV_TABELE";
+        public const string TableTitle = "NAZIV_TABELE";
         /// <summary>The prefix of a table's class: table KONTO is read by TKonto.</summary>
-        public const string Bellow_Space = "T";
+        public const string ClassPrefix = "T";
         /// <summary>No column, filter or sort chosen.</summary>
         public const string Nothing = "";
         public const string Condition0 = "jednako";
@@ -29,20 +29,20 @@ namespace Altetro
         public const string Condition8 = "završava s";
         // The parts of a filter: the operator opens the quoted value, the end closes it, as in
         // NAZIV = 'x', NAZIV LIKE 'x%', NAZIV LIKE '%x%', NAZIV LIKE '%x'.
-        public const string Like = " = '";
-        public const string Startset = " <> '";
+        public const string Char_EQ = " = '";
+        public const string Char_NE = " <> '";
         public const string Char_LE = " <= '";
         public const string Char_GE = " >= '";
-        public const string Obrlomka = " > '";
+        public const string Char_GT = " > '";
         public const string Char_LT = " < '";
-        public const string Char_GT = " LIKE '";
-        public const string Needed = " LIKE '%";
-        public const string Char_Space = "'";
-        public const string TrueorFalse = "%'";
+        public const string Char_Like = " LIKE '";
+        public const string Char_LikeAny = " LIKE '%";
+        public const string Char_Quote = "'";
+        public const string Char_AnyQuote = "%'";
         /// <summary>Joins the two panels' filters.</summary>
-        public const string OD = " AND ";
+        public const string And = " AND ";
         public const string RecCount = " zapisa";
         /// <summary>Marks the saved copy of a filtered view.</summary>
-        public const string FilterBlow = "Filtrirano - ";
+        public const string FilteredPrefix = "Filtrirano - ";
     }
 }
