@@ -22,7 +22,7 @@ namespace Altetro
 			label7 = new Label();
 			nmbPovrs = new NumEdit();
 			label8 = new Label();
-			tbxJmb = new TextBox();
+			tbxOznaka = new TextBox();
 			label3 = new Label();
 			label2 = new Label();
 			tbxNaz = new TextBox();
@@ -33,7 +33,7 @@ namespace Altetro
 			cbxVrPlac = new ComboBox();
 			label9 = new Label();
 			tbxVrPlac = new TextBox();
-			tbxMob = new TextBox();
+			tbxAkt = new TextBox();
 			dedOd = new DateEdit();
 			cbxNam = new ComboBox();
 			label4 = new Label();
@@ -48,9 +48,9 @@ namespace Altetro
 			tbxVD = new TextBox();
 			label6 = new Label();
 			label53 = new Label();
-			tbxOib = new TextBox();
+			tbxMjesto = new TextBox();
 			label47 = new Label();
-			tbxProz = new TextBox();
+			tbxAdresa = new TextBox();
 			label46 = new Label();
 			btnX = new ExitBtn();
 			btnSave = new SaveBtn();
@@ -68,7 +68,7 @@ namespace Altetro
 			panel1.Controls.Add(label7);
 			panel1.Controls.Add(nmbPovrs);
 			panel1.Controls.Add(label8);
-			panel1.Controls.Add(tbxJmb);
+			panel1.Controls.Add(tbxOznaka);
 			panel1.Controls.Add(label3);
 			panel1.Controls.Add(label2);
 			panel1.Controls.Add(tbxNaz);
@@ -161,11 +161,11 @@ namespace Altetro
 			label8.Size = new Size(101, 19);
 			label8.TabIndex = 3;
 			label8.Text = "";
-			// tbxJmb
-			tbxJmb.Location = new Point(172, 83);
-			tbxJmb.Name = "Oznaka";
-			tbxJmb.Size = new Size(404, 26);
-			tbxJmb.TabIndex = 4;
+			// tbxOznaka
+			tbxOznaka.Location = new Point(172, 83);
+			tbxOznaka.Name = "Oznaka";
+			tbxOznaka.Size = new Size(404, 26);
+			tbxOznaka.TabIndex = 4;
 			// label3
 			label3.Location = new Point(57, 51);
 			label3.Name = "label3";
@@ -209,7 +209,7 @@ namespace Altetro
 			panel2.Controls.Add(cbxVrPlac);
 			panel2.Controls.Add(label9);
 			panel2.Controls.Add(tbxVrPlac);
-			panel2.Controls.Add(tbxMob);
+			panel2.Controls.Add(tbxAkt);
 			panel2.Controls.Add(dedOd);
 			panel2.Controls.Add(cbxNam);
 			panel2.Controls.Add(label4);
@@ -240,11 +240,11 @@ namespace Altetro
 			tbxVrPlac.Name = "Vrplac";
 			tbxVrPlac.Size = new Size(120, 26);
 			tbxVrPlac.TabIndex = 2;
-			// tbxMob
-			tbxMob.Location = new Point(477, 46);
-			tbxMob.Name = "Akt";
-			tbxMob.Size = new Size(120, 26);
-			tbxMob.TabIndex = 3;
+			// tbxAkt
+			tbxAkt.Location = new Point(477, 46);
+			tbxAkt.Name = "Akt";
+			tbxAkt.Size = new Size(120, 26);
+			tbxAkt.TabIndex = 3;
 			// dedOd
 			dedOd.Day = 1;
 			dedOd.Flags = 65536;
@@ -319,9 +319,9 @@ namespace Altetro
 			panel4.Controls.Add(tbxVD);
 			panel4.Controls.Add(label6);
 			panel4.Controls.Add(label53);
-			panel4.Controls.Add(tbxOib);
+			panel4.Controls.Add(tbxMjesto);
 			panel4.Controls.Add(label47);
-			panel4.Controls.Add(tbxProz);
+			panel4.Controls.Add(tbxAdresa);
 			panel4.Controls.Add(label46);
 			panel4.Location = new Point(0, 222);
 			panel4.Name = "panel4";
@@ -353,12 +353,12 @@ namespace Altetro
 			label53.Size = new Size(69, 19);
 			label53.TabIndex = 27;
 			label53.Text = "";
-			// tbxOib
-			tbxOib.Location = new Point(424, 12);
-			tbxOib.Name = "Mjesto";
-			tbxOib.Size = new Size(175, 26);
-			tbxOib.TabIndex = 1;
-			tbxOib.TextAlign = HorizontalAlignment.Center;
+			// tbxMjesto
+			tbxMjesto.Location = new Point(424, 12);
+			tbxMjesto.Name = "Mjesto";
+			tbxMjesto.Size = new Size(175, 26);
+			tbxMjesto.TabIndex = 1;
+			tbxMjesto.TextAlign = HorizontalAlignment.Center;
 			// label47
 			label47.AutoSize = true;
 			label47.Location = new Point(311, 14);
@@ -366,12 +366,12 @@ namespace Altetro
 			label47.Size = new Size(80, 19);
 			label47.TabIndex = 26;
 			label47.Text = "";
-			// tbxProz
-			tbxProz.Location = new Point(144, 12);
-			tbxProz.Name = "Adresa";
-			tbxProz.Size = new Size(102, 26);
-			tbxProz.TabIndex = 0;
-			tbxProz.TextAlign = HorizontalAlignment.Center;
+			// tbxAdresa
+			tbxAdresa.Location = new Point(144, 12);
+			tbxAdresa.Name = "Adresa";
+			tbxAdresa.Size = new Size(102, 26);
+			tbxAdresa.TabIndex = 0;
+			tbxAdresa.TextAlign = HorizontalAlignment.Center;
 			// label46
 			label46.AutoSize = true;
 			label46.Location = new Point(29, 14);
