@@ -229,7 +229,7 @@ namespace Altetro
 				theNewGrad = User.PmPoBZ;
 			return theNewGrad;
 		}
-		// Dogaðaji:
+		// Događaji:
 		void textSifra_Leave(object sender, EventArgs e) { // poziva se kad idemo na bilo koji drugi widget
 			// Validation is skipped while the exit button has focus, so the user can cancel with
 			// an empty code.

@@ -1014,7 +1014,7 @@ namespace Altetro {
        // price is multiplied by 4. With Valuta 3 the ratio is ≈ 1.36, so the price becomes Cijena
        // * 8 / 1.955829869.
        double omjer = this.Tecaj / (System.Convert.ToDouble(drP["Valuta"]) * 1.955829869);
-       if (omjer > 1.1)  // ef teèaj veæi od bankini, izjednaèavamo
+       if (omjer > 1.1)  // ef tečaj veći od bankini, izjednačavamo
        {
          Cijena = Cijena * this.Tecaj / 1.955829869;
        }

@@ -87,19 +87,19 @@ namespace Altetro
 			rowNo = 9;
 			// Optional rows are printed only for positive amounts, and each one takes the next
 			// number.
-			if(plaPod.SZAPOINV.Value>0){ // Zapo Invaliditet se obraèunava ako je >0
+			if(plaPod.SZAPOINV.Value>0){ // Zapo Invaliditet se obračunava ako je >0
 				rb02[1] = y;
 				tb = new string[]{rowNo+".", "Zapo Invaliditet:", plaPod.ZAPOINV.Text+" %", plaPod.SZAPOINV.Text+" Kn"};
 				y = Body.LabelsRow(tb, rb02, font12b, null);
 				rowNo++;
 			}
-			if(plaPod.SPRIJEVOZ.Value>0){ // Sprijevoz se obraèunava ako je >0
+			if(plaPod.SPRIJEVOZ.Value>0){ // Sprijevoz se obračunava ako je >0
 				rb02[1] = y;
 				tb = new string[]{rowNo+".", "Sprijevoz:", "   ", plaPod.SPRIJEVOZ.Text+" Kn"};
 				y = Body.LabelsRow(tb, rb02, font12b, null);
 				rowNo++;
 			}
-			if(plaPod.SREFUND.Value>0){ // Refundacija se obraèunava ako je >0
+			if(plaPod.SREFUND.Value>0){ // Refundacija se obračunava ako je >0
 				rb02[1] = y;
 				tb = new string[]{rowNo+".", "Refundacija:", "   ", plaPod.SREFUND.Text+" Kn"};
 				y = Body.LabelsRow(tb, rb02, font12b, null);

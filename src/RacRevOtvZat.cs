@@ -288,7 +288,7 @@ namespace Altetro
 						// A modified item whose amount minus the paid value is at most 0.01 gets
 						// its flag set to 1, so a 0.01 rounding remainder still counts as settled.
 						// An overpayment gives a negative difference and passes too.
-						if ( Convert.ToDouble( row[ a.q.탑() ] ) - iznos <= 0.01 )    //da pokrije moguœe 0.01 zaokru¾.
+						if ( Convert.ToDouble( row[ a.q.탑() ] ) - iznos <= 0.01 )    //da pokrije moguće 0.01 zaokruž.
 						{
 							row.BeginEdit();
 							row[ a.q.큷탁() ] = 1;
