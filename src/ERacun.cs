@@ -445,7 +445,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2, s.F241());
+                Javi.Poruka(Poruka.Upozorenje, s.F241());
                 return;
             }
             try
@@ -454,7 +454,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2, s.F242());
+                Javi.Poruka(Poruka.Upozorenje, s.F242());
                 return;
             }
             ParseLines(invoice, Racline);
@@ -517,7 +517,7 @@ namespace Altetro
                 {
                     break;
                 }
-                if (Javi.Sell(s.F246()) == DialogResult.No)
+                if (Javi.Pitaj(s.F246()) == DialogResult.No)
                 {
                     return;
                 }

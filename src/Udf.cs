@@ -39,8 +39,7 @@ namespace Altetro
                 kr = line.Length;
             try
             {
-                string ret = line.Substring(ps, kr - ps).Trim();
-                return ret;
+                return line.Substring(ps, kr - ps).Trim();
             }
             catch
             {
@@ -57,8 +56,7 @@ namespace Altetro
                 if (width < 1)
                     return String.Empty;
             }
-            string ret = source.Substring(start, width);
-            return ret;
+            return source.Substring(start, width);
         }
 
 
@@ -219,7 +217,7 @@ namespace Altetro
             }
             catch
             {
-                Javi.Poruka(2, "Problem prilikom zapisa!" + GrSt28);
+                Javi.Poruka(Poruka.Upozorenje, "Problem prilikom zapisa!" + GrSt28);
             }
         }
 
@@ -625,7 +623,7 @@ namespace Altetro
             bool Greska = !Valid11(OIB.Text.Trim(), 11);
             if (Greska)
             {
-                if (Javi.Sell("Krivo upisan OIB. Nastaviti unos?") == DialogResult.Yes)
+                if (Javi.Pitaj("Krivo upisan OIB. Nastaviti unos?") == DialogResult.Yes)
                 {
                     Greska = !Greska;
                 }
@@ -648,7 +646,7 @@ namespace Altetro
             }
             if (!flag)
             {
-                Javi.Poruka(2, "Krivo upisan Iban broj");
+                Javi.Poruka(Poruka.Upozorenje, "Krivo upisan Iban broj");
                 return false;
             }
 
@@ -697,7 +695,7 @@ namespace Altetro
             {
                 if (!ValidZiro(ibanValue))
                 {
-                    if (Javi.Sell("Krivo upisan broj Žiro računa.\n Nastaviti unos?") == DialogResult.No)
+                    if (Javi.Pitaj("Krivo upisan broj Žiro računa.\n Nastaviti unos?") == DialogResult.No)
                         return true;
                 }
                 else
@@ -709,7 +707,7 @@ namespace Altetro
             {
                 if (!Udf.ValidIban(ibanValue))
                 {   // Upisan je pogrešan Iban
-                    if (Javi.Sell("Krivo upisan Iban broj.\n Nastaviti unos?") == DialogResult.No)
+                    if (Javi.Pitaj("Krivo upisan Iban broj.\n Nastaviti unos?") == DialogResult.No)
                         return true;
                 }
             }
@@ -748,13 +746,13 @@ namespace Altetro
             bool Greska = Valid11(ZiroText.Substring(0, 9).Trim(), 7);
             if (!Greska)
             {
-                Javi.Poruka(2, "Krivo upisan poziv žiro računa");
+                Javi.Poruka(Poruka.Upozorenje, "Krivo upisan poziv žiro računa");
                 return Greska;
             }
             Greska = Valid11(ZiroText.Substring(divider + 1, 10).Trim(), 10);
             if (!Greska)
             {
-                Javi.Poruka(2, "Krivo upisan broj žiro računa");
+                Javi.Poruka(Poruka.Upozorenje, "Krivo upisan broj žiro računa");
             }
             return Greska;
         }
@@ -771,7 +769,7 @@ namespace Altetro
                 System.Text.RegularExpressions.Regex rEmail = new System.Text.RegularExpressions.Regex("^([a-zA-Z0-9_-])([a-zA-Z0-9_-])*@(([0-9a-zA-Z])+([-\\w]*[0-9a-zA-Z])*\\.)+[a-zA-Z]{2,9}$");
                 if (rEmail.IsMatch(EMAIL.Text))
                     return false;
-                if (Javi.Sell("Krivo definirana Emai adresa.\n Nastaviti?") == DialogResult.No)
+                if (Javi.Pitaj("Krivo definirana Emai adresa.\n Nastaviti?") == DialogResult.No)
                     return true;
             }
             catch (Exception)

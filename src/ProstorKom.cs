@@ -3,7 +3,6 @@ using System.ComponentModel;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data;
 using System.Windows.Forms;
-using Javax;
 
 //******************************************************************************************
 namespace Altetro
@@ -29,13 +28,13 @@ namespace Altetro
 		Label label9;
 		Label label4;
 		TextBox tbxVrPlac;
-		TextBox tbxMob;
+		TextBox tbxAkt;
 		DateEdit dedOd;
 		ComboBox cbxNam;
 		private HelpProvider hlpDB;
 		MyToolTip ToolTip1;
 		Label label8;
-		TextBox tbxJmb;
+		TextBox tbxOznaka;
 		Panel panel3;
 		TextBox tbxZirani;
 		Label label7;
@@ -49,9 +48,9 @@ namespace Altetro
 		TextBox tbxVD;
 		Label label6;
 		Label label53;
-		TextBox tbxOib;
+		TextBox tbxMjesto;
 		Label label47;
-		TextBox tbxProz;
+		TextBox tbxAdresa;
 		Label label46;
 		ComboBox cbxVrPlac;
 		Panel panel5;
@@ -127,18 +126,18 @@ namespace Altetro
 			cbxZona.DataBindings.Add(new Binding("SelectedIndex", dvProstor, "Zona"));
 			intZona.DataBindings.Add(new Binding("Value", dvProstor, "Namjena"));
 			Data.Bind(ref tbxNaz, dvProstor, "Naziv");
-			Data.Bind(ref tbxJmb, dvProstor, "Oznaka");
+			Data.Bind(ref tbxOznaka, dvProstor, "Oznaka");
 			nmbPovrs.DataBindings.Add(new Binding("Value", dvProstor, "Povrs"));
 			nmbKoef.DataBindings.Add(new Binding("Value", dvProstor, "Koef"));
-			Data.Bind(ref tbxProz, dvProstor, "Adresa");
-			Data.Bind(ref tbxOib, dvProstor, "Mjesto");
+			Data.Bind(ref tbxAdresa, dvProstor, "Adresa");
+			Data.Bind(ref tbxMjesto, dvProstor, "Mjesto");
 			Data.Bind(ref tbxVL, dvProstor, "Razmjestaj");
 			Data.Bind(ref tbxVD, dvProstor, "Djelatnost");
 			Data.Bind(ref tbxGZ, dvProstor, "Uso");
 			Data.Bind(ref tbxBr, dvKupci, "Naziv");
 			cbxVrPlac.DataBindings.Add(new Binding("SelectedIndex", dvProstor, "Placilo"));
 			Data.Bind(ref tbxVrPlac, dvProstor, "Vrplac");
-			Data.Bind(ref tbxMob, dvProstor, "Akt");
+			Data.Bind(ref tbxAkt, dvProstor, "Akt");
 			dedOd.DataBindings.Add(new Binding("Value", dvProstor, "Podatum"));
 			cbxNam.DataBindings.Add(new Binding("SelectedIndex", dvProstor, "TipPr"));
 		}
@@ -223,7 +222,7 @@ namespace Altetro
 //***** Promjena zone
 		void ZoneChanged(int iGr, string cGo)
 		{
-			if (Javi.Sell(cGo + " unutar prostora?") == DialogResult.No)
+			if (Javi.Pitaj(cGo + " unutar prostora?") == DialogResult.No)
 				return;
 			bAddNew = false;
 			string lTest = ProTrazi.Run(dvProstor);
