@@ -1032,14 +1032,20 @@ namespace Altetro
 			sb.AppendLine(Udf.MaxLength(User.Posta+q.탏()+User.Grad,27));
 			// The payer's own account is taken from the user settings, not from the row, so a
 			// combo selection on the form is ignored here.
-			string[] ibans = User.Iban.Split(q.킻킉().ToCharArray());
-			int ibanIndex = Array.IndexOf(ibans, User.DefaultIban);
-			sb.AppendLine(ibans[ibanIndex > -1 ? ibanIndex : 0]);
+			sb.AppendLine(PayerIban());
 			sb.AppendLine(Udf.MaxLength(row[q.킯킝()].ToString(),4));
 			sb.AppendLine(Udf.MaxLength(row[q.킯킒()].ToString(),22));
 			sb.AppendLine(row[q.킯킢()].ToString());
 			sb.Append(Udf.MaxLength(row[q.큗()].ToString(),35));
 			return BarcodePDF417.Image(sb.ToString());
+		}
+		// The payer's account on the slip: the default one of the accounts in the user settings,
+		// or the first when none is marked default.
+		static string PayerIban()
+		{
+			string[] ibans = User.Iban.Split(q.킻킉().ToCharArray());
+			int ibanIndex = Array.IndexOf(ibans, User.DefaultIban);
+			return ibans[ibanIndex > -1 ? ibanIndex : 0];
 		}
 		public  static  Image  GetBarcodeImageX( XRac xRac )
 		{
@@ -1056,9 +1062,7 @@ namespace Altetro
 			sb.AppendLine(Udf.MaxLength(User.Naziv,25));
 			sb.AppendLine(Udf.MaxLength(User.Ulica,25));
 			sb.AppendLine(Udf.MaxLength(User.Posta+q.탏()+User.Grad,27));
-			string[] ibans = User.Iban.Split(q.킻킉().ToCharArray());
-			int ibanIndex = Array.IndexOf(ibans, User.DefaultIban);
-			sb.AppendLine(ibans[ibanIndex > -1 ? ibanIndex : 0]);
+			sb.AppendLine(PayerIban());
 			sb.AppendLine(Udf.MaxLength(xRac.Mod,4));
 			sb.AppendLine(Udf.MaxLength(xRac.Pob,22));
 			sb.AppendLine(xRac.Namjena);
