@@ -694,7 +694,7 @@ namespace Altetro
             }
 
             // Create empty firebird database on new path
-            StringBuilder sb = new StringBuilder(@"User=SYSDBA;Password=<password>;");
+            StringBuilder sb = new StringBuilder(@"User=" + ConfigData.DbUser + @";Password=" + ConfigData.DbPassword + @";");
             sb.Append(@"DataSource=localhost;");
             sb.Append(@"Database=" + User.DataBase + @";");
             sb.Append(@"PageSize=16384;");

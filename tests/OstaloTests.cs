@@ -159,5 +159,22 @@ namespace Opcina.Tests
             Assert.StartsWith("CREATE TABLE OTP (KOL_POD VARCHAR(", sql);
             Assert.Contains("KOL_DAT DATE, KOL_VRI DOUBLE PRECISION, KOL_TIP VARCHAR(", sql);
         }
+
+        [Fact]
+        public void FdbArhRestore_creates_the_empty_target_database_with_the_settings_user()
+        {
+            string baza = User.DataBase, cilj = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(baza), "arhiva-cilj.fdb");
+            System.IO.File.Delete(cilj);
+            try
+            {
+                GkTests.Open(GkTests.Item(new OstaloMenu(), "Arhiva godine"), f =>
+                {
+                    f.GetType().GetField("dbFnameOld", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, cilj);
+                    Assert.True((bool)f.GetType().GetMethod("Create_Empty_Destination", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null));
+                });
+                Assert.True(System.IO.File.Exists(cilj));
+            }
+            finally { User.DataBase = baza; }
+        }
     }
 }
