@@ -1061,12 +1061,13 @@ namespace Altetro
             try
             {
                 XmlSchemaSet xmlschema = new XmlSchemaSet();
-                XmlSchema sShema = new XmlSchema();
+                XmlSchema sShema;
                 System.Resources.ResourceManager rm =
                            new System.Resources.ResourceManager("XmlSchema." + Validator, System.Reflection.Assembly.GetExecutingAssembly());
                 foreach (string schemaName in xsdFiles)
                 {
-                    sShema.SourceUri = rm.GetString(schemaName);
+                    // Each resource holds the text of one xsd file, read into a schema of its own.
+                    sShema = XmlSchema.Read(new StringReader(rm.GetString(schemaName)), null);
                     xmlschema.Add(sShema);
                 }
                 return xmlschema;
