@@ -186,9 +186,9 @@ namespace Altetro
 			mIznosOs = -Convert.ToDouble( Ura[ 0 ][ a.q.큷킏() ] );
 			mIznosPdv = -Convert.ToDouble( Ura[ 0 ][ a.q.큷큾() ] );
 			mIznosMio = -Convert.ToDouble( Ura[ 0 ][ a.q.킼탊() ] );
-            // Sum of the negated parts, e.g. -(800 + 200 + 0) = -1000; the second ledger posting
-            // is made only when this is non-zero.
-            mIznosUra = mIznosOs + mIznosPdv + mIznosMio;
+            // The second ledger posting reverses the Mio part alone (the second ledger row is
+            // checked against it below), e.g. -200; it is made only when this is non-zero.
+            mIznosUra = mIznosMio;
 
 			dvGk.RowFilter = a.q.큲킿() + Ufa.Text + a.q.킆큠() + Datum.Text + a.q.탁큭();
 			if (dvGk.Count > 0)
@@ -202,7 +202,7 @@ namespace Altetro
 				}
 				if (mIznosUra != 0)
 				{
-                    // Assumes a second matching ledger row exists whenever the parts sum to
+                    // Assumes a second matching ledger row exists whenever the Mio part is
                     // non-zero.
                     mCD1 = dvGk[1][a.q.탇()].ToString();
 					if (Convert.ToDouble(dvGk[1][ a.q.탑() ]) != Convert.ToDouble(Ura[ 0 ][ a.q.킼탊()] ))
