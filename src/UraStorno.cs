@@ -221,8 +221,10 @@ namespace Altetro
 		private void btnPrint_Click(object sender, System.EventArgs e)
 		{
 			mVr = cBox.SelectedIndex.ToString();
-			// Takes the next number for the selected book; the row is added to the table before
-			// Save, so pressing print twice adds two reversal rows.
+			// A reversal row that an earlier print added and Save has not written yet is dropped,
+			// so only the row of the last print is saved.
+			foreach (DataRow r in tUra.Table.Select(null, null, DataViewRowState.Added)) r.Delete();
+			// Takes the next number for the selected book.
 			int nzb = Data.Rb( a.q.킹큙(), a.q.탁킀() + mVr + a.q.탁큭() );
 			mBroj = Udf.LeadSpace( nzb.ToString(),5 );
 			mDat = StornoDat.Value;
