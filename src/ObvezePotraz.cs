@@ -353,7 +353,10 @@ namespace Altetro
             sbSql.Append("SELECT PARTNERID, ");
             sbSql.Append("       PARTNERNAZIV, ");
             sbSql.Append("       SADRZAJ, ");
-            sbSql.Append("       (@DATUM - DATUM) AS DANA ");
+            sbSql.Append("       (@DATUM - DATUM) AS DANA, ");
+            // The name again under the column ReduceRow matches on, and the amount CalcKasni sums.
+            sbSql.Append("       PARTNERNAZIV AS PARTNEROVNAZIV, ");
+            sbSql.Append("       IZNOS ");
             sbSql.Append("  FROM RKONTO WHERE DATUM <= @DATUM ");
             sbSql.Append(" ORDER BY 1, 3 DESC ");
             U.Da.SelectCommand.CommandText = sbSql.ToString();
