@@ -385,11 +385,11 @@ namespace Altetro
 		private void Selekt(object sender, System.EventArgs e)
 		{
 			// Index 0 means no employee filter. Any index above it filters the view by the
-			// selected item's text.
+			// employee's number, which the item's text holds in brackets, e.g. "[12] Ivo Ivić".
 			if(cBox.SelectedIndex > 0)
 			{
 				string Selekt = cBox.SelectedItem.ToString();
-				Ura.RowFilter = "ID = " + Selekt;
+				Ura.RowFilter = "RBR_OP = " + Selekt.Substring(1, Selekt.IndexOf(']') - 1);
 				// Grid[0, Ura.Count - 1] throws when the filter leaves no rows (index -1). The
 				// catch keeps the selection change from failing in that case.
 				try
