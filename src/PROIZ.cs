@@ -190,14 +190,15 @@ namespace Altetro
 			for (int i=0; i < Prostor.Count; i++)
 			{
 				DataRowView row = Prostor[i];
-				decimal  Ukupno = Convert.ToDecimal(row["Ukupno"]);
-				decimal  Cijena = Convert.ToDecimal(row["NabCijena"]);
+				// A row with no amount, or whose article is missing or has no price, counts as 0.
+				decimal  Ukupno = Convert.ToDecimal(row["Ukupno"] == DBNull.Value ? 0 : row["Ukupno"]);
+				decimal  Cijena = Convert.ToDecimal(row["NabCijena"] == DBNull.Value ? 0 : row["NabCijena"]);
 				// Value is rounded to cents; for example 3 pieces at 12.40 gives 37.20.
 				decimal  Vrijednost = Math.Round(Ukupno * Cijena, 2);
 				decimal  MpcVrijednost = 0;
 
 				if (cmbParam.SelectedIndex == 0)
-				   MpcVrijednost = Math.Round(Convert.ToDecimal(row["MPC"]) * Convert.ToDecimal(row["Zaliha"]), 2);
+				   MpcVrijednost = Math.Round(Convert.ToDecimal(row["MPC"] == DBNull.Value ? 0 : row["MPC"]) * Convert.ToDecimal(row["Zaliha"] == DBNull.Value ? 0 : row["Zaliha"]), 2);
 				// The piece-count view shows the unit price in place of the line value.
 				if (cmbParam.SelectedIndex == 5)
 					Vrijednost = Cijena;

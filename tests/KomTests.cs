@@ -242,13 +242,17 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO ARTIKL(SIFRAARTIKLA, NABCIJENA, MPC, ZALIHA) VALUES('S-2', 3.35, 4.10, 0)");
             TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P7', 'S-1', 3)");
             TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P9', 'S-2', 10)");
+            // an article that is not in ARTIKL, and a row with no amount: both count as 0
+            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA, UKUPNO) VALUES('P9', 'S-9', 4)");
+            TestDb.Sql("INSERT INTO PROIZVOD(SIFRAPROSTORA, SIFRAARTIKLA) VALUES('P9', 'S-1')");
             GkTests.Open(GkTests.Item(GkTests.Item(new KomMenu(), "Prigoni"), "Žalba"), f =>
             {
                 DataView v = ((ProList)f).Prostor;   // "Status. saldo & komitenti", shown on opening
-                Assert.Equal(2, v.Count);
-                Assert.Equal(new object[] { "P7", "S-1", 37.20m, 37.20m, "P9", "S-2", 33.50m, 70.70m }, new object[] {
+                Assert.Equal(4, v.Count);
+                Assert.Equal(new object[] { "P7", "S-1", 37.20m, 37.20m, "P9", "S-2", 33.50m, 70.70m, 0m, 70.70m, 0m, 70.70m }, new object[] {
                     v[0]["SifraProstora"], v[0]["SifraArtikla"], Convert.ToDecimal(v[0]["Cijena"]), Convert.ToDecimal(v[0]["Vrijednost"]),
-                    v[1]["SifraProstora"], v[1]["SifraArtikla"], Convert.ToDecimal(v[1]["Cijena"]), Convert.ToDecimal(v[1]["Vrijednost"]) });
+                    v[1]["SifraProstora"], v[1]["SifraArtikla"], Convert.ToDecimal(v[1]["Cijena"]), Convert.ToDecimal(v[1]["Vrijednost"]),
+                    Convert.ToDecimal(v[2]["Cijena"]), Convert.ToDecimal(v[2]["Vrijednost"]), Convert.ToDecimal(v[3]["Cijena"]), Convert.ToDecimal(v[3]["Vrijednost"]) });
             });
         }
 
