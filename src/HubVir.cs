@@ -806,11 +806,11 @@ namespace Altetro
 				// visible now. Its header count and total come from the summary panel.
 				PrintUExml();
 				// With the filter empty, every row in the table is checked, not just the visible
-				// ones. Only rows with FIL 1 move to 3.
+				// ones. Only rows of the kind shown with FIL 1, the rows written above, move to 3.
 				tVir2.RowFilter="";										//celokupna lista
 				foreach (DataRowView r in tVir2)
 				{
-					if(Convert.ToInt16(r[ColumnName.FIL]	)==1)
+					if(Convert.ToInt16(r[ColumnName.FIL]	)==1 && Convert.ToInt16(r[ColumnName.F2])==Filtr2.SelectedIndex)
 					{
 						r.BeginEdit();
 						r[ColumnName.FIL]=3;

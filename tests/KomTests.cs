@@ -273,6 +273,27 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void HubVir_export_marks_only_the_written_orders_of_the_kind_shown()
+        {
+            TestDb.Sql("DELETE FROM VIR");
+            TestDb.Sql("INSERT INTO VIR(F2, FIL, IZNOS, OPIS, IBAN) VALUES(0, 1, 10, 'Prvi', 'HR1210010051863000160')");
+            TestDb.Sql("INSERT INTO VIR(F2, FIL, IZNOS, OPIS, IBAN) VALUES(1, 1, 20, 'Drugi', 'HR1210010051863000160')");
+            string oldArhiva = User.Earhiva;
+            User.Earhiva = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "opcina-vir-" + Guid.NewGuid().ToString("N")) + "/";
+            try
+            {
+                HubVir f = new HubVir();
+                f.Show();
+                Field<ComboBox>(f, "prikaziFIL").SelectedIndex = 1;   // kind 0, not sent
+                Call(f, "btnBrisi_Click", f, EventArgs.Empty);
+                f.Close();
+            }
+            finally { User.Earhiva = oldArhiva; }
+            Assert.Equal(3, Convert.ToInt32(Scalar("SELECT FIL FROM VIR WHERE F2=0")));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT FIL FROM VIR WHERE F2=1")));   // not in the file, left as it was
+        }
+
+        [Fact]
         public void HubPeriodic_saves_four_quarterly_orders_from_a_template()
         {
             TestDb.Sql("DELETE FROM VIR WHERE NALOZI=4 OR IPL_ODOB LIKE 'Plin %'");
