@@ -24,9 +24,8 @@ namespace Altetro
 
      public static int FondSati(string Godina)
      {
-			// Uses June 1 of the given year, written with a two-digit year. For example, "2024"
-			// gives 01.06.24, which the Jet # literal must parse.
-			string Datum = "01.06." + Godina.Substring(2);
+			// Uses June 1 of the given year. For example, "2024" gives 2024-06-01.
+			string Datum = Godina + "-06-01";
       TPladef Tpladef = new TPladef();
       DataView Pladef = new DataView(Tpladef.Table);
 
@@ -35,7 +34,7 @@ namespace Altetro
       sb.Append("FROM Pladef ");
       // Takes the latest Pladef entry dated on or before that day, so the fund in force at
       // mid-year applies.
-      sb.Append("WHERE Pladef.Datum <= " + "#" + Datum + "#" + " ");
+      sb.Append("WHERE Pladef.Datum <= " + "'" + Datum + "'" + " ");
       sb.Append("ORDER BY Pladef.Datum DESC");
       Tpladef.SelectCmnd.CommandText = sb.ToString();
       Tpladef.Da.Fill(Tpladef.Table);
@@ -44,14 +43,14 @@ namespace Altetro
 
      public static int RadniSati(string Godina,int fondSati)
      {
-			string Datum = "01.06." + Godina.Substring(2);
+			string Datum = Godina + "-06-01";
       TPlabruto Tplabruto = new TPlabruto();
       DataView Plabruto = new DataView(Tplabruto.Table);
 
       StringBuilder sb = new StringBuilder("");
       sb.Append("SELECT Plabruto.Sati ");
       sb.Append("FROM Plabruto ");
-      sb.Append("WHERE Plabruto.Datum = " + "#" + Datum + "#" + " ");
+      sb.Append("WHERE Plabruto.Datum = " + "'" + Datum + "'" + " ");
       if (Plabruto.Count > 0)
          Tplabruto.Table.Clear();
   
@@ -67,15 +66,15 @@ namespace Altetro
 
      public static string BrojZaposlenih(string Godina,string mjesec)
      {
-      // Builds yymm with no day. For example, "2024" and "03" give 2403.
-      string Datum = Godina.Substring(2) + mjesec;
+      // The month's first and last day. For example, "2024" and "03" give 2024-03-01 and 2024-03-31.
+      DateTime Datum = new DateTime(Convert.ToInt32(Godina), Convert.ToInt32(mjesec), 1);
       TIsplate Tisplate = new TIsplate();
       DataView Isplate = new DataView(Tisplate.Table);
 
       StringBuilder sb = new StringBuilder("");
       sb.Append("SELECT Isplate.Radnik ");
       sb.Append("FROM Isplate ");
-      sb.Append("WHERE Isplate.Datum = " + "#" + Datum + "#" + " ");
+      sb.Append("WHERE Isplate.Datum BETWEEN " + "'" + Datum.ToString("yyyy-MM-dd") + "' AND '" + Datum.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "'" + " ");
       if (Isplate.Count > 0)
         Tisplate.Table.Clear();
   

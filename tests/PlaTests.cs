@@ -225,6 +225,18 @@ namespace Opcina.Tests
             Assert.Equal("24366", PlaData.JoppdBroj("31.12.2024"));
         }
 
+        [Fact]
+        public void PlaData_reads_the_payouts_and_hours_of_the_dates_asked()
+        {
+            Payouts();
+            Assert.Equal("1", PlaData.BrojZaposlenih("2025", "12"));
+            TestDb.Sql("DELETE FROM PLABRUTO");
+            TestDb.Sql("INSERT INTO PLABRUTO (RADNIK, DATUM, SATI) VALUES ('001', '2026-06-01', 80.5)");
+            TestDb.Sql("INSERT INTO PLABRUTO (RADNIK, DATUM, SATI) VALUES ('002', '2026-06-01', 90)");
+            TestDb.Sql("INSERT INTO PLABRUTO (RADNIK, DATUM, SATI) VALUES ('001', '2026-05-01', 70)");
+            Assert.Equal(17, PlaData.RadniSati("2026", 10));
+        }
+
         static void Payouts()
         {
             TestDb.Sql("DELETE FROM ISPLATE"); TestDb.Sql("DELETE FROM RADNIK");
