@@ -72,7 +72,7 @@ namespace Altetro
       DataView Isplate = new DataView(Tisplate.Table);
 
       StringBuilder sb = new StringBuilder("");
-      sb.Append("SELECT Isplate.Radnik ");
+      sb.Append("SELECT DISTINCT Isplate.Radnik ");
       sb.Append("FROM Isplate ");
       sb.Append("WHERE Isplate.Datum BETWEEN " + "'" + Datum.ToString("yyyy-MM-dd") + "' AND '" + Datum.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "'" + " ");
       if (Isplate.Count > 0)
@@ -80,7 +80,7 @@ namespace Altetro
   
       Tisplate.SelectCmnd.CommandText = sb.ToString();
       Tisplate.Da.Fill(Tisplate.Table);
-      // Counts payout rows, so an employee with two payouts in the month is counted twice.
+      // One row per employee, so an employee with two payouts in the month is counted once.
       return Isplate.Count.ToString();
      }
      #endregion

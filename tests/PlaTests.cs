@@ -230,6 +230,7 @@ namespace Opcina.Tests
         {
             Payouts();
             Assert.Equal("1", PlaData.BrojZaposlenih("2025", "12"));
+            Assert.Equal("2", PlaData.BrojZaposlenih("2026", "03"));   // 001 has two payouts in March
             TestDb.Sql("DELETE FROM PLABRUTO");
             TestDb.Sql("INSERT INTO PLABRUTO (RADNIK, DATUM, SATI) VALUES ('001', '2026-06-01', 80.5)");
             TestDb.Sql("INSERT INTO PLABRUTO (RADNIK, DATUM, SATI) VALUES ('002', '2026-06-01', 90)");
