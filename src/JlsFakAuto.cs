@@ -453,9 +453,9 @@ namespace Altetro
 			if (VrstaFakture==5) {
 				string valuta= MGlobal.GetValue("Valuta", "EUR");
 				Javi.Poruka("Valuta za fakturiranje je "+valuta);
-				// Type 5 converts the configured currency setting to a number for the rate, so the
-				// setting must hold a parseable number.
-				Tecaj= Convert.ToDouble(valuta);
+				// Type 5 takes the rate from the same setting a single invoice of this type uses
+				// (JlsFak); the currency setting above is a code, not a number.
+				Tecaj= Convert.ToDouble(MGlobal.GetValue("F_TEC", "8"));
 			}
 			// Changing type clears all ticks on the listed customers.
 			kvacica.Checked=false;
