@@ -197,7 +197,7 @@ namespace Altetro {
         "Naziv obveznika:"
         ,User.Naziv+"       M.P."
         ,s+"Adresa obveznika:"
-        ,User.Direktor+"       M.P."
+        ,User.Ulica+"       M.P."
         ,"OIB:"
         ,User.Oib+"       M.P."
         ,"Mjesto:"
