@@ -354,8 +354,8 @@ namespace Altetro
 				drB["Datumoslobadanja"]=r["Datumoslobadanja"];
 				
 				// An asset released from use inside the period is written off only up to its
-				// release date.
-				if(Convert.ToDateTime(r["Datumoslobadanja"])>=PoDat.Value && Convert.ToDateTime(r["Datumoslobadanja"])<=ZaDat.Value)
+				// release date; one still in use has none.
+				if(r["Datumoslobadanja"]!=DBNull.Value && Convert.ToDateTime(r["Datumoslobadanja"])>=PoDat.Value && Convert.ToDateTime(r["Datumoslobadanja"])<=ZaDat.Value)
 				{drB["DatDo"]=r["Datumoslobadanja"];}
 
 				drB["staraVr"]=r["staraVr"];
