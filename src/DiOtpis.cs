@@ -521,9 +521,9 @@ namespace Altetro
 			foreach (DataRowView d in Otpis)
 			{
 				string datOslob="";
-				DateTime dd=Convert.ToDateTime(d["Datumoslobadanja"]);
-				// Release dates outside this range are written as an empty element, so assets
-				// still in use have no release date.
+				DateTime dd=d["Datumoslobadanja"]==DBNull.Value?DateTime.MinValue:Convert.ToDateTime(d["Datumoslobadanja"]);
+				// Release dates outside this range, or none, are written as an empty element, so
+				// assets still in use have no release date.
 				if(dd>Convert.ToDateTime("01.01.1900") && dd<Convert.ToDateTime("31.12.3000"))
 				{
 					datOslob=dd.ToString("dd.MM.yyyy");

@@ -64,6 +64,7 @@ namespace Opcina.Tests
             Prazno();
             Imovina("9101", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
             Imovina("9102", 5000, 20, new DateTime(G - 2, 1, 1), new DateTime(G, 12, 31), 3000, UUporabi);   // already written off
+            TestDb.Sql("UPDATE IMOVINA SET DATUMOSLOBADANJA = NULL WHERE INVENTURNI = '9101'");   // in use: no release date
             DiOtpis f = Obracun(null, null);
             Assert.Equal(1, f.Otpis.Count);
             Assert.Equal(2000.0, Convert.ToDouble(f.Otpis[0]["OtpisTekucaGodina"]));
