@@ -351,19 +351,18 @@ namespace Altetro
 			if (cboVrPar.SelectedIndex == 0)
 			{
 				skupina = "1";
-				// The filter is built from the raw text, so the field must hold a number the
-				// DataView expression accepts.
-				kupac.RowFilter = "Sifra = " + txtPart.Text;
+				// The code is text: quoted, with its quotes doubled, any entry gives a valid filter.
+				kupac.RowFilter = "Sifra = '" + txtPart.Text.Replace("'", "''") + "'";
 				// If the filter finds nothing, the search dialog is shown and the view is filtered
 				// on the code chosen there.
-				if(kupac.Count == 0) kupac.RowFilter = "Sifra = " + (txtPart.Text = KupTrazi.Run(Kupac));
+				if(kupac.Count == 0) kupac.RowFilter = "Sifra = '" + (txtPart.Text = KupTrazi.Run(Kupac)).Replace("'", "''") + "'";
 				NAZIV.Text = kupac[0]["NAZIV"].ToString();
 			}
 			else
 			{
 				skupina = "2";
-				dobav.RowFilter = "Sifra = " + txtPart.Text;
-				if(dobav.Count == 0) dobav.RowFilter = "Sifra = " + (txtPart.Text = DobTrazi.Run(Dobav));
+				dobav.RowFilter = "Sifra = '" + txtPart.Text.Replace("'", "''") + "'";
+				if(dobav.Count == 0) dobav.RowFilter = "Sifra = '" + (txtPart.Text = DobTrazi.Run(Dobav)).Replace("'", "''") + "'";
 	  			NAZIV.Text = dobav[0]["NAZIV"].ToString();
 			}
 

@@ -478,7 +478,7 @@ namespace Opcina.Tests
                 ((TextBox)Fld(f, "txtPart")).Text = "8";   // one without accounts
                 Handler(f, "txtPart_Leave");
                 Assert.Contains("Partner nema konta !", TestDb.Poruke);
-                // An unknown code opens the search, where 7 is chosen.
+                // An unknown code, here one that is not a number, opens the search, where 7 is chosen.
                 Timer t = new Timer { Interval = 50 };
                 t.Tick += (s, e) =>
                 {
@@ -489,7 +489,7 @@ namespace Opcina.Tests
                     ((Button)d.Controls["btnOk"]).PerformClick();
                 };
                 t.Start();
-                ((TextBox)Fld(f, "txtPart")).Text = "9";
+                ((TextBox)Fld(f, "txtPart")).Text = "9a";
                 Handler(f, "txtPart_Leave");
                 t.Dispose();
                 Assert.Equal("7", ((TextBox)Fld(f, "txtPart")).Text);
