@@ -367,8 +367,8 @@ namespace Altetro {
     private void prnPreviewClick(object sender, EventArgs e) {
       GkTemRep Rep = new GkTemRep(gkV);
       Rep.Naslov.Text = "Prijenos na razred : " + tPros.Text;
-      // Takes its name from the first entry's Opis, which holds the class number typed in tPros.
-      Rep.printDoc.DocumentName = "ZatKlasa_" + gkV[0]["Opis"].ToString().Trim();
+      // Takes its name from the class number typed in tPros, which each entry's Opis holds too.
+      Rep.printDoc.DocumentName = "ZatKlasa_" + tPros.Text.Trim();
       if (prnPreview.Mod == 1) Rep.Preview();
       else Rep.Print();
       // The PDF is created after both preview and print.
