@@ -1,5 +1,5 @@
-/* Fixed assets (DiMenu): the asset register's write-off fields, the write-offs, the register
-   that DiOtpis reads for a period's stored rows, and the small inventory of DiOtpisTem. */
+/* Fixed assets (DiMenu): the asset register's write-off fields, the write-offs (which DiOtpis
+   reads for a period's stored rows), and the small inventory of DiOtpisTem. */
 
 ALTER TABLE IMOVINA
   ADD STOPAOTPISA INTEGER,
@@ -15,15 +15,6 @@ CREATE TABLE OTP (
   KOL_DAT DATE,
   KOL_VRI DOUBLE PRECISION,
   KOL_TIP VARCHAR(10)
-);
-
-/* Assets in use, as DiOtpis reads them for a period. */
-CREATE TABLE OSNOVNASREDSTVA (
-  ID VARCHAR(10) NOT NULL PRIMARY KEY,
-  NAME VARCHAR(80),
-  DATPOC DATE,
-  VRVROSNSRED DOUBLE PRECISION,
-  DATUMOSLOBADANJA DATE
 );
 
 /* Small inventory, joined with its write-offs by DiOtpisTem. */

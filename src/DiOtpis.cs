@@ -286,13 +286,18 @@ namespace Altetro
 				cmdSave.Enabled=false;
 
 			}
+			// The write-offs stored for this period, with their assets' data under the names of the
+			// calculated rows. The register keeps only the remaining value after the last stored
+			// period, so the values before and after are those of that period.
 			StringBuilder sb=new StringBuilder();
-            sb.Append("SELECT	Id, Name, DatPoc, VrVrOsnSred, Datumoslobadanja ");
-			sb.Append("FROM		osnovnasredstva os");
+            sb.Append("SELECT	os.Inventurni AS IdOsnSred, os.Inventurni AS InvBroj, os.Naziv AS NazOsnSred, os.Datum AS DatPoc, os.Nabavna AS VrVrOsnSred, ");
+            sb.Append("os.Stopa, os.StopaOtpisa, os.IdDesifru, os.Datumoslobadanja, o.KOL_DAT AS DatDo, o.KOL_VRI AS OtpisTekucaGodina, ");
+            sb.Append("os.staraVr+o.KOL_VRI AS staraVr, os.staraVr AS ZarOtpis ");
+			sb.Append("FROM		OTP o JOIN IMOVINA os ON os.Inventurni=o.KOL_POD");
 			sb.Append(" WHERE");
-            sb.Append(" os.DatPoc<=@PoDat AND ( os.Datumoslobadanja>=@ZaDat OR os.Datumoslobadanja IS NULL)");
+            sb.Append(" o.KOL_DAT>=@PoDat AND o.KOL_DAT<=@ZaDat");
 			sb.Append(" ORDER by");
-			sb.Append(" Id");
+			sb.Append(" os.Inventurni");
 
 			tOtpis.Da.SelectCommand.CommandText=sb.ToString();
 			tOtpis.Da.SelectCommand.Parameters.Clear();

@@ -39,7 +39,7 @@ namespace Opcina.Tests
 
         static void Prazno()
         {
-            TestDb.Sql("DELETE FROM IMOVINA"); TestDb.Sql("DELETE FROM OTP"); TestDb.Sql("DELETE FROM OSNOVNASREDSTVA");
+            TestDb.Sql("DELETE FROM IMOVINA"); TestDb.Sql("DELETE FROM OTP");
             TestDb.Sql("DELETE FROM INVENTAR");
         }
 
@@ -47,6 +47,7 @@ namespace Opcina.Tests
         {
             DiOtpis f = new DiOtpis();
             f.Show();
+            Field<DataGridView>(f, "GridOtpis").AllowUserToAddRows = false;   // Mono's grid offers its own new row even when read-only
             if (od != null) { f.PoDat.Text = od; f.ZaDat.Text = @do; }
             Call(f, "pOpt_Leave", null, EventArgs.Empty);
             return f;
@@ -122,14 +123,18 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void DiOtpis_shows_the_period_read_from_the_register_without_calculating()
+        public void DiOtpis_shows_the_write_offs_stored_for_the_period_without_calculating()
         {
             Prazno();
             Imovina("9131", 10000, 20, new DateTime(G - 2, 1, 1), new DateTime(G - 1, 12, 31), 6000, UUporabi);
-            TestDb.Sql("INSERT INTO OSNOVNASREDSTVA(ID, NAME, DATPOC, VRVROSNSRED) VALUES('9131', 'Sredstvo', '" + (G - 2) + "-01-01', 10000)");
-            DiOtpis f = Obracun(null, null);
-            Assert.Equal(1, f.Otpis.Count);
-            Assert.Equal(0.0, Convert.ToDouble(f.Otpis[0]["OtpisTekucaGodina"]));
+            DiOtpis f = Obracun(null, null);   // nothing stored: the year is calculated
+            Assert.Equal(2000.0, Convert.ToDouble(f.Otpis[0]["OtpisTekucaGodina"]));
+            Assert.True(Field<Control>(f, "cmdSave").Enabled);
+            Call(f, "cmdSave_Click", null, EventArgs.Empty);
+            f.Close();
+            f = Obracun(null, null);   // the saved year, opened again
+            Assert.Equal(new object[] { "9131", "Sredstvo 9131", 10000.0, 6000.0, 2000.0, 4000.0 }, new[] { "InvBroj", "NazOsnSred", "VrVrOsnSred", "staraVr", "OtpisTekucaGodina", "ZarOtpis" }
+                .Select(c => f.Otpis.Cast<DataRowView>().Single()[c]).Select(x => x is string ? x : (object)Convert.ToDouble(x)).ToArray());
             Assert.False(Field<Control>(f, "cmdSave").Enabled);
             f.Close();
         }
