@@ -354,8 +354,9 @@ namespace Altetro
 				// The code is text: quoted, with its quotes doubled, any entry gives a valid filter.
 				kupac.RowFilter = "Sifra = '" + txtPart.Text.Replace("'", "''") + "'";
 				// If the filter finds nothing, the search dialog is shown and the view is filtered
-				// on the code chosen there.
+				// on the code chosen there; a cancelled search leaves no partner to show.
 				if(kupac.Count == 0) kupac.RowFilter = "Sifra = '" + (txtPart.Text = KupTrazi.Run(Kupac)).Replace("'", "''") + "'";
+				if(kupac.Count == 0) { txtPart.Focus(); return; }
 				NAZIV.Text = kupac[0]["NAZIV"].ToString();
 			}
 			else
@@ -363,6 +364,7 @@ namespace Altetro
 				skupina = "2";
 				dobav.RowFilter = "Sifra = '" + txtPart.Text.Replace("'", "''") + "'";
 				if(dobav.Count == 0) dobav.RowFilter = "Sifra = '" + (txtPart.Text = DobTrazi.Run(Dobav)).Replace("'", "''") + "'";
+				if(dobav.Count == 0) { txtPart.Focus(); return; }
 	  			NAZIV.Text = dobav[0]["NAZIV"].ToString();
 			}
 

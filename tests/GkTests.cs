@@ -478,6 +478,19 @@ namespace Opcina.Tests
                 ((TextBox)Fld(f, "txtPart")).Text = "8";   // one without accounts
                 Handler(f, "txtPart_Leave");
                 Assert.Contains("Partner nema konta !", TestDb.Poruke);
+                Timer c = new Timer { Interval = 50 };   // an unknown code whose search is cancelled
+                c.Tick += (s, e) =>
+                {
+                    DobTrazi d = Application.OpenForms.OfType<DobTrazi>().FirstOrDefault();
+                    if (d == null || !d.Visible) return;
+                    c.Stop();
+                    ((Button)d.Controls["btnIzlaz"]).PerformClick();
+                };
+                c.Start();
+                ((TextBox)Fld(f, "txtPart")).Text = "99";
+                Handler(f, "txtPart_Leave");
+                c.Dispose();
+                Assert.Equal("", ((TextBox)Fld(f, "txtPart")).Text);
                 // An unknown code, here one that is not a number, opens the search, where 7 is chosen.
                 Timer t = new Timer { Interval = 50 };
                 t.Tick += (s, e) =>
