@@ -39,7 +39,7 @@ namespace Altetro
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append("SELECT PARTNERID, ");
             sbSql.Append("       PARTNEROVNAZIV, ");
-            sbSql.Append("       (@GODINA || '.' || @DATUM - DATUMDOSPJECA) AS DANA ");
+            sbSql.Append("       (CAST(@DATUM AS DATE) - DATUMDOSPJECA) AS DANA ");
             sbSql.Append("  FROM DEVIZE WHERE BEZSTORNA = 0 ");
             sbSql.Append(" ORDER BY 1, 3 DESC ");
             K.Da.SelectCommand.CommandText = sbSql.ToString();
@@ -64,7 +64,7 @@ namespace Altetro
             sbSql.Append("SELECT PARTNERID, ");
             sbSql.Append("       PARTNERNAZIV, ");
             sbSql.Append("       SADRZAJ, ");
-            sbSql.Append("       (@DATUM - DATUM) AS DANA ");
+            sbSql.Append("       (CAST(@DATUM AS DATE) - DATUM) AS DANA ");
             sbSql.Append("  FROM RKONTO WHERE DATUM <= @DATUM ");
             sbSql.Append(" ORDER BY 1, 3 DESC ");
             K.Da.SelectCommand.CommandText = sbSql.ToString();

@@ -324,7 +324,7 @@ namespace Altetro
             sbSql.Append("       PARTNEROVNAZIV, ");
             // The date is bound as the text in Datum, and the year parameter is the text from
             // index 6 onward. This assumes the dd.MM.yyyy shape, e.g. "15.03.2024" gives "2024".
-            sbSql.Append("       (@GODINA || '.' || @DATUM - DATUMDOSPJECA) AS DANA ");
+            sbSql.Append("       (CAST(@DATUM AS DATE) - DATUMDOSPJECA) AS DANA ");
             sbSql.Append("  FROM DUGOVANJA ");
             sbSql.Append(" WHERE BEZSTORNA = 0 ");
             // Sorted by partner id, with the most overdue row first within each partner.
@@ -353,7 +353,7 @@ namespace Altetro
             sbSql.Append("SELECT PARTNERID, ");
             sbSql.Append("       PARTNERNAZIV, ");
             sbSql.Append("       SADRZAJ, ");
-            sbSql.Append("       (@DATUM - DATUM) AS DANA, ");
+            sbSql.Append("       (CAST(@DATUM AS DATE) - DATUM) AS DANA, ");
             // The name again under the column ReduceRow matches on, and the amount CalcKasni sums.
             sbSql.Append("       PARTNERNAZIV AS PARTNEROVNAZIV, ");
             sbSql.Append("       IZNOS ");
