@@ -64,7 +64,9 @@ namespace Altetro
             sbSql.Append("SELECT PARTNERID, ");
             sbSql.Append("       PARTNERNAZIV, ");
             sbSql.Append("       SADRZAJ, ");
-            sbSql.Append("       (CAST(@DATUM AS DATE) - DATUM) AS DANA ");
+            sbSql.Append("       (CAST(@DATUM AS DATE) - DATUM) AS DANA, ");
+            sbSql.Append("       PARTNERNAZIV AS PARTNEROVNAZIV, ");
+            sbSql.Append("       IZNOS ");
             sbSql.Append("  FROM RKONTO WHERE DATUM <= @DATUM ");
             sbSql.Append(" ORDER BY 1, 3 DESC ");
             K.Da.SelectCommand.CommandText = sbSql.ToString();
