@@ -18,7 +18,7 @@ namespace Altetro
             // Set first so the headers and names are fixed before the view is rebound.
             Vrsta = "ISPLATE";
             K = new TKfa();
-            string[] cl = { "DOKUMENT", "PARTNEROVNAZIV", "PARTNEROVNASEL" };
+            string[] cl = { "DOKUMENT", "PARTNEROVNAZIV", "PARTNEROVNASEL", "KASNJENJE" };
             Data.AddTableColumns(K.Table, cl);
             // Replaces the view that the base constructor built over the base table, so ReduceRow,
             // CalcKasni and the grid work on K.Table.

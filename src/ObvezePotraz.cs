@@ -49,7 +49,7 @@ namespace Altetro
             // The extra columns must be added before the view and grid bind, or the grid and
             // ReduceRow would miss them.
             U = new TUra();
-            string[] cl = { "DOKUMENT", "PARTNEROVNAZIV", "PARTNEROVNASEL" };
+            string[] cl = { "DOKUMENT", "PARTNEROVNAZIV", "PARTNEROVNASEL", "KASNJENJE" };
             Data.AddTableColumns(U.Table, cl);
             dvTable = new DataView(U.Table);
 
