@@ -455,6 +455,8 @@ namespace Altetro
                     if (TablaPrt.Count == 0)
                     {
                         drwNew = TablaPrt.AddNew();
+                        drwNew["IZNOS"] = 0.0;
+                        drwNew["TOTAL"] = 0.0;
                     }
                     else
                     {
