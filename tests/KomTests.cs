@@ -205,6 +205,13 @@ namespace Opcina.Tests
         }
 
         [Fact]
+        public void KomPotraz_buckets_each_partners_amounts_by_days_at_the_date()
+        {
+            UraTests.Potrazivanja("DEVIZE");
+            GkTests.Open(GkTests.Item(new KomMenu(), "Lista dugova"), UraTests.ProvjeriPotrazivanja);
+        }
+
+        [Fact]
         public void KfaOpomene_lists_the_overdue_unpaid_invoices_with_debt_and_days_late()
         {
             TestDb.Sql("DELETE FROM KFA WHERE ID_RAC BETWEEN 911 AND 914");

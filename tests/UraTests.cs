@@ -245,6 +245,38 @@ namespace Opcina.Tests
             });
         }
 
+        /// <summary>Each partner's account amounts up to the date, in buckets by days since the
+        /// entry (the rows after the date are left out), as UraObveze and KomPotraz list them.</summary>
+        internal static void Potrazivanja(string prvi)
+        {
+            foreach (string t in new[] { prvi, "RKONTO" }) TestDb.Sql("DELETE FROM " + t);
+            TestDb.Sql("INSERT INTO " + prvi + " (PARTNERID, PARTNEROVNAZIV, DATUMDOSPJECA, BEZSTORNA, IZNOS) VALUES ('1', 'Alfa d.o.o.', '2024-01-10', 0, 150.35)");
+            TestDb.Sql("INSERT INTO " + prvi + " (PARTNERID, PARTNEROVNAZIV, DATUMDOSPJECA, BEZSTORNA, IZNOS) VALUES ('2', 'Beta obrt', '2023-11-01', 0, 20.05)");
+            TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, SADRZAJ, DATUM, IZNOS) VALUES ('1', 'Alfa d.o.o.', 'R-1', '2024-01-01', 100.25)");
+            TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, SADRZAJ, DATUM, IZNOS) VALUES ('1', 'Alfa d.o.o.', 'R-2', '2024-03-01', 50.10)");
+            TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, DATUM, IZNOS) VALUES ('2', 'Beta obrt', '2023-11-01', 20.05)");
+            TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, SADRZAJ, DATUM, IZNOS) VALUES ('1', 'Alfa d.o.o.', 'R-3', '2024-04-01', 999)");
+        }
+
+        internal static void ProvjeriPotrazivanja(Form f)
+        {
+            ((IntEdit)Polje(f, "Max")).Value = 10;
+            ((DateEdit)Polje(f, "Datum")).Value = new DateTime(2024, 3, 15);
+            Zovi(f, "Obvezepnl_Leave", f, EventArgs.Empty);
+            ObvezePotraz o = (ObvezePotraz)f;
+            Assert.Equal(170.40, o.SumIZNOS.Value, 2);
+            Assert.Equal(new[] { "Alfa d.o.o.|30 dana|50.10", "Alfa d.o.o.|31 - 90 dana|100.25", "Beta obrt|preko 90 dana|20.05" },
+                o.TablaPrt.Cast<DataRowView>().Select(r => r["PARTNERNAZIV"] + "|" + r["KASNJENJE"] + "|"
+                    + Convert.ToDouble(r["IZNOS"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void UraObveze_buckets_each_partners_amounts_by_days_at_the_date()
+        {
+            Potrazivanja("DUGOVANJA");
+            GkTests.Open(GkTests.Item(new OstaloMenu(), "Obveze prema dobavljačima"), ProvjeriPotrazivanja);
+        }
+
         [Fact]
         public void UraRevOtv_lists_suppliers_with_open_invoices_and_reviews_one()
         {
