@@ -439,9 +439,8 @@ namespace Altetro
             for (int i = 0; i < MaxDob.Length; i++)
             {
                 double partner = 0;
-                // The name is quoted into the filter text, so a single quote inside a partner name
-                // breaks the filter expression.
-                dvTable.RowFilter = NazivDug + "='" + MaxDob[i] + "'";
+                // The name is quoted into the filter text, with a single quote inside it doubled.
+                dvTable.RowFilter = NazivDug + "='" + MaxDob[i].Replace("'", "''") + "'";
                 foreach (DataRowView dvR in dvTable)
                 {
                     string PARTNERNAZIV = dvR["PARTNERNAZIV"].ToString();
@@ -449,7 +448,7 @@ namespace Altetro
                     int KASNJENJE = Math.Max(System.Convert.ToInt16(dvR["KASNJENJE"]) - 1, 0);
                     ukupno += BRUTORAZ;
                     partner += BRUTORAZ;
-                    TablaPrt.RowFilter = "PARTNERNAZIV='" + PARTNERNAZIV + "' AND KASNJENJE = '" + Bs[KASNJENJE] + "'";
+                    TablaPrt.RowFilter = "PARTNERNAZIV='" + PARTNERNAZIV.Replace("'", "''") + "' AND KASNJENJE = '" + Bs[KASNJENJE] + "'";
                     // Reuses the row for this name and bucket if it exists, otherwise adds one.
                     // This keeps each pair unique in TablaPrt.
                     if (TablaPrt.Count == 0)

@@ -251,10 +251,10 @@ namespace Opcina.Tests
         {
             foreach (string t in new[] { prvi, "RKONTO" }) TestDb.Sql("DELETE FROM " + t);
             TestDb.Sql("INSERT INTO " + prvi + " (PARTNERID, PARTNEROVNAZIV, DATUMDOSPJECA, BEZSTORNA, IZNOS) VALUES ('1', 'Alfa d.o.o.', '2024-01-10', 0, 150.35)");
-            TestDb.Sql("INSERT INTO " + prvi + " (PARTNERID, PARTNEROVNAZIV, DATUMDOSPJECA, BEZSTORNA, IZNOS) VALUES ('2', 'Beta obrt', '2023-11-01', 0, 20.05)");
+            TestDb.Sql("INSERT INTO " + prvi + " (PARTNERID, PARTNEROVNAZIV, DATUMDOSPJECA, BEZSTORNA, IZNOS) VALUES ('2', 'Beta d''Oro', '2023-11-01', 0, 20.05)");
             TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, SADRZAJ, DATUM, IZNOS) VALUES ('1', 'Alfa d.o.o.', 'R-1', '2024-01-01', 100.25)");
             TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, SADRZAJ, DATUM, IZNOS) VALUES ('1', 'Alfa d.o.o.', 'R-2', '2024-03-01', 50.10)");
-            TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, DATUM, IZNOS) VALUES ('2', 'Beta obrt', '2023-11-01', 20.05)");
+            TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, DATUM, IZNOS) VALUES ('2', 'Beta d''Oro', '2023-11-01', 20.05)");
             TestDb.Sql("INSERT INTO RKONTO (PARTNERID, PARTNERNAZIV, SADRZAJ, DATUM, IZNOS) VALUES ('1', 'Alfa d.o.o.', 'R-3', '2024-04-01', 999)");
         }
 
@@ -265,7 +265,7 @@ namespace Opcina.Tests
             Zovi(f, "Obvezepnl_Leave", f, EventArgs.Empty);
             ObvezePotraz o = (ObvezePotraz)f;
             Assert.Equal(170.40, o.SumIZNOS.Value, 2);
-            Assert.Equal(new[] { "Alfa d.o.o.|30 dana|50.10", "Alfa d.o.o.|31 - 90 dana|100.25", "Beta obrt|preko 90 dana|20.05" },
+            Assert.Equal(new[] { "Alfa d.o.o.|30 dana|50.10", "Alfa d.o.o.|31 - 90 dana|100.25", "Beta d'Oro|preko 90 dana|20.05" },
                 o.TablaPrt.Cast<DataRowView>().Select(r => r["PARTNERNAZIV"] + "|" + r["KASNJENJE"] + "|"
                     + Convert.ToDouble(r["IZNOS"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).OrderBy(x => x));
         }
