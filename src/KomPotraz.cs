@@ -44,7 +44,6 @@ namespace Altetro
             sbSql.Append(" ORDER BY 1, 3 DESC ");
             K.Da.SelectCommand.CommandText = sbSql.ToString();
             K.Da.SelectCommand.Parameters.Clear();
-            PostaviParametar(K.Da.SelectCommand, "@GODINA", Datum.Text.Substring(6));
             PostaviParametar(K.Da.SelectCommand, "@DATUM", Datum.Text);
             K.Table.Clear();
             K.Da.Fill(K.Table);

@@ -322,8 +322,7 @@ namespace Altetro
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append("SELECT PARTNERID, ");
             sbSql.Append("       PARTNEROVNAZIV, ");
-            // The date is bound as the text in Datum, and the year parameter is the text from
-            // index 6 onward. This assumes the dd.MM.yyyy shape, e.g. "15.03.2024" gives "2024".
+            // The date is bound as the text in Datum (dd.MM.yyyy, e.g. "15.03.2024") and cast to a date.
             sbSql.Append("       (CAST(@DATUM AS DATE) - DATUMDOSPJECA) AS DANA ");
             sbSql.Append("  FROM DUGOVANJA ");
             sbSql.Append(" WHERE BEZSTORNA = 0 ");
@@ -331,7 +330,6 @@ namespace Altetro
             sbSql.Append(" ORDER BY 1, 3 DESC ");
             U.Da.SelectCommand.CommandText = sbSql.ToString();
             U.Da.SelectCommand.Parameters.Clear();
-            PostaviParametar(U.Da.SelectCommand, "@GODINA", Datum.Text.Substring(6));
             PostaviParametar(U.Da.SelectCommand, "@DATUM", Datum.Text);
             U.Table.Clear();
             U.Da.Fill(U.Table);
