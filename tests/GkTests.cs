@@ -478,33 +478,18 @@ namespace Opcina.Tests
                 ((TextBox)Fld(f, "txtPart")).Text = "8";   // one without accounts
                 Handler(f, "txtPart_Leave");
                 Assert.Contains("Partner nema konta !", TestDb.Poruke);
-                Timer c = new Timer { Interval = 50 };   // an unknown code whose search is cancelled
-                c.Tick += (s, e) =>
-                {
-                    DobTrazi d = Application.OpenForms.OfType<DobTrazi>().FirstOrDefault();
-                    if (d == null || !d.Visible) return;
-                    c.Stop();
-                    ((Button)d.Controls["btnIzlaz"]).PerformClick();
-                };
-                c.Start();
+                UraTests.KadSeOtvori<DobTrazi>(d => ((Button)d.Controls["btnIzlaz"]).PerformClick());   // an unknown code whose search is cancelled
                 ((TextBox)Fld(f, "txtPart")).Text = "99";
                 Handler(f, "txtPart_Leave");
-                c.Dispose();
                 Assert.Equal("", ((TextBox)Fld(f, "txtPart")).Text);
                 // An unknown code, here one that is not a number, opens the search, where 7 is chosen.
-                Timer t = new Timer { Interval = 50 };
-                t.Tick += (s, e) =>
+                UraTests.KadSeOtvori<DobTrazi>(d =>
                 {
-                    DobTrazi d = Application.OpenForms.OfType<DobTrazi>().FirstOrDefault();
-                    if (d == null || !d.Visible) return;
-                    t.Stop();
                     d.Controls["Trazi"].Text = "7";
                     ((Button)d.Controls["btnOk"]).PerformClick();
-                };
-                t.Start();
+                });
                 ((TextBox)Fld(f, "txtPart")).Text = "9a";
                 Handler(f, "txtPart_Leave");
-                t.Dispose();
                 Assert.Equal("7", ((TextBox)Fld(f, "txtPart")).Text);
                 Assert.Equal("Dobavljač", g.NAZIV.Text);
                 Assert.Equal(0, g.KontoId.SelectedIndex);   // all of its accounts

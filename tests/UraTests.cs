@@ -24,7 +24,7 @@ namespace Opcina.Tests
         }
 
         /// <summary>Runs the action on the modal form of type T once it is shown.</summary>
-        static void KadSeOtvori<T>(Action<T> a) where T : Form
+        internal static void KadSeOtvori<T>(Action<T> a) where T : Form
         {
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
