@@ -521,6 +521,7 @@ TotRAZLIKA.Value = ukRazlika;
 #region Zatvaranje cijelog zapisa iz grida
 private void Grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 {
+if (e.RowIndex < 0) return;
 row = Racuni[e.RowIndex];
 
 PnZat.Visible = true;

@@ -230,6 +230,8 @@ namespace Opcina.Tests
                 Assert.Equal(1300.55, f.TotRAZLIKA.Value, 2);
                 Assert.Equal(new[] { "Svi", "Drvo d.o.o." }, f.CBox.Items.Cast<string>());
 
+                Zovi(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, -1));   // a column header: nothing to close
+                Assert.False(((Panel)Polje(f, "PnZat")).Visible);
                 Zovi(f, "Grid_CellDoubleClick", f, new DataGridViewCellEventArgs(0, 0));
                 Assert.Equal(800.25, ((NumEdit)Polje(f, "PLACENO")).Value, 2);   // what is left to pay
                 ((ProcesBtn)Polje(f, "Vrati")).PerformClick();
