@@ -178,7 +178,7 @@ namespace Altetro
 
 		/// <summary>
 		/// Wired to panel1's Leave event, so it runs each time focus leaves the reversal-date panel
-		/// and reads the first invoice row each time.
+		/// and reads the first invoice row each time; print runs it too.
 		/// </summary>
 		private void RacStorno_Load(object sender, System.EventArgs e)
 		{
@@ -220,6 +220,8 @@ namespace Altetro
 
 		private void btnPrint_Click(object sender, System.EventArgs e)
 		{
+			// Loads the amounts and accounts of the invoice shown now, also when the date panel was never left.
+			RacStorno_Load(sender, e);
 			mVr = cBox.SelectedIndex.ToString();
 			// A reversal row that an earlier print added and Save has not written yet is dropped,
 			// so only the row of the last print is saved.
