@@ -222,6 +222,8 @@ namespace Altetro
 		{
 			// Loads the amounts and accounts of the invoice shown now, also when the date panel was never left.
 			RacStorno_Load(sender, e);
+			// With no ledger posting of the invoice there are no accounts to reverse: print stops and does not enable Save.
+			if (dvGk.Count == 0) return;
 			mVr = cBox.SelectedIndex.ToString();
 			// A reversal row that an earlier print added and Save has not written yet is dropped,
 			// so only the row of the last print is saved.
