@@ -683,7 +683,7 @@ namespace Altetro {
 			string kp="";
 			double da=0;
 			int yy= mDatum.Year;
-			StringBuilder sql = new StringBuilder("SE"+"LE"+"CT"+" "+"K"+"O"+"NT"+"O"+",DUG"+"UJ"+"E"+"-"+"PO"+"TRA"+"ZUJE"+" "+"AS"+" "+"SA"+"LD"+"O");
+			StringBuilder sql = new StringBuilder("SE"+"LE"+"CT"+" "+"K"+"O"+"NT"+"O"+",KPL"+",DUG"+"UJ"+"E"+"-"+"PO"+"TRA"+"ZUJE"+" "+"AS"+" "+"SA"+"LD"+"O");
 			sql.Append(" FROM GK");
 			sql.Append(" WHE"+"RE"+" "+"GO"+"DIN"+"A"+" "+"="+" "+""+yy+"" + " A" + "ND" + " MJ" + "ES" + "EC" + " <1 " + "");
 			sql.Append(" ORD"+"ER"+" "+"BY"+" "+"K"+"O"+"NT"+"O");

@@ -315,13 +315,15 @@ namespace Opcina.Tests
             }
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE, IP_OSNOVICA, IP_PDV) VALUES (1, '5', '" + God + "-05-01', " + God + ", 5, 'GK', '1310', 125.31, 100.25, 25.06)");
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, KPL, POTRAZUJE, IZ_POREZ, IZ_PDV) VALUES (2, '5', '" + God + "-05-01', " + God + ", 5, 'GK', '2391', '23120', 50.12, 40.10, 10.02)");
+            // An opening line with no account is booked under its KPL.
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, KPL, DUGUJE) VALUES (2, 'PS', '" + God + "-01-01', " + God + ", 0, 'PS', '', '23120', 30.4)");
             GkBil bil = Bilanca(d);
-            DataTable b = Query("SELECT KONTO, POCETNO, DUGUJE, NEIZISPISA FROM BILANCA WHERE DATUM = '" + d + "' ORDER BY KONTO");
+            DataTable b = Query("SELECT KONTO, POCETNO, DUGUJE, NEIZISPISA, POTRAZUJE FROM BILANCA WHERE DATUM = '" + d + "' ORDER BY KONTO");
             // The opening line on 2391 has no KPL and so no tax item: no row without an account.
             Assert.Equal(new[] { "1000", "1001", "1310", "23120", "2391", "6300" }, b.Rows.Cast<DataRow>().Select(r => r["KONTO"].ToString()).ToArray());
             Assert.Equal(new[] { 180.55, 20.20, 0, 0, -800.80, -200.75 }, b.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["POCETNO"])).ToArray());
             Assert.Equal(125.31, Convert.ToDouble(b.Rows[2]["DUGUJE"]), 6);
-            Assert.Equal(50.12, Convert.ToDouble(b.Rows[3]["NEIZISPISA"]), 6);
+            Assert.Equal(new[] { 50.12, 30.4 }, new[] { "NEIZISPISA", "POTRAZUJE" }.Select(c => Math.Round(Convert.ToDouble(b.Rows[3][c]), 2)).ToArray());
             DataRowView grupa = bil.Qry.Cast<DataRowView>().Single(x => x["NAZIV"].ToString() == "UKUPNO GRUPA 100");
             Assert.Equal(200.75, Convert.ToDouble(grupa["POCETNO"]), 6);
             DataRowView klasa = bil.Qry.Cast<DataRowView>().Single(x => x["NAZIV"].ToString() == "UKUPNO KLASA 1");
