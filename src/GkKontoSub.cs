@@ -379,8 +379,8 @@ namespace Altetro
 			{
 				string konta = konto[i]["KONTO"].ToString();
 				// An account belongs to the partner when it starts with the group digit and
-				// contains "/partner" after its first character.
-				if (konta.Substring(0,1) == skupina && konta.IndexOf("/"+predpart)>0)
+				// ends in "/partner".
+				if (konta.Substring(0,1) == skupina && konta.EndsWith("/"+predpart))
 				{
 					NazivKonta.Items.Add(konto[i]["NAZIV"].ToString());
 					KontoId.Items.Add(konta);

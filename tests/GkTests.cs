@@ -469,7 +469,7 @@ namespace Opcina.Tests
             TestDb.Sql("DELETE FROM DOBAV");
             TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('7', 'Dobavljač')");
             TestDb.Sql("INSERT INTO DOBAV (SIFRA, NAZIV) VALUES ('8', 'Bez konta')");
-            foreach (string k in new[] { "2200/7", "2210/7" }) TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k + "', 'Obveze')");
+            foreach (string k in new[] { "2200/7", "2210/7", "2200/70" }) TestDb.Sql("INSERT INTO KONTO (KONTO, NAZIV) VALUES ('" + k + "', 'Obveze')");
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + God + "-02-01', 'GK', '4100', '2200/7', 500.25, 0)");
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + God + "-03-01', 'GK', '1000', '2210/7', 0, 200.1)");
             Line(new DateTime(God, 3, 2), "3", 1, "4100", 80, 0);
@@ -494,7 +494,7 @@ namespace Opcina.Tests
                 Handler(f, "txtPart_Leave");
                 Assert.Equal("7", ((TextBox)Fld(f, "txtPart")).Text);
                 Assert.Equal("Dobavljač", g.NAZIV.Text);
-                Assert.Equal(0, g.KontoId.SelectedIndex);   // all of its accounts
+                Assert.Equal(new[] { 0, 3 }, new[] { g.KontoId.SelectedIndex, g.KontoId.Items.Count });   // all of its two accounts
                 g.ZaDat.Value = new DateTime(God, 12, 31);
                 Handler(f, "Panel1_Leave");
                 Assert.Equal(2, g.Gk.Count);
