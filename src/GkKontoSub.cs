@@ -466,15 +466,15 @@ namespace Altetro
 				Gk[i].BeginEdit();
 				if (KontoId.SelectedIndex == 0)
 				{
-					// IndexOf > 0 requires "/partner" after at least one character, and the first
+					// The account must end in "/partner", and the first
 					// character must equal the group ("1" customer, "2" supplier), e.g. "1200/15"
 					// matches partner 15 as a customer.
-					if (duguje.IndexOf(part) > 0 && duguje.Substring(0,1) == skupina)
+					if (duguje.EndsWith(part) && duguje.Substring(0,1) == skupina)
 					{
 						Gk[i]["Duguje"] = iznos;
 						SU+=iznos;
 					}
-					if (potraz.IndexOf(part) > 0 && potraz.Substring(0,1) == skupina)
+					if (potraz.EndsWith(part) && potraz.Substring(0,1) == skupina)
 					{
 						Gk[i]["Potrazuje"] = iznos; 
 						PU+=iznos;
@@ -516,7 +516,7 @@ namespace Altetro
 		{
 			DataRowView drv = (DataRowView) Gk[Grid.CurrentRow.Index];
 			string part="/"+predpart;
-			if (drv["KONTODUG"].ToString().IndexOf(part) > 0)
+			if (drv["KONTODUG"].ToString().EndsWith(part))
 				Javi.Poruka("Polje KONTODUG = "+drv["KONTODUG"].ToString());
 			else Javi.Poruka("Polje KONTOPOT = "+drv["KONTOPOT"].ToString());
 		}
@@ -535,9 +535,7 @@ namespace Altetro
 				DataRowView drv = (DataRowView) Gk[Grid.CurrentRow.Index];
 				string part="/"+predpart;
 				string konto=drv["KONTODUG"].ToString();
-				// Here IndexOf > -1 also accepts a match at position 0, unlike the double-click
-				// handler.
-				if (konto.IndexOf(part) > -1) Javi.Poruka("Polje KONTODUG = "+konto);
+				if (konto.EndsWith(part)) Javi.Poruka("Polje KONTODUG = "+konto);
 				else Javi.Poruka("Polje KONTOPOT = "+drv["KONTOPOT"].ToString());
 			}
 		}

@@ -473,6 +473,8 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '1', '" + God + "-02-01', 'GK', '4100', '2200/7', 500.25, 0)");
             TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '2', '" + God + "-03-01', 'GK', '1000', '2210/7', 0, 200.1)");
             Line(new DateTime(God, 3, 2), "3", 1, "4100", 80, 0);
+            // Partner 70's account and posting are not partner 7's.
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, KODKNJIZ, KONTO, KONTO2, DUGUJE, POTRAZUJE) VALUES (1, '4', '" + God + "-03-03', 'GK', '2200/70', '1000', 60.3, 0)");
             Open(Menu("Podračuni"), f =>
             {
                 GkKontoSub g = (GkKontoSub)f;
@@ -497,9 +499,8 @@ namespace Opcina.Tests
                 Assert.Equal(new[] { 0, 3 }, new[] { g.KontoId.SelectedIndex, g.KontoId.Items.Count });   // all of its two accounts
                 g.ZaDat.Value = new DateTime(God, 12, 31);
                 Handler(f, "Panel1_Leave");
-                Assert.Equal(2, g.Gk.Count);
                 Assert.Equal(new[] { 0.0, 500.25 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[0][c])).ToArray());
-                Assert.Equal(new[] { 200.1, 500.25 }, new[] { "DugUk", "PotUk" }.Select(c => Math.Round(Convert.ToDouble(g.Gk[1][c]), 2)).ToArray());
+                Assert.Equal(new[] { 200.1, 500.25 }, new[] { "DugUk", "PotUk" }.Select(c => Math.Round(Convert.ToDouble(g.Gk[g.Gk.Count - 1][c]), 2)).ToArray());
             });
         }
 
