@@ -119,7 +119,7 @@ CREATE TABLE ERK (
    ledger line in the period as one amount (IZNOS) from the account debited (KONTODUG) to the
    account credited (KONTOPOT). It is called with the first two arguments empty and then either
    one account twice (each side is compared with it) or the group and the partner twice (an
-   account of the group that holds "/" and the partner after its first character). */
+   account of the group that ends in "/" and the partner). */
 SET TERM ^ ;
 CREATE PROCEDURE GETGKKONTO (A VARCHAR(20), B VARCHAR(20), PODAT DATE, ZADAT DATE,
   P1 VARCHAR(20), P2 VARCHAR(20), P3 VARCHAR(20) DEFAULT NULL, P4 VARCHAR(20) DEFAULT NULL)
@@ -133,8 +133,8 @@ BEGIN
     INTO :DATDOK, :DOKOZN, :NAZIV, :IZNOS, :KONTODUG, :KONTOPOT
   DO
     IF ((P3 IS NULL AND (KONTODUG = P1 OR KONTOPOT = P2)) OR
-        (P3 IS NOT NULL AND ((KONTODUG STARTING WITH P1 AND POSITION('/' || P2 IN KONTODUG) > 1)
-          OR (KONTOPOT STARTING WITH P3 AND POSITION('/' || P4 IN KONTOPOT) > 1)))) THEN
+        (P3 IS NOT NULL AND ((KONTODUG STARTING WITH P1 AND RIGHT(KONTODUG, CHAR_LENGTH(P2) + 1) = '/' || P2)
+          OR (KONTOPOT STARTING WITH P3 AND RIGHT(KONTOPOT, CHAR_LENGTH(P4) + 1) = '/' || P4)))) THEN
       SUSPEND;
 END^
 SET TERM ; ^

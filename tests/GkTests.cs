@@ -499,8 +499,9 @@ namespace Opcina.Tests
                 Assert.Equal(new[] { 0, 3 }, new[] { g.KontoId.SelectedIndex, g.KontoId.Items.Count });   // all of its two accounts
                 g.ZaDat.Value = new DateTime(God, 12, 31);
                 Handler(f, "Panel1_Leave");
+                Assert.Equal(2, g.Gk.Count);
                 Assert.Equal(new[] { 0.0, 500.25 }, new[] { "DugUk", "PotUk" }.Select(c => Convert.ToDouble(g.Gk[0][c])).ToArray());
-                Assert.Equal(new[] { 200.1, 500.25 }, new[] { "DugUk", "PotUk" }.Select(c => Math.Round(Convert.ToDouble(g.Gk[g.Gk.Count - 1][c]), 2)).ToArray());
+                Assert.Equal(new[] { 200.1, 500.25 }, new[] { "DugUk", "PotUk" }.Select(c => Math.Round(Convert.ToDouble(g.Gk[1][c]), 2)).ToArray());
             });
         }
 
