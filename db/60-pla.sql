@@ -58,7 +58,8 @@ CREATE TABLE PLADEF (
   OPPAYS SMALLINT,
   POREZ DOUBLE PRECISION,
   PIOL2 DOUBLE PRECISION,
-  PIOVOL DOUBLE PRECISION
+  PIOVOL DOUBLE PRECISION,
+  FOND_SATI INTEGER   /* the hours fund PlaData.FondSati reads */
 );
 
 /* Gross hours per employee and month, TPlabruto (PlaGodSati, PlaData). */

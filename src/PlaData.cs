@@ -30,7 +30,7 @@ namespace Altetro
       DataView Pladef = new DataView(Tpladef.Table);
 
       StringBuilder sb = new StringBuilder("");
-      sb.Append("SELECT TOP 1 Pladef.Fond_sati ");
+      sb.Append("SELECT FIRST 1 Pladef.Fond_sati ");
       sb.Append("FROM Pladef ");
       // Takes the latest Pladef entry dated on or before that day, so the fund in force at
       // mid-year applies.

@@ -236,6 +236,10 @@ namespace Opcina.Tests
             TestDb.Sql("INSERT INTO PLABRUTO (RADNIK, DATUM, SATI) VALUES ('002', '2026-06-01', 90)");
             TestDb.Sql("INSERT INTO PLABRUTO (RADNIK, DATUM, SATI) VALUES ('001', '2026-05-01', 70)");
             Assert.Equal(17, PlaData.RadniSati("2026", 10));
+            TestDb.Sql("DELETE FROM PLADEF");
+            TestDb.Sql("INSERT INTO PLADEF (PERIOD, DATUM, FOND_SATI) VALUES ('0526', '2026-05-31', 168)");
+            TestDb.Sql("INSERT INTO PLADEF (PERIOD, DATUM, FOND_SATI) VALUES ('0626', '2026-06-30', 176)");
+            Assert.Equal(168, PlaData.FondSati("2026"));   // the fund in force on 1 June
         }
 
         static void Payouts()
