@@ -352,7 +352,7 @@ namespace Altetro
 //***************************************************************************
 		void tbxGZ_Leave()
 		{
-			dvKupci.RowFilter = "Naziv = '" + tbxGZ.Text.Replace("'", "''") + "'";
+			dvKupci.RowFilter = "Sifra = '" + tbxGZ.Text.Replace("'", "''") + "'";
 			if (dvKupci.Count == 0)
 				tbxGZ.Text = KupTrazi.Run(dvKupci);
 		}

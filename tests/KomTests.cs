@@ -353,10 +353,19 @@ namespace Opcina.Tests
         public void ProstorKom_saves_a_new_premises_of_the_code_typed()
         {
             TestDb.Sql("DELETE FROM PROSTOR");   // rows of other tests leave the combo columns empty, which the form cannot bind
+            TestDb.Sql("DELETE FROM KUPCI WHERE SIFRA='15'"); TestDb.Sql("INSERT INTO KUPCI (SIFRA, NAZIV) VALUES ('15', 'Obrt Lipa')");
             ProstorKom f = new ProstorKom();
             f.Show();
             Field<TextBox>(f, "tbxZirani").Text = "Z9";
             Call(f, "tbxZirani_Leave", f, EventArgs.Empty);
+            bool trazi = false;   // only an unknown customer code opens the search
+            UraTests.KadSeOtvori<KupTrazi>(d => { trazi = true; ((Button)d.Controls["btnIzlaz"]).PerformClick(); });
+            Field<TextBox>(f, "tbxGZ").Text = "15";
+            Call(Field<TextBox>(f, "tbxGZ"), "OnLeave", EventArgs.Empty);
+            Assert.Equal(new object[] { false, "15", "Obrt Lipa" }, new object[] { trazi, Field<TextBox>(f, "tbxGZ").Text, Field<TextBox>(f, "tbxBr").Text });
+            Field<TextBox>(f, "tbxGZ").Text = "99";
+            Call(Field<TextBox>(f, "tbxGZ"), "OnLeave", EventArgs.Empty);
+            Assert.True(trazi);
             Field<TextBox>(f, "tbxNaz").Text = "Garaža 9";
             Field<TextBox>(f, "tbxNaz").DataBindings[0].WriteValue();   // as leaving the box does
             Call(f, "btnSave_Click", f, EventArgs.Empty);
