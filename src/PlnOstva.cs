@@ -461,16 +461,15 @@ public class PlnOstva: Form {
     else  VkExcel.KonsolSaldo(Saldo);
     object[] fs= new object[2];
     foreach (DataRowView r in Saldo) {
-      // The first character of the account number picks the class; it must parse as a number, or
-      // Convert.ToInt16 throws and the whole fill stops.
+      // The first character of the account number picks the class; an account starting with the
+      // separator has no class (0) and is left to the separator test below.
       string smz= r[Baza.pbrkonta].ToString().Substring(0,1);
-      int mz= Convert.ToInt16(smz);
+      int mz= smz == Baza.pSlash ? 0 : Convert.ToInt16(smz);
       
       // Classes below 3, and accounts whose second character is the separator, never reach the
       // statement.
-      if (mz < 3 || r[Baza.pbrkonta].ToString().Substring(1,1) == Baza.pSlash) continue;
-      // smz is a parsed digit here, so this test against the separator cannot match once the line
-      // above has passed.
+      if ((mz < 3 && smz != Baza.pSlash) || r[Baza.pbrkonta].ToString().Substring(1,1) == Baza.pSlash) continue;
+      // Of the accounts starting with the separator only the KUF ones reach the statement.
       if (smz == Baza.pSlash && r[Baza.pbrkonta].ToString().Substring(0,3) != Baza.pKUF) continue;
 
       // Classes 3 and 4 keep the default type; 5 to 9 map to their own statement types.
