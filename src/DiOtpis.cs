@@ -501,9 +501,9 @@ namespace Altetro
 							new XElement(gfi + "UKUPNO_OTPISANO",
 								Udf.NumPointSep(Convert.ToDouble(r["UkOtpisAPostotak"]))),
 							new XElement(gfi + "OSTATAK",
-								Udf.NumPointSep(Convert.ToDouble(r["eOtpis"]))),
+								Udf.NumPointSep(Convert.ToDouble(r["UkZarOtpis"]))),
 							new XElement(gfi + "OBRACUN_OTPISA",
-								Udf.NumPointSep(Convert.ToDouble(r["UkZarOtpis"])))
+								Udf.NumPointSep(Convert.ToDouble(r["eOtpis"])))
 							)
 
 				)

@@ -84,6 +84,7 @@ namespace Opcina.Tests
             Assert.Equal("Sredstvo 9101", stavka.Element(gfi + "NAZIV_SREDSTVA").Value);
             Assert.Equal("", stavka.Element(gfi + "DATUM_OSLOBODJENJA").Value);
             Assert.Equal(Udf.NumPointSep(10000.0), doc.Root.Element(gfi + "TPIS").Element(gfi + "NABAVNA_VRIJEDNOST").Value);
+            Assert.Equal(new[] { Udf.NumPointSep(4000.0), Udf.NumPointSep(2000.0) }, new[] { "OSTATAK", "OBRACUN_OTPISA" }.Select(n => doc.Root.Element(gfi + "TPIS").Element(gfi + n).Value));
             Assert.Null(doc.Root.Element(gfi + "ZAGLAVLJE").Element(gfi + "PODACI_SASTAVLJACA"));
 
             // Saving moves the asset's last write-off date and remaining value on.
