@@ -389,7 +389,7 @@ namespace Altetro
             // An end month not past the start month gives no write-off instead of a negative one.
             if (mjesec > mj)
             {
-                otpis = Math.Round(Convert.ToDouble(r["VrVrOsnSred"]) * Convert.ToDouble(r["Stopa"]) / 100 * (mjesec - mj) / 12, 2);
+                otpis = Math.Round(Convert.ToDouble(r["VrVrOsnSred"]) * Convert.ToDouble(r["StopaOtpisa"]) / 100 * (mjesec - mj) / 12, 2);
             }
             else
             {

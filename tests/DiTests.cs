@@ -26,11 +26,11 @@ namespace Opcina.Tests
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        // An asset: number, purchase value, rate, first use, last write-off date, remaining value, release date.
+        // An asset: number, purchase value, rate (STOPAOTPISA; STOPA holds the years, 100 / rate), first use, last write-off date, remaining value, release date.
         static void Imovina(string inv, double nabavna, int stopa, DateTime datum, DateTime otpisano, double ostatak, DateTime oslobodjen)
         {
             TestDb.Sql("INSERT INTO IMOVINA(INVENTURNI, NAZIV, DATUM, NABAVNA, STOPA, STOPAOTPISA, IDDESIFRU, DATOTPISA, STARAVR, DATUMOSLOBADANJA) VALUES('" +
-                inv + "', 'Sredstvo " + inv + "', '" + datum.ToString("yyyy-MM-dd") + "', " + nabavna + ", " + stopa + ", " + stopa + ", 0, '" +
+                inv + "', 'Sredstvo " + inv + "', '" + datum.ToString("yyyy-MM-dd") + "', " + nabavna + ", " + 100 / stopa + ", " + stopa + ", 0, '" +
                 otpisano.ToString("yyyy-MM-dd") + "', " + ostatak + ", '" + oslobodjen.ToString("yyyy-MM-dd") + "')");
         }
 
