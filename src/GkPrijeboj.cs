@@ -840,9 +840,9 @@ namespace Altetro
 				if ( rac != "[NONE]" )
 				{	
 					short vrsta = Convert.ToInt16(Red["IdOtprVeza"]);					
-					// The filter pairs the invoice number with the date string written into IdOtpr
-					// by UraVeza or KfaVeza, so both must use the same "d" date format.
-					string tmp = "IdDok = " + rac +" and DatDok = '" + Red["IdOtpr"].ToString() + "'";					
+					// The filter pairs the quoted invoice number with the Datum string written into
+					// IdOtpr by UraVeza or KfaVeza, so both must use the same "d" date format.
+					string tmp = "IdDok = '" + rac +"' and Datum = '" + Red["IdOtpr"].ToString() + "'";					
 					System.Data.DataRowView r1=null;
 					if (vrsta == 0)
 					{	
