@@ -368,7 +368,7 @@ namespace Altetro
 		//=========================================================
 		private void Grid_Leave(object sender, System.EventArgs e)
 		{
-			Grid.CurrentCell = Grid[0,0];
+			if (Grid.Rows.Count > 0) Grid.CurrentCell = Grid[0,0];
 			// After leaving the grid, only the marked rows stay visible, and those are the rows
 			// that print and save.
 			Bilanca.RowFilter = "SeqNo=1";

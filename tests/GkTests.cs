@@ -258,6 +258,21 @@ namespace Opcina.Tests
             Assert.Equal(5, Data.ExecuteReader("SELECT * FROM GK WHERE GODINA=" + God));
         }
 
+        [Fact]
+        public void Prenos_leaves_a_grid_with_no_row_marked_twice()
+        {
+            LastYear();
+            Open(Item(new GkGodMenu(), "Prijenos početnog stanja"), f =>
+            {
+                GkPrenos p = (GkPrenos)f;
+                p.lGodina.Value = God;
+                Handler(f, "panel1_Leave");
+                Handler(f, "Grid_Leave");   // nothing marked: no row stays shown
+                Handler(f, "Grid_Leave");   // the empty grid left again
+                Assert.Equal(0, p.Bilanca.Count);
+            });
+        }
+
         static GkBil Bilanca(string datum)
         {
             GkBil bil = null;
