@@ -264,7 +264,8 @@ namespace Altetro
 			SelectStr.Append(" GROUP BY 1,2,3 ORDER BY s.SIFRASR");
 			dsBilanca.Da.SelectCommand.CommandText = SelectStr.ToString();
 		
-			if (Bilanca.Count > 0) dsBilanca.Table.Clear ();
+			Bilanca.RowFilter = "";
+			if (dsBilanca.Table.Rows.Count > 0) dsBilanca.Table.Clear ();
 			dsBilanca.Da.Fill(dsBilanca.Table);
 
 			// The filter goes on the text the constructor set, so a second leave has one WHERE.
@@ -272,7 +273,7 @@ namespace Altetro
 			GkSelect = GkSelect + " WHERE DATUM>='01.01." + lGodina.Value + "'";
 			dsGk.Da.SelectCommand.CommandText = GkSelect;
 
-			if (GkView.Count > 0) dsGk.Table.Clear ();
+			if (dsGk.Table.Rows.Count > 0) dsGk.Table.Clear ();
 			dsGk.Da.Fill(dsGk.Table);
 			
 			// No previous-year rows means that year's book was never opened, so the window closes.

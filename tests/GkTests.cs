@@ -259,17 +259,24 @@ namespace Opcina.Tests
         }
 
         [Fact]
-        public void Prenos_leaves_a_grid_with_no_row_marked_twice()
+        public void Prenos_leaves_a_grid_with_no_row_marked_twice_and_then_the_year_loads_the_balances_once()
         {
             LastYear();
+            // Two years back 1000 and 4100 were posted; only 1000 was carried into last year.
+            Line(new DateTime(God - 2, 5, 1), "1", 1, "1000", 50, 0);
+            Line(new DateTime(God - 2, 5, 1), "1", 2, "4100", 20, 0);
+            TestDb.Sql("INSERT INTO GK (RB, BR, DATUM, GODINA, MJESEC, KODKNJIZ, KONTO, DUGUJE) VALUES (1, 'Prenos', '" + (God - 1) + "-01-01', " + (God - 1) + ", 0, 'Ppp', '1000', 50)");
             Open(Item(new GkGodMenu(), "Prijenos početnog stanja"), f =>
             {
                 GkPrenos p = (GkPrenos)f;
-                p.lGodina.Value = God;
+                p.lGodina.Value = God - 1;
                 Handler(f, "panel1_Leave");
                 Handler(f, "Grid_Leave");   // nothing marked: no row stays shown
                 Handler(f, "Grid_Leave");   // the empty grid left again
                 Assert.Equal(0, p.Bilanca.Count);
+                p.lGodina.Value = God;
+                Handler(f, "panel1_Leave");   // back to the year, now this one, and on
+                Assert.Equal(new[] { "1000", "4100", "6300" }, p.Bilanca.Cast<DataRowView>().Select(r => r["Sifra"].ToString().Trim()));
             });
         }
 
