@@ -33,7 +33,7 @@ namespace Altetro
             if (end != null)
             {
                 // ako smo poslali null za kraj onda vraćamo sve do kraja
-                kr = line.IndexOf(end);
+                kr = line.IndexOf(end, ps);
             }
             if (kr == -1)
                 kr = line.Length;

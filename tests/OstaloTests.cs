@@ -176,5 +176,11 @@ namespace Opcina.Tests
             }
             finally { User.DataBase = baza; }
         }
+
+        [Fact]
+        public void Udf_takes_the_text_between_the_markers()
+        {
+            Assert.Equal("b", Udf.BetwenString("x]a[ b ]c", "[", "]"));   // an end marker before the start too
+        }
     }
 }
