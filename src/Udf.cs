@@ -347,13 +347,14 @@ namespace Altetro
             }
         }
         /// <summary>
-        /// Adding 32 days always lands in the next month, and subtracting that date's day number
-        /// steps back to the last day of the starting month; 15.01.2024 plus 32 is 16.02.2024,
-        /// minus 16 days is 31.01.2024.
+        /// Adding 32 days to the first of the month always lands in the next month, and subtracting
+        /// that date's day number steps back to the last day of the starting month; 30.01.2024 gives
+        /// 01.01.2024 plus 32, 02.02.2024, minus 2 days, 31.01.2024.
         /// </summary>
         public static string KrajMjeseca(string Datum)
         {
-            DateTime DatDana = Convert.ToDateTime(Datum).AddDays(32);
+            DateTime DatDana = Convert.ToDateTime(Datum);
+            DatDana = DatDana.AddDays(33 - DatDana.Day);
             return DatDana.AddDays(-DatDana.Day).ToString("dd.MM.yyyy");
         }
 

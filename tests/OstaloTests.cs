@@ -182,5 +182,12 @@ namespace Opcina.Tests
         {
             Assert.Equal("b", Udf.BetwenString("x]a[ b ]c", "[", "]"));   // an end marker before the start too
         }
+
+        [Fact]
+        public void Udf_KrajMjeseca_gives_the_last_day_of_the_dates_month()
+        {
+            Assert.Equal("31.01.2024", Udf.KrajMjeseca("30.01.2024"));
+            Assert.Equal("29.02.2024", Udf.KrajMjeseca("01.02.2024"));
+        }
     }
 }
