@@ -510,9 +510,9 @@ namespace Altetro
       // When nothing matches, the control goes back to the last completion and keeps the typed
       // length minus one. If no completion has happened yet, lastTxt is null, and the catch sets
       // the selection length to zero.
-      SelectedIndex = startIt;
+      SelectedIndex = startIt < Items.Count ? startIt : -1;
       Text = lastTxt;
-      SelectionStart = (txt.Length - 1);
+      SelectionStart = Math.Max(txt.Length - 1, 0);
       try { SelectionLength = lastTxt.Length - txt.Length + 1; }
       catch { SelectionLength = 0; }
     }

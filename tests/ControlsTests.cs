@@ -257,5 +257,22 @@ namespace Opcina.Tests
             Assert.Equal(new object[] { "Svi", "Split", "Zadar" }, new System.Collections.ArrayList(cb.Items).ToArray());
             Assert.Equal(0, cb.SelectedIndex);
         }
+
+        [Fact]
+        public void ComboFindItem_typing_with_no_item_to_search_leaves_the_box_empty()
+        {
+            using (Form f = new Form())
+            {
+                ComboFindItem cb = new ComboFindItem();
+                f.Controls.Add(cb); f.Show();
+                MethodInfo keyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
+                cb.Items.Add("Svi"); cb.Text = "h";
+                keyUp.Invoke(cb, new object[] { new KeyEventArgs(Keys.H) });   // only "Svi", before StartIt
+                Assert.Equal(-1, cb.SelectedIndex);
+                cb.Items.Clear(); cb.Text = "";
+                keyUp.Invoke(cb, new object[] { new KeyEventArgs(Keys.X | Keys.Control) });   // Ctrl+X cut it all
+                Assert.Equal("", cb.Text);
+            }
+        }
     }
 }
