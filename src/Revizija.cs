@@ -327,7 +327,7 @@ public class Revizija : Form {
       
          StringBuilder sb = new StringBuilder();
          sb.Append("select                                      ");
-         sb.Append("   Rbr                 ,"+saldakontiTablica+".sklop as Skl       ,grupa as Gru        ,");
+         sb.Append("   Rbr                 ,"+bilancaTablica+".sklop as iSklRbr ,"+saldakontiTablica+".sklop as Skl       ,grupa as Gru        ,");
          sb.Append("   "+saldakontiTablica+".sklop || grupa as Aop  ,r1.nazivai as Opis1 ,r2.nazivai as Opis2 ,r3.nazivai as Opis3 ");
          sb.Append("   from "+bilancaTablica+"  left join bilopis r1 on(sklop = r1.tag1) , "+saldakontiTablica+" left join bilopis r2 on(sklop||Lpad(grupa,2,0)= r2.tag1) left join bilopis r3 on(sklop||Lpad(grupa,2,0)= r3.tag1 ) ");
          // A row belongs to the current value if either its sklop or its grupa equals it.

@@ -234,7 +234,7 @@ namespace Opcina.Tests
                 Assert.Equal(3, saldo.Length);
                 Assert.Equal(new[] { 0, 79.35, 100.05, 0, 5.5, 0 }, saldo.SelectMany(r => new[] { Broj(r["saldoduge"]), Broj(r["saldopotr"]) }));
                 DataRow[] stanje = Xml("BILANCAST" + g, "xbilst").Select("", "Aop");
-                Assert.Equal(new[] { "1 101 Aktiva Zemljište", "1 102 Aktiva Zgrade" }, stanje.Select(r => r["iSklRbr"] + " " + r["Aop"] + " " + r["Opis2"] + " " + r["Opis3"]));
+                Assert.Equal(new[] { "1 101 Aktiva Aktiva Zemljište", "1 102 Aktiva Aktiva Zgrade" }, stanje.Select(r => r["iSklRbr"] + " " + r["Aop"] + " " + r["Opis1"] + " " + r["Opis2"] + " " + r["Opis3"]));
             }
             finally
             {
