@@ -265,7 +265,7 @@ namespace Altetro
 			dsBilanca.Da.SelectCommand.CommandText = SelectStr.ToString();
 		
 			Bilanca.RowFilter = "";
-			if (dsBilanca.Table.Rows.Count > 0) dsBilanca.Table.Clear ();
+			dsBilanca.Table.Clear ();
 			dsBilanca.Da.Fill(dsBilanca.Table);
 
 			// The filter goes on the text the constructor set, so a second leave has one WHERE.
@@ -273,7 +273,7 @@ namespace Altetro
 			GkSelect = GkSelect + " WHERE DATUM>='01.01." + lGodina.Value + "'";
 			dsGk.Da.SelectCommand.CommandText = GkSelect;
 
-			if (dsGk.Table.Rows.Count > 0) dsGk.Table.Clear ();
+			dsGk.Table.Clear ();
 			dsGk.Da.Fill(dsGk.Table);
 			
 			// No previous-year rows means that year's book was never opened, so the window closes.
